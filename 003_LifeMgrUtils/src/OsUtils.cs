@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.ServiceProcess;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Kjs.AppLife.Update.Controller;
 
 namespace LifeMgrUtils
 {
@@ -134,6 +133,8 @@ namespace LifeMgrUtils
             Win95,
             XP,
             Vista,
+            VistaX64 = Vista,
+            VistaX86 = Vista,
             Win7,
             Win98,
             Win98SE,
