@@ -106,6 +106,43 @@ namespace LifeMgrUtils.Tests
         }
     }
 
+    public class DevMachineTests
+    {
+        [Fact]
+        public void DevMachineFileBesideTheWorkingFolderSetsTheFlagsItNames()
+        {
+            string root = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            Directory.CreateDirectory(Path.Combine(root, "LifeMgrUtils"));
+            File.WriteAllLines(Path.Combine(root, "LifeMgrUtils", "IsDevMachine.txt"),
+                new[] { "Data Source=127.0.0.1;Initial Catalog=LifeMgr", "ShowTestDBData_True", "BackupAtClose_False", "keep", "VerifyObfuscation_False" });
+            string workingFolder = Directory.CreateDirectory(Path.Combine(root, "ShopMgr")).FullName;
+            string previous = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = workingFolder;
+            try
+            {
+                // DevFlags reads the file once, the first time it is used.
+                Assert.True(DevFlags.IsDevMachine);
+                Assert.Equal("Data Source=127.0.0.1;Initial Catalog=LifeMgr", DevFlags.DbConnectionString);
+                Assert.True(DevFlags.ShowTestDBData);
+                Assert.False(DevFlags.BackupAtClose);
+                Assert.True(DevFlags.SendErrorsToWebsite);
+                Assert.False(DevFlags.VerifyObfuscation);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = previous;
+                Directory.Delete(root, true);
+            }
+        }
+
+        [Fact]
+        public void ServicesListWithoutWmiEndsWithTheReason()
+        {
+            string services = OsUtils.GetServicesListFull(new List<string> { "SQL" });
+            Assert.StartsWith(". Exception getting services list = ", services);
+        }
+    }
+
     public class LogFileTests
     {
         [Fact]
