@@ -4,7 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build ShopMgr.sln || exit 1
-xvfb-run -a dotnet test ShopMgr.sln --no-build 2>&1 | tee /tmp/shopmgr-test.log
+# The test projects share the settings file and the log folder: one at a time.
+xvfb-run -a dotnet test ShopMgr.sln --no-build -m:1 2>&1 | tee /tmp/shopmgr-test.log
 status=${PIPESTATUS[0]}
 # One closing line for the whole run, summed over the test assemblies.
 grep -E "^(Passed|Failed)!" /tmp/shopmgr-test.log | sed -E 's/.*Failed: *([0-9]+), Passed: *([0-9]+).*/\1 \2/' \
