@@ -5,10 +5,8 @@ using ShopMgr.Custom_Binding_Source;
 using DevExpress.LookAndFeel;
 using DevExpress.XtraEditors;
 using ShopMgr.DB;
-using ShopMgr.Custom_Validation_Rules;
 using System.Data.SqlClient;
 using DevExpress.XtraLayout;
-using AppLife.Update.Controller.Support_Files;
 using System.Collections.Generic;
 
 namespace ShopMgr

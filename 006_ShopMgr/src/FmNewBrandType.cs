@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Security.AccessControl;
-using TalteBex;
-using LifeMgr;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;

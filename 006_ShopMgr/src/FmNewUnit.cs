@@ -6,7 +6,7 @@ namespace ShopMgr
     using System.Windows.Forms;
     using System.Collections;
 
-    using LifeMgrUtilities;
+    using LifeMgrUtils;
     using ShopMgr.DB;
 
     #endregion // Using Directives

@@ -29,10 +29,8 @@ using ShopMgr.Custom_Controls;
 using ShopMgr.DB;
 using ShopMgr.Managers;
 using ShopMgr.Properties;
-using ShopMgr.TreeListView;
 using ShopMgr.User_Controls;
 using ShopMgr.Utilities;
-using Log = Kjs.WinApp.Logger.Log;
 
 
 namespace ShopMgr

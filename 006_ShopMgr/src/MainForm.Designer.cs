@@ -1,14 +1,8 @@
 namespace ShopMgr
 {
-    using ShopMgr.Account;
-    using ShopMgr.Columns;
-    using ShopMgr.Controller;
-    using ShopMgr.Enums;
-    using ShopMgr.Helpers;
     using ShopMgr.Managers;
     using ShopMgr.Printing;
     using ShopMgr.Properties;
-    using ShopMgr.SQL;
     using ShopMgr.User_Controls;
     using System.Collections.Generic;
     using System.ComponentModel;
@@ -31,7 +25,6 @@ namespace ShopMgr
     using Kjs.AppLife.Update.Controller;
     using Timer = System.Threading.Timer;
     using ShopMgr.Utilities;
-    using ShopMgr.Settings;
     using DevExpress.LookAndFeel;
     using System.Media;
 

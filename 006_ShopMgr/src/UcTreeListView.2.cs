@@ -7,9 +7,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 
 using System.Data;
-using PropertiesShopping;
 using ShopMgr;
-using LifeMgrDBUtils.TreeListViewNodes;
 using ShopMgr.DB;
 using LifeMgrUtils;
 using DevExpress.XtraBars;

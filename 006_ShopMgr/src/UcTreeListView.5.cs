@@ -13,14 +13,12 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraBars;
 
-using LifeMgrDataSet = LifeMgr.DB.LifeMgrDataSet;
+using LifeMgrDataSet = ShopMgr.LifeMgrDataSet;
 using LifeMgrUtils;
 using ShopMgr.DB;
 using ShopMgr.Managers;
 using ShopMgr;
 
-using LifeMgrDBmgr;      // Contains extended database methods.
-using ShopMgr.UI;
 
 namespace ShopMgr
 {
@@ -1078,7 +1076,7 @@ namespace ShopMgr
 
 						// Recurring list/trip coloring.
 						// See if this node is recurring.
-						LifeMgrDataSet.ShoppingListRow listRow =
+						LifeMgrDataSet.ListRow listRow =
 							GlobalDBaccess.gShoppingListTable.FindByListID(pNodeID);
 
 						// The list and trip IDs are both looked up in the shopping list table to

@@ -9,11 +9,9 @@ using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
-using LifeMgrDataSet = ShopMgr.DB.LifeMgrDataSet;
+using LifeMgrDataSet = ShopMgr.LifeMgrDataSet;
 using DevExpress.XtraEditors.Container;
 using ShopMgr.DB;
-using ShopMgr.Dialogs;
-using ShopMgr.Searcher;
 using System.Drawing;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraPrinting;
@@ -30,7 +28,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Menu;
 using DevExpress.XtraTreeList.Menu;
 using ShopMgr.Custom_Binding_Source;
-using ShopMgr.Base_Classes;
 using System.Threading;
 
 namespace ShopMgr

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ShopMgr.DB;
 using Microsoft.Win32;
-using LifeMgrDBUtils_Cs;
 
 
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Custom_Binding_Source;
-using ShopMgr.Database_Access;
 using ShopMgr.Managers;
 
 

@@ -3,7 +3,6 @@ using System;
 
 using ShopMgr.DB;
 
-using Kjs.AppLife.Log;
 
 namespace ShopMgr.Custom_Binding_Source
 {

@@ -3,10 +3,10 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Collections.Generic;
 using LifeMgrUtils;
-using LifeMgrDataSet;
+using static ShopMgr.LifeMgrDataSet;
 
 using DevExpress.XtraEditors.Repository;
-using LifeMgrDataSetTableAdapters;
+using ShopMgr.LifeMgrDataSetTableAdapters;
 using ShopMgr.DB;
 
 namespace ShopMgr.Custom_Binding_Source {

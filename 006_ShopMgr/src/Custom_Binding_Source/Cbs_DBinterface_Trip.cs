@@ -1,6 +1,6 @@
 using System;
 
-using LifeMgrDataSet = ShopMgr.DB.LifeMgrDataSet;
+using LifeMgrDataSet = ShopMgr.LifeMgrDataSet;
 using DB = ShopMgr.DB;
 
 namespace ShopMgr.Custom_Binding_Source {

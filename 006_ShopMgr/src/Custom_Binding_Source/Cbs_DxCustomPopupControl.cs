@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using Kjs.AppLife.Log;
 using CustomXtraEditor;
 
 namespace ShopMgr.Custom_Binding_Source

@@ -7,7 +7,6 @@ using DevExpress.XtraEditors;
 using ShopMgr.Custom_Controls;
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.DB;
-using ShopMgr.Main;
 
 namespace ShopMgr.Custom_Editors
 {

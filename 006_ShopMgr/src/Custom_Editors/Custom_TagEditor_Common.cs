@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using LifeMgrDB.Database_Layer;
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.Custom_Controls;
 using ShopMgr.DB;

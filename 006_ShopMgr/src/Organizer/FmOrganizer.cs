@@ -20,7 +20,6 @@ using ShopMgr;
 using ShopMgr.DB;
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.User_Controls;
-using ShopMgr.Video_Players;
 using ShopMgr.User_Prompts;
 
 namespace ShopMgr.Organizer

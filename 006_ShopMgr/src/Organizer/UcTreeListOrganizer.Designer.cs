@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Columns;
 using System.ComponentModel;
-using Kjs.TreeViewDragDropEffects;
+using TreeViewDragDropEffects;
 using System.Runtime.InteropServices;
 using DevExpress.XtraEditors.Repository;
 

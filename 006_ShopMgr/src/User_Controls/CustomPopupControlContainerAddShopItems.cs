@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.DB;
-using LifeMgrDataSet;
+using static ShopMgr.LifeMgrDataSet;
 using System.Data;
 using DevExpress.XtraTreeList.Nodes;
-using LifeMgrDataSet.SellerTableAdapters;
+using ShopMgr.LifeMgrDataSetTableAdapters;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraCharts;
 using System.ComponentModel;
@@ -398,10 +398,10 @@ namespace ShopMgr.User_Controls
             try
             {
                 //set title to proper seller
-                tblSellerDataTable tblSeller = GlobalDBaccess.gSellerTable;
+                SellerDataTable tblSeller = GlobalDBaccess.gSellerTable;
                 // If no row matches the ID (for example 0 after a deletion), reading the name
                 // throws. The exception is logged and the hint keeps its previous text.
-                tblSellerRow tblRow = tblSeller.FindBySellerID(mCurrentlyViewedTabbedList.DefaultSellerID);
+                SellerRow tblRow = tblSeller.FindBySellerID(mCurrentlyViewedTabbedList.DefaultSellerID);
                 string SellerName = tblRow.SellerName;
 
                 string Title = "Add Item(s) to " + SellerName;

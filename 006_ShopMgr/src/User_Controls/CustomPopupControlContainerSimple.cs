@@ -9,7 +9,7 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Docking;
 
-using Kjs.LifeMgrUtils;
+using LifeMgrUtils;
 using ShopMgr.Custom_Binding_Source;
 
 using System.Windows.Forms;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraTreeList.Nodes;
-using UserNodeActionManagement;
+using static ShopMgr.UserNodeActionManagement;
 using ShopMgr.Managers;
 
 namespace ShopMgr.User_Controls

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.Managers;
-using Videos;
 
 namespace ShopMgr.User_Prompts {
 	/// <summary>

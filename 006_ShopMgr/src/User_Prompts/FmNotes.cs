@@ -287,14 +287,14 @@ namespace ShopMgr.User_Prompts
             {
                 if (mShoppingItemID != -1)
                 {
-                    ShopMgr.DB.LifeMgrDataSet.ShoppingItemRow si1
+                    ShopMgr.LifeMgrDataSet.ShoppingItemRow si1
                         = ShopMgr.DB.GlobalDBaccess.gShoppingItemTable.FindByItemID(mShoppingItemID);
                     ShoppingItemNotes = si1.ShoppingItemNotes;
                 }
 
                 if (mBrandTypeID != -1)
                 {
-                    ShopMgr.DB.LifeMgrDataSet.BrandTypeRow br1
+                    ShopMgr.LifeMgrDataSet.BrandTypeRow br1
                         = ShopMgr.DB.GlobalDBaccess.gBrandTypeTable.FindByBrandTypeID(mBrandTypeID);
                     BrandTypeNotes = br1.BrandTypeNotes;
 
@@ -317,7 +317,7 @@ namespace ShopMgr.User_Prompts
 
                 if (mProductID != -1)
                 {
-                    ShopMgr.DB.LifeMgrDataSet.ProductRow pr1
+                    ShopMgr.LifeMgrDataSet.ProductRow pr1
                         = ShopMgr.DB.GlobalDBaccess.gProductTable.FindByProductID(mProductID);
                     ProductNotes = pr1.ProductNotes;
 
@@ -356,7 +356,7 @@ namespace ShopMgr.User_Prompts
                 bool groceryAndTripSchedule = false;
                 if (mShoppingItemID != -1)
                 {
-                    ShopMgr.DB.LifeMgrDataSet.ShoppingItemRow si1
+                    ShopMgr.LifeMgrDataSet.ShoppingItemRow si1
                         = ShopMgr.DB.GlobalDBaccess.gShoppingItemTable.FindByItemID(mShoppingItemID);
                     // Notes are written only when the editor text differs from the stored value.
                     // Unchanged notes cause no database update and no view reload.
@@ -387,7 +387,7 @@ namespace ShopMgr.User_Prompts
                 if (mProductID != -1)
                 {
 
-                    ShopMgr.DB.LifeMgrDataSet.ProductRow prt1
+                    ShopMgr.LifeMgrDataSet.ProductRow prt1
                         = ShopMgr.DB.GlobalDBaccess.gProductTable.FindByProductID(mProductID);
                     if (prt1.ProductNotes != ProductNotes)
                     {
@@ -429,7 +429,7 @@ namespace ShopMgr.User_Prompts
                 }
                 if (mBrandTypeID != -1)
                 {
-                    ShopMgr.DB.LifeMgrDataSet.BrandTypeRow br1
+                    ShopMgr.LifeMgrDataSet.BrandTypeRow br1
                         = ShopMgr.DB.GlobalDBaccess.gBrandTypeTable.FindByBrandTypeID(mBrandTypeID);
 
                     if (br1.BrandTypeNotes != BrandTypeNotes)

@@ -3,7 +3,7 @@ namespace ShopMgr.User_Prompts
     using System;
     using System.Windows.Forms;
 
-    using LifeMgrUtilities;
+    using LifeMgrUtils;
     using ShopMgr;
     using ShopMgr.DB;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LifeMgrUtils;
-using ShopMgr.Entities;
 using ShopMgr.Managers;
 using System.Windows.Forms;
 

@@ -14,8 +14,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 using ShopMgr.Custom_Binding_Source;
 using ShopMgr.Custom_Controls;
-using ShopMgr.ErrorHandling;
-using ShopMgr.XtraGrids;
 
 namespace ShopMgr.Custom_Editors.Custom_Form_Editors
 {

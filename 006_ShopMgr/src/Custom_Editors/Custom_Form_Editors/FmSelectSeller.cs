@@ -8,7 +8,6 @@ using DevExpress.XtraLayout;
 using DevExpress.Utils;
 using DevExpress.XtraBars;
 using ShopMgr.Custom_Binding_Source;
-using ShopMgr.Controls;
 
 namespace ShopMgr.Custom_Editors.Custom_Form_Editors
 {
