@@ -210,6 +210,7 @@ namespace LifeMgrUtils
                 }
                 else
                 {
+                    dbConnStatus = DBConnectionStatus.SqlException;
                     logMsgDelegate(Logger.FormatExceptionMsg("TestDbConnection", sqlEx), true);
                 }
                 return dbConnStatus;
