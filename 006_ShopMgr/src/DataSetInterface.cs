@@ -6,7 +6,7 @@ namespace ShopMgr
     /// <summary>
     /// Process-wide helpers over the cached tables in GlobalDBaccess.
     /// </summary>
-    public static class DataSetInterface
+    public static partial class DataSetInterface
     {
         /// <summary>
         /// True while a ShopMgr table adapter fills one of the cached tables.

@@ -16,7 +16,7 @@ using System.Data.SqlClient;
 namespace ShopMgr
 {
   [System.Reflection.Obfuscation(Exclude = true, ApplyToMembers = false)]
-  public static class Global
+  public static partial class Global
   {
 
     public enum AppUserMode
@@ -66,7 +66,8 @@ namespace ShopMgr
       /// <summary>
       /// TAG is 13, so the explicit 15 leaves 14 unused.
       /// </summary>
-      LIST_RECURRING = 15
+      LIST_RECURRING = 15,
+      NONE = NO_TYPE, LIST = SHOPPINGLIST, CUT_NODE = 14 // other names; the unused 14: a cut Organizer node's image
     }
 
 

@@ -107,7 +107,7 @@ namespace ShopMgr {
 		}
 		// Write to error log file.  Parameter indicates whether to show a message box.
 		// Set the last error occurred to now.
-		public static void LogErrorMsg(string errorMsg, bool showToUser) {
+		public static void LogErrorMsg(string errorMsg, bool showToUser = false) {
 			try {
 				// A limited number of traces are cached in case they are of some help for debugging exceptions.
 				foreach (string[] traceAndTimes in mHistoryBuffer) {

@@ -215,7 +215,7 @@ namespace ShopMgr
                              drDept.DepartmentName + ", " + MasterDataChange.ChangedData.AlternateNames + "=" +
                              e.Row.AlternateName1 + "," + e.Row.AlternateName2 + "," + e.Row.AlternateName3 +
                              ", " + MasterDataChange.ChangedData.OldAlternateNames + "=" +
-                             DBmasterLog_GetAlternateDeptNames(e.Row, e.OldValues, nIndxName1, nIndxName2, nIndxName3);
+                             DBmasterLog_GetAlternateDeptNames(e.Row, e.OldValues.ToArray(), nIndxName1, nIndxName2, nIndxName3);
                     Log.LogMasterDataChange(sText);
                 }
             }
@@ -329,7 +329,7 @@ namespace ShopMgr
                              drDept.DepartmentName + ", " + MasterDataChange.ChangedData.AlternateNames + "=" +
                              e.Row.AlternateName1 + "," + e.Row.AlternateName2 + "," + e.Row.AlternateName3 +
                              ", " + MasterDataChange.ChangedData.OldAlternateNames + "=" +
-                             DBmasterLog_GetAlternateProductNames(e.Row, e.OldValues, nIndxName1, nIndxName2, nIndxName3);
+                             DBmasterLog_GetAlternateProductNames(e.Row, e.OldValues.ToArray(), nIndxName1, nIndxName2, nIndxName3);
                     Log.LogMasterDataChange(sText);
                 }
             }

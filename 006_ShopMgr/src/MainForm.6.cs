@@ -259,7 +259,7 @@ namespace ShopMgr
 						if (AddItemFrm.BrandTypeTableEditorUsed == false &&
 							SameProdBrandTypeIDsItems > 1)
 						{
-							QuickAdd_ShoppingItem_Process(true);
+							QuickAdd_ShoppingItem_Process(true, string.Empty);
 						}
 					}
 				}

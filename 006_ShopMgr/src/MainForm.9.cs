@@ -24,13 +24,12 @@ using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraEditors.Popup;
 using Kjs.AppLife.Update;
 using LifeMgrUtils;
-using NodeTag = ShopMgr.TreeListView.Tags.NodeTag;
+using NodeTag = ShopMgr.TreeList_NodeTag;
 using ShopMgr.Custom_Controls;
 using ShopMgr.DB;
 using ShopMgr.Managers;
 using ShopMgr.Properties;
 using ShopMgr.User_Controls;
-using ShopMgr.Utilities;
 
 
 namespace ShopMgr
@@ -92,7 +91,7 @@ namespace ShopMgr
 				brBtnItmMoveToCompletedTrip.IDkey = -1;
 				brBtnItmMoveToNewTrip.IDkey = -1;
 
-				AfterSelectedListChanged += new ViewedListChangeEventHandler(MainForm_AfterViewedListChanged);
+				AfterViewedListChanged += new ViewedListChangeEventHandler(MainForm_AfterViewedListChanged);
 			}
 			catch(Exception ex)
 			{
@@ -242,9 +241,9 @@ namespace ShopMgr
                     // used. Otherwise the context menu uses the clicked node and its referenced
                     // nodes, limited to item level.
                     if (pClickedNode == null)
-                        nodesToCheck = CurrentTreeList.Find_TreeNodes_Checked(CurrentTreeList.GetRootNode(), -1, (int)ShopMgr.TreeListView.TreeViewCommonUtilities.DBtreeLevels.ItemsLevel);
+                        nodesToCheck = CurrentTreeList.Find_TreeNodes_Checked(CurrentTreeList.GetRootNode(), -1, (int)Global.TableType.SHOPPINGITEM);
                     else
-                        nodesToCheck = CurrentTreeList.Find_TreeNodes_IncludeRef(pClickedNode, -1, (int)ShopMgr.TreeListView.TreeViewCommonUtilities.DBtreeLevels.ItemsLevel);
+                        nodesToCheck = CurrentTreeList.Find_TreeNodes_IncludeRef(pClickedNode, -1, (int)Global.TableType.SHOPPINGITEM);
 
                     int originalshoppinglistID_temp = -1;
                     foreach (TreeListNode eachNode in nodesToCheck)

@@ -24,7 +24,6 @@ namespace ShopMgr
     using DevExpress.XtraGrid.Views.Layout;
     using Kjs.AppLife.Update.Controller;
     using Timer = System.Threading.Timer;
-    using ShopMgr.Utilities;
     using DevExpress.LookAndFeel;
     using System.Media;
 

@@ -12,9 +12,6 @@ using DevExpress.XtraTreeList.Helpers;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Columns;
 
 namespace ShopMgr
 {

@@ -72,7 +72,7 @@ namespace ShopMgr
 				}
 
 				// Unit Price and Total Price columns.
-				double itemPrice = pDataRow.PricePaid;
+				double itemPrice = (double)pDataRow.PricePaid;
 				// The unit price is rounded before the total is computed, so the total is quantity
 				// times the rounded price. For example, 2.499 rounds to 2.5, and a quantity of 3
 				// gives 7.5.

@@ -75,7 +75,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
 
         }
@@ -99,7 +99,7 @@ namespace ShopMgr
         /// </summary>
         private DevExpress.XtraTreeList.Nodes.TreeListNode Find_Needed_TreeNode_Create(DevExpress.XtraTreeList.Nodes.TreeListNode pReferenceNode, int pChkNodeDBID, object[] pChkNodeText, Global.TableType pChkNodeType, bool pAutoAdded, System.Data.DataRow pShopItemViewRow)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_Needed_TreeNode_Create'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_Needed_TreeNode_Create'");
             try
             {
                 if (pChkNodeType == Global.TableType.DEPARTMENT)
@@ -217,7 +217,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return pReferenceNode;
         }
@@ -230,7 +230,7 @@ namespace ShopMgr
             bool pAutoAdded, DevExpress.XtraTreeList.Nodes.TreeListNode[] pTreeNodeMatches, int pParentDeptDepth, List<int> pMatchedNodeDeptIDs,
             int pMatchIndex, int pProductDBID)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReFactor_AndOr_AddDeptNodes2'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReFactor_AndOr_AddDeptNodes2'");
             // Depth 0: the new department is itself inside an existing chain. A node for it is
             // created beside the match, the match keeps only the IDs outside the new lineage and
             // is moved beneath the new node, and then totals are recomputed.
@@ -317,7 +317,7 @@ namespace ShopMgr
         /// </summary>
         private DevExpress.XtraTreeList.Nodes.TreeListNode ReFactor_AndOr_AddDeptNodes1(DevExpress.XtraTreeList.Nodes.TreeListNode pReferenceNode, int pChkNodeDBID, bool pAutoAdded, DevExpress.XtraTreeList.Nodes.TreeListNode[] pTreeNodeMatches, int pParentDeptDepth, List<int> pMatchedDeptIDs, int pProductDBID)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReFactor_AndOr_AddDeptNodes1'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReFactor_AndOr_AddDeptNodes1'");
             try
             {
 
@@ -344,7 +344,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return pReferenceNode;
         }
@@ -369,7 +369,7 @@ namespace ShopMgr
         /// </summary>
         private List<int> ReConstruct_DepartmentIDLineage_AndTextLineage(List<int> pReferenceDeptIDs, List<int> pRefactorDeptIDs, ref string pNewNodeLineageText)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReConstruct_DepartmentIDLineage_AndTextLineage'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'ReConstruct_DepartmentIDLineage_AndTextLineage'");
 
             try
             {
@@ -382,7 +382,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return pRefactorDeptIDs;
         }
@@ -392,7 +392,7 @@ namespace ShopMgr
         /// </summary>
         private string Concatonate_DepartmentNames(List<int> pDeptIDs, string pLineageText)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Concatonate_DepartmentNames'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Concatonate_DepartmentNames'");
             try
             {
                 LifeMgrDataSet.DepartmentRow tempDepRow = DB.GlobalDBaccess.gDepartmentTable.FindByDeptID(pDeptIDs[0]);
@@ -405,14 +405,14 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return pLineageText;
         }
         #endregion
         private DevExpress.XtraTreeList.Nodes.TreeListNode[] Find_TreeNodes_PrimaryDepartments(DevExpress.XtraTreeList.Nodes.TreeListNode pReferenceNode)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_TreeNodes_PrimaryDepartments'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_TreeNodes_PrimaryDepartments'");
             List<DevExpress.XtraTreeList.Nodes.TreeListNode> deptNodes = new List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
             try
             {
@@ -456,14 +456,14 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return deptNodes.ToArray();
         }
 
         public TreeListNode[] Find_TreeNodes_TakeIntoAccAisles(DevExpress.XtraTreeList.Nodes.TreeListNode pReferenceNode, int pChkNodeDBID, int pChkNodeType)
         {
-            Global.Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_TreeNodes_TakeIntoAccAisles'");
+            Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Find_TreeNodes_TakeIntoAccAisles'");
             TreeListNode[] foundNodes = new TreeListNode[0];
             // Returns an empty array when there is no reference node or it has no children;
             // otherwise the search starts at its first child.
@@ -517,7 +517,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return foundNodes.ToArray();
         }
@@ -559,7 +559,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
             return visibleNodesParent.ToArray();
         }
@@ -686,7 +686,7 @@ namespace ShopMgr
             }
             catch (System.Exception ex)
             {
-                Global.Log.LogException(ex);
+                Log.LogException(ex);
             }
         }
         #endregion

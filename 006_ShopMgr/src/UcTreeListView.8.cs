@@ -36,6 +36,7 @@ namespace ShopMgr
     {
         #region Data Members
 
+#if REPEATED_FIELDS // declared once, in UcTreeListView.cs
         private CustomTreeList TreeListView; 
         public DevExpress.XtraTreeList.Columns.TreeListColumn tlcTreeNodeColumn;
         public DevExpress.XtraTreeList.Columns.TreeListColumn tlcQuantityColumn;
@@ -54,6 +55,7 @@ namespace ShopMgr
         public DevExpress.XtraTreeList.Columns.TreeListColumn tlcPriceNotesColumn;
         public DevExpress.XtraTreeList.Columns.TreeListColumn tlcDatePurchasedReturnedColumn;
         CheckedItemsManager mTLV_CheckedItemsManager;
+#endif
 
         #endregion //Data Members
 
@@ -548,7 +550,7 @@ namespace ShopMgr
             remove { TreeListView.ColumnChanged -= value; }
         }
 
-        public event ColumnWidthChangedEventHandler ColumnWidthChanged
+        public event DevExpress.XtraTreeList.ColumnWidthChangedEventHandler ColumnWidthChanged
         {
             add { TreeListView.ColumnWidthChanged += value; }
             remove { TreeListView.ColumnWidthChanged -= value; }

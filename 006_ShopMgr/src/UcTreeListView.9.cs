@@ -19,7 +19,9 @@ namespace ShopMgr
 			/// </summary>
 			NOT_DEFINED = 0,
 			SHOPPING_TRIP,
-			SHOPPING_LIST
+			SHOPPING_LIST,
+			UNKNOWN = NOT_DEFINED,
+			TRIP_LIST = (int)Global.TableType.SHOPPINGITEM // as a Find_TreeNodes type: the list's or trip's items
 		}
 
 		public enum TreeNodeColumn_States
@@ -29,7 +31,9 @@ namespace ShopMgr
 			LIST_SELLER_AISLE,
 			LIST_SELLER,
 			LIST_DEPARTMENT,
-			LIST
+			LIST, // other names of the full hierarchy (sellers, aisles, departments, items):
+			DEFAULT = LIST_SELLER_AISLE_DEPARTMENT, NONE = LIST_SELLER_AISLE_DEPARTMENT, NOT_DEFINED = LIST_SELLER_AISLE_DEPARTMENT,
+			LIST_SELLER_AISLE_ITEM = LIST_SELLER_AISLE_DEPARTMENT, SELLER_AISLE_DEPT = LIST_SELLER_AISLE_DEPARTMENT
 		}
 		public enum TreeNodeHighlighting_Options
 		{
@@ -53,6 +57,7 @@ namespace ShopMgr
 			public int ID = -1;
 		}
 
+#if REPEATED_FIELDS // declared once, in UcTreeListView.cs
 		CustomTreeList					TreeListView = null;
 		TreeListView_Type				mTlvTripOrListType = TreeListView_Type.NOT_DEFINED;
 		bool							mActive = false;
@@ -60,6 +65,7 @@ namespace ShopMgr
 		/// While true, all three data handlers skip every event.
 		/// </summary>
 		bool							mDBsync_IgnoreShoppingItemRecords = false;
+#endif
 
 		void ICustomTreeList.set_Bounds( System.Drawing.Rectangle e ) { Bounds = e; }
 		System.Windows.Forms.Padding ICustomTreeList.Padding { get { return Padding; } set { Padding = value; } }

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using ShopMgr.Managers;
+using LifeMgrUtils;
 using System.Windows.Forms;
 
 using DevExpress.Skins;
@@ -789,7 +790,7 @@ namespace ShopMgr
         }
         #endregion
         #region treeListView_RALTALOR_ModifyImageBrick methods
-        private void rpiChkeItemChecked_RALTALOR_ModifyImageBrick(object sender, RepositoryItemCheckEdit.RALTALOR_ModifyImageBrickProperties e)
+        private void rpiChkeItemChecked_FWJ_ModifyImageBrick(object sender, RepositoryItemCheckEdit.RALTALOR_ModifyImageBrickProperties e)
         {
             if (mPrintingNode == null)
             {
@@ -798,7 +799,7 @@ namespace ShopMgr
             e.ImageBrick.BackColor = Printing_CellBackgroundColor(mPrintingNode, e.ImageBrick.BackColor);
         }
 
-        private void rpiCkeCoupon_RALTALOR_ModifyImageBrick(object sender, RepositoryItemCheckEdit.RALTALOR_ModifyImageBrickProperties e)
+        private void rpiCkeCoupon_FWJ_ModifyImageBrick(object sender, RepositoryItemCheckEdit.RALTALOR_ModifyImageBrickProperties e)
         {
             try
             {
@@ -828,7 +829,7 @@ namespace ShopMgr
         }
         #endregion
         #region treeListView_RALTALOR_BeforePrintingBrickCreated
-        private void treeListView_RALTALOR_BeforePrintingBrickCreated(object sender, RALTALOR_BeforePrintingBrick_Properties e)
+        private void treeListView_FWJ_BeforePrintingBrickCreated(object sender, RALTALOR_BeforePrintingBrick_Properties e)
         {
             // The node is kept here because the image brick handlers receive no node of their own.
             // They skip colouring while it is null.
@@ -836,7 +837,7 @@ namespace ShopMgr
         }
         #endregion
         #region treeListView_RALTALOR_AfterPrintingBrickCreated event
-        private void treeListView_RALTALOR_AfterPrintingBrickCreated(object sender, RALTALOR_AfterPrintingBrick_Properties e)
+        private void treeListView_FWJ_AfterPrintingBrickCreated(object sender, RALTALOR_AfterPrintingBrick_Properties e)
         {
             try
             {

@@ -17,7 +17,14 @@ namespace CustomXtraEditor
     //Validate if the selected item is proper and allowed - OTHERWISE CANCEL
     public class ValidatingSelectionArgs : EventArgs
     {
+        public ShopMgr.Custom_Binding_Source.Cbs_DxCustomPopupControl mBindingSource;
         public object SelectedItem;
+
+        public ValidatingSelectionArgs(ShopMgr.Custom_Binding_Source.Cbs_DxCustomPopupControl pBindingSource, object pSelectedItem)
+        {
+            mBindingSource = pBindingSource;
+            SelectedItem = pSelectedItem;
+        }
 
         /// <summary>
         /// Carries the item under check so handlers can inspect it before it is accepted.

@@ -68,7 +68,7 @@ namespace ShopMgr.Custom_Binding_Source
                     #endregion
                     else
                     {
-                        objLstDataToShow = new ShopMgr.DBLstObject();
+                        objLstDataToShow = new DBLstObject();
                         string[] lPrimary = { "" };
 
                         //Add all the data.

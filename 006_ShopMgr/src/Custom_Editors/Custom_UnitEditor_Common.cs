@@ -64,7 +64,7 @@ namespace ShopMgr.Custom_Editors
                 }
             }
             catch (Exception ex)
-            { LifeMgrUtils.Log.LogException(ex); }
+            { Log.LogException(ex); }
             finally
             { mDBinterface.SuspendDBsyncronization = false; }
         }
@@ -114,7 +114,7 @@ namespace ShopMgr.Custom_Editors
                 }//------------- (End: using) -------------
             }
             catch (Exception ex)
-            { LifeMgrUtils.Log.LogException(ex); }
+            { Log.LogException(ex); }
             finally
             { mDBinterface.SuspendDBsyncronization = false; }
         }
@@ -168,7 +168,7 @@ namespace ShopMgr.Custom_Editors
                 }
             }
             catch (Exception ex)
-            { LifeMgrUtils.Log.LogException(ex); }
+            { Log.LogException(ex); }
             finally
             {
                 mDBinterface.SuspendDBsyncronization = false;

@@ -62,7 +62,7 @@ namespace ShopMgr.Custom_Editors
                 }
             }
             catch (Exception ex)
-            { LifeMgrUtils.Log.LogException(ex); }
+            { Log.LogException(ex); }
             finally
             { mDBinterface.SuspendDBsyncronization = false; }
         }
@@ -127,7 +127,7 @@ namespace ShopMgr.Custom_Editors
                 }//-------- (End: using)  --------
             }
             catch (Exception ex)
-            { LifeMgrUtils.Log.LogException(ex); }
+            { Log.LogException(ex); }
             finally
             {
                 mDBinterface.SuspendDBsyncronization = false;

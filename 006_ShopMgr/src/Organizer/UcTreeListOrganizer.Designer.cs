@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using DevExpress.XtraGrid.Columns;
 using ShopMgr.DB;
 using ShopMgr.Managers;
+using LifeMgrUtils;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraTreeList.Nodes;
@@ -121,6 +122,7 @@ namespace ShopMgr.Organizer
       {
          TreeListView.ShowPrintPreviewDialog(owner);
       }
+      void ICustomTreeList.set_Bounds(Rectangle e) { Bounds = e; }
 
       private System.ComponentModel.IContainer components;
 

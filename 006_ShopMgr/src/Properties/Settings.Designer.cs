@@ -370,5 +370,23 @@ namespace ShopMgr.Properties {
                 this["OpenAfterSaveJpg"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string AppUpdateLocation {
+            get {
+                return ((string)(this["AppUpdateLocation"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("1.0.0.0")]
+        public string AppUpdateVersion {
+            get {
+                return ((string)(this["AppUpdateVersion"]));
+            }
+        }
     }
 }

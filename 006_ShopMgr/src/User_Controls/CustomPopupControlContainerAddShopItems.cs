@@ -7,13 +7,13 @@ using DevExpress.XtraBars.ViewInfo;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using ShopMgr.Custom_Binding_Source;
+using LifeMgrUtils;
 using ShopMgr.DB;
 using static ShopMgr.LifeMgrDataSet;
 using System.Data;
 using DevExpress.XtraTreeList.Nodes;
 using ShopMgr.LifeMgrDataSetTableAdapters;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraCharts;
 using System.ComponentModel;
 
 namespace ShopMgr.User_Controls

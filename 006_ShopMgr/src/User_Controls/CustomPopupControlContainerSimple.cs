@@ -34,7 +34,7 @@ namespace ShopMgr.User_Controls
         private bool mKeepPopUpOpen;
         private System.EventHandler mCstm_FilterTxtBoxChanged;
         private CustomXtraEditor.CustomPopUpClosedEventHandler mCstm_PopUpClosed;
-        private ValidatingSelectionEventHandler mCstm_SelectionValidating;
+        private CustomXtraEditor.ValidatingSelectionEventHandler mCstm_SelectionValidating;
         private CreateNewEventHandler mCstm_CreateNewItem;
 		private System.ComponentModel.IContainer components = null;
 		#endregion
@@ -305,7 +305,7 @@ namespace ShopMgr.User_Controls
                 // this method can only be called via the GUI
                 Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Check_CreateNew_Event'");
 
-                CreateNewEventArgs args = new CreateNewEventArgs();
+                Custom_Controls.CreateNewEventArgs args = new Custom_Controls.CreateNewEventArgs();
                 mCstm_CreateNewItem(this, args);
 
                 this.KeepPopUpOpen = false;
@@ -341,7 +341,7 @@ namespace ShopMgr.User_Controls
                         // this method can only be called via the GUI
                         Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Process_SelectionMade'");
 
-                        CreateNewEventArgs args = new CreateNewEventArgs();
+                        Custom_Controls.CreateNewEventArgs args = new Custom_Controls.CreateNewEventArgs();
                         mCstm_CreateNewItem(this, args);
 
                         this.KeepPopUpOpen = false;                       
@@ -421,7 +421,7 @@ namespace ShopMgr.User_Controls
 
         protected object Raise_ValidatingSelectionEvent(Cbs_DxCustomPopupControl pBindingSource, object pSelectedItem)
         {
-            ValidatingSelectionArgs args = new ValidatingSelectionArgs(pBindingSource, pSelectedItem);
+            CustomXtraEditor.ValidatingSelectionArgs args = new CustomXtraEditor.ValidatingSelectionArgs(pBindingSource, pSelectedItem);
             if (mCstm_SelectionValidating != null)
                 mCstm_SelectionValidating(this, args);
 
@@ -508,7 +508,7 @@ namespace ShopMgr.User_Controls
         }
 
         [System.ComponentModel.Description("Use to change the value that gets placed in the editor portion of the control.")]
-        public event ValidatingSelectionEventHandler ValidatingSelection
+        public event CustomXtraEditor.ValidatingSelectionEventHandler ValidatingSelection
         {
             add
             {

@@ -178,7 +178,7 @@ namespace ShopMgr.User_Controls
 			this.CstmPupeParentDepartment.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
 						new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
 			this.CstmPupeParentDepartment.Properties.InCellEditorControl = null;
-			this.CstmPupeParentDepartment.Properties.RepositoryEditorType = ShopMgr.CustomXtraEditor.RepositoryItemCustomPopUpEdit.EDITOR_TYPE.STAND_ALONE;
+			this.CstmPupeParentDepartment.Properties.RepositoryEditorType = CustomXtraEditor.RepositoryItemCustomPopUpEdit.EDITOR_TYPE.STAND_ALONE;
 			this.CstmPupeParentDepartment.Properties.ShowPopupCloseButton = false;
 			this.CstmPupeParentDepartment.Properties.UsePopupControlMinSize = true;
 			this.CstmPupeParentDepartment.Size = new System.Drawing.Size(248, 20);

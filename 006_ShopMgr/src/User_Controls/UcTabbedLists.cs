@@ -16,6 +16,7 @@ using ShopMgr.Custom_Editors.Custom_Form_Editors;
 using ShopMgr.Managers;
 using ShopMgr.DB;
 using ShopMgr.Properties;
+using CustomXtraEditor;
 
 namespace ShopMgr.User_Controls
 {
