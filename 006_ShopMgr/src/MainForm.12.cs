@@ -15,10 +15,6 @@ namespace ShopMgr
     {
         #region Form events
 
-        private ViewedListChangeEventHandler ge;    // AfterViewedListChanged
-        private ViewedListChangeEventHandler gf;    // BeforeViewedListChanged
-        private ShoppingItemAddedEventHandler gg;   // ShoppingItemAdded
-
         private void RaiseBeforeViewedListChange(int pListID, bool pTabbedListChanged)
         {
             if (gf != null)

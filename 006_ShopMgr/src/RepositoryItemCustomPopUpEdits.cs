@@ -27,7 +27,7 @@ namespace ShopMgr
         public override string EditorTypeName { get { return CustomEditName; } }
 
         /// <summary>
-        /// Lists the "Create New ..." entry, which starts New when chosen.
+        /// Lists the "Create New ..." entry, which does what New does when chosen.
         /// </summary>
         [Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public bool ShowOrganizerSpecialItem
@@ -39,6 +39,22 @@ namespace ShopMgr
                 if (BindingSource != null)
                     BindingSource.ShowCreateNew = value;
             }
+        }
+
+        /// <summary>
+        /// A reload drops the entry, so it is put back at each opening.
+        /// </summary>
+        protected override void OnPopupOpened()
+        {
+            if (mShowOrganizerSpecialItem)
+                BindingSource.ShowCreateNew = true;
+        }
+
+        protected override bool OnCreateNewEntryChosen()
+        {
+            Custom_Controls.CreateNewEventArgs args = new Custom_Controls.CreateNewEventArgs();
+            Controls_CreateNewItem(this, args);
+            return !args.CancelLargerProcess;
         }
 
         protected override void Bind_DBinterface(UcCustomBaseEditor pControls)
@@ -280,10 +296,9 @@ namespace ShopMgr
             new Custom_UnitEditor_Common(pControls);
         }
 
-        protected override void OnPopupOpened()
+        protected override int Get_StartupSelectionID(int pSelectedObjectID)
         {
-            if (StartupUnitDBID != -1)
-                BindingSource.SelectedObjectID = StartupUnitDBID;
+            return StartupUnitDBID != -1 ? StartupUnitDBID : pSelectedObjectID;
         }
     }
 

@@ -212,6 +212,23 @@ namespace CustomXtraEditor
         protected virtual void OnPopupOpened()
         {
         }
+
+        /// <summary>
+        /// The record selected when the popup opens (by default the one selected before).
+        /// </summary>
+        protected virtual int Get_StartupSelectionID(int pSelectedObjectID)
+        {
+            return pSelectedObjectID;
+        }
+
+        /// <summary>
+        /// Called when the "Create New ..." entry is chosen; true when it created a record and
+        /// selected it.
+        /// </summary>
+        protected virtual bool OnCreateNewEntryChosen()
+        {
+            return false;
+        }
         #endregion
 
         #region Event handlers
@@ -232,13 +249,17 @@ namespace CustomXtraEditor
             {
                 mPopupOpen = true;
                 mSelectionMade = false;
+                mSelectedIDAtPopup = Get_StartupSelectionID(mBindingSource.SelectedObjectID);
                 Cbs_DBinterfaceBase dbInterface = mEditorControls.DBinterface;
                 if (dbInterface != null && dbInterface.ReloadBindingSource)
                     dbInterface.Perform_DBsynchronization();
 
                 OnPopupOpened();
-                mSelectedIDAtPopup = mBindingSource.SelectedObjectID;
                 mEditorControls.txteFilter.Text = mCustomInitialFilterText;
+                // Typed-in initial text highlights its own match; otherwise the record selected
+                // before the opening stays selected.
+                if (mCustomInitialFilterText.Length == 0)
+                    mBindingSource.SelectedObjectID = mSelectedIDAtPopup;
                 mCustomInitialFilterText = string.Empty;
                 mEditorControls.Process_EnableDisable_Buttons();
                 mEditorControls.txteFilter.Focus();
@@ -251,13 +272,16 @@ namespace CustomXtraEditor
         }
 
         /// <summary>
-        /// A close without a choice puts back the selection the popup opened with, so typing that
-        /// moved the highlight changes nothing.
+        /// A close without a choice clears the filter and puts back the selection the popup
+        /// opened with, so typing that moved the highlight changes nothing.
         /// </summary>
         private void Item_QueryCloseUp(object sender, CancelEventArgs e)
         {
             if (!mSelectionMade && mBindingSource != null && mBindingSource.SelectedObjectID != mSelectedIDAtPopup)
+            {
+                mEditorControls.txteFilter.Text = string.Empty;
                 mBindingSource.SelectedObjectID = mSelectedIDAtPopup;
+            }
         }
 
         private void Item_Closed(object sender, ClosedEventArgs e)
@@ -283,6 +307,8 @@ namespace CustomXtraEditor
             try
             {
                 DBLstObject selectedObject = mBindingSource.SelectedObject;
+                if (selectedObject != null && selectedObject.TableType == Global.TableType.BINDINGSOURCE_INTERNAL && OnCreateNewEntryChosen())
+                    selectedObject = mBindingSource.SelectedObject;
                 if (selectedObject == null || selectedObject.TableType < 0)
                     return;
 

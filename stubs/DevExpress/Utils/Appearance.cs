@@ -101,14 +101,13 @@ namespace DevExpress.Utils
                 using (var b = new LinearGradientBrush(r, mBackColor, mBackColor2, mGradientMode)) g.FillRectangle(b, r);
         }
 
-        /// <summary>Size of the text drawn with this appearance's font, wrapped at the given width.</summary>
-        public SizeF CalcTextSize(Graphics g, string text, int width)
+        /// <summary>Size of the text drawn with this appearance's font and the given format, wrapped at the given width.</summary>
+        public SizeF CalcTextSize(Graphics g, StringFormat format, string text, int width)
         {
             Font f = GetFont(null);
             try
             {
-                using (var sf = mTextOptions.CreateStringFormat())
-                    return g.MeasureString(text ?? string.Empty, f, width > 0 ? width : int.MaxValue, sf);
+                return g.MeasureString(text ?? string.Empty, f, width > 0 ? width : int.MaxValue, format);
             }
             finally
             {

@@ -9,6 +9,12 @@ using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 
+namespace DevExpress.XtraBars.Ribbon
+{
+    [Flags]
+    public enum RibbonItemStyles { Default = 0, Large = 1, SmallWithText = 2, SmallWithoutText = 4, All = 7 }
+}
+
 namespace DevExpress.XtraBars
 {
     public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
@@ -75,6 +81,9 @@ namespace DevExpress.XtraBars
         public BarItemLinkAlignment Alignment { get; set; }
         public BorderStyles Border { get; set; }
         public BarItemCaptionAlignment CaptionAlignment { get; set; }
+        /// <summary>How a ribbon draws the item: Large uses the large image; the small styles the small one.</summary>
+        public Ribbon.RibbonItemStyles RibbonStyle { get { return mRibbonStyle; } set { mRibbonStyle = value; OnChanged(); } }
+        private Ribbon.RibbonItemStyles mRibbonStyle = Ribbon.RibbonItemStyles.All;
         public BarItemPaintStyle PaintStyle { get { return mPaintStyle; } set { mPaintStyle = value; OnChanged(); } }
         private BarItemPaintStyle mPaintStyle;
         public string Caption { get { return mCaption; } set { mCaption = value ?? string.Empty; OnChanged(); } }
@@ -106,6 +115,18 @@ namespace DevExpress.XtraBars
         }
 
         internal bool HasLargeImage { get { return mLargeGlyph != null || mLargeImageIndex >= 0; } }
+
+        /// <summary>Whether a ribbon group draws the item as a large button.</summary>
+        internal bool IsLargeInRibbon
+        {
+            get
+            {
+                bool auto = this is BarLargeButtonItem || HasLargeImage;
+                if (mRibbonStyle == Ribbon.RibbonItemStyles.Default || mRibbonStyle == Ribbon.RibbonItemStyles.All) return auto;
+                if ((mRibbonStyle & Ribbon.RibbonItemStyles.Large) == 0) return false;
+                return mRibbonStyle == Ribbon.RibbonItemStyles.Large || auto;
+            }
+        }
 
         /// <summary>Redraws every place this item is shown.</summary>
         internal void OnChanged()
@@ -202,7 +223,7 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>An editor shown in a bar or status bar, made from its repository item.</summary>
-    public class BarEditItem : BarItem
+    public class BarEditItem : BarItem, IHostedBarItem
     {
         private object mEditValue;
         private RepositoryItem mEdit;
@@ -221,6 +242,9 @@ namespace DevExpress.XtraBars
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        Control IHostedBarItem.GetControl() { return GetEditor(); }
+        Size IHostedBarItem.GetSize(bool inRibbon) { return new Size(Width, 20); }
 
         /// <summary>The editor shown for this item (one, moved to wherever the item is laid out).</summary>
         internal Control GetEditor()
@@ -248,7 +272,12 @@ namespace DevExpress.XtraBars
     public class BarCustomContainerItem : BarLinkContainerItem { }
 
     /// <summary>A menu item whose links drop down as a submenu.</summary>
-    public class BarSubItem : BarCustomContainerItem { }
+    public class BarSubItem : BarCustomContainerItem
+    {
+        /// <summary>Raised just before the submenu opens, so its links can be brought up to date.</summary>
+        public event EventHandler GetItemData;
+        internal void OnGetItemData() { GetItemData?.Invoke(this, EventArgs.Empty); }
+    }
 
     /// <summary>Buttons drawn side by side as one group.</summary>
     public class BarButtonGroup : BarLinkContainerItem { }

@@ -157,7 +157,7 @@ namespace DevExpress.XtraBars
         IBarImagesOwner ILinksHolder.ImagesOwner { get { return ImagesOwner; } }
     }
 
-    public class PopupMenuBase : BarLinksHolder, PopupControl, IBarDropDown
+    public class PopupMenuBase : BarLinksHolder, PopupControl, IBarDropDown, DevExpress.XtraEditors.IDropDownControl, ISupportInitialize
     {
         public event CancelEventHandler BeforePopup;
         public event EventHandler CloseUp;
@@ -177,6 +177,9 @@ namespace DevExpress.XtraBars
         public void HidePopup() { mMenu?.Close(); }
 
         void IBarDropDown.ShowFromLink(BarItemLink link, Point screenPoint) { ShowPopup(screenPoint); }
+        void DevExpress.XtraEditors.IDropDownControl.ShowDropDown(Control owner, Point screenPoint) { ShowPopup(screenPoint); }
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
     }
 
     public class PopupMenu : PopupMenuBase

@@ -76,6 +76,7 @@ namespace DevExpress.XtraBars.Docking
     {
         internal DockManager mManager;
         private DockPanel mShown;
+        internal DockPanel Shown { get { return mShown; } }
         private readonly Timer mTimer = new Timer { Interval = 600 };
         private readonly List<KeyValuePair<Rectangle, DockPanel>> mTabs = new List<KeyValuePair<Rectangle, DockPanel>>();
         internal const int Thickness = 22;
@@ -115,9 +116,18 @@ namespace DevExpress.XtraBars.Docking
                 e.Graphics.FillRectangle(p == mShown ? SystemBrushes.ControlLightLight : SystemBrushes.Control, r);
                 e.Graphics.DrawRectangle(SystemPens.ControlDark, r);
                 using (var sf = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center })
+                using (var b = new SolidBrush(ForeColor))
                 {
-                    if (Vertical) sf.FormatFlags = StringFormatFlags.DirectionVertical;
-                    using (var b = new SolidBrush(ForeColor)) e.Graphics.DrawString(p.Text, Font, b, r, sf);
+                    if (!Vertical) e.Graphics.DrawString(p.Text, Font, b, r, sf);
+                    else
+                    {
+                        // Drawn turned by a quarter, reading downwards.
+                        var state = e.Graphics.Save();
+                        e.Graphics.TranslateTransform(r.Right, r.Top);
+                        e.Graphics.RotateTransform(90);
+                        e.Graphics.DrawString(p.Text, Font, b, new RectangleF(0, 0, r.Height, r.Width), sf);
+                        e.Graphics.Restore(state);
+                    }
                 }
                 pos += len + 4;
             }
@@ -201,7 +211,11 @@ namespace DevExpress.XtraBars.Docking
                 var all = new DockPanelCollection(null);
                 var roots = new List<DockPanel>();
                 foreach (DockPanel p in RootPanels) roots.Add(p);
-                foreach (AutoHideContainer c in AutoHideContainers) foreach (Control ctl in c.Controls) if (ctl is DockPanel p && !roots.Contains(p)) roots.Add(p);
+                foreach (AutoHideContainer c in AutoHideContainers)
+                {
+                    foreach (Control ctl in c.Controls) if (ctl is DockPanel p && !roots.Contains(p)) roots.Add(p);
+                    if (c.Shown != null && !roots.Contains(c.Shown)) roots.Add(c.Shown);
+                }
                 foreach (DockPanel p in roots) AddTree(all, p);
                 return all;
             }
@@ -309,6 +323,8 @@ namespace DevExpress.XtraBars.Docking
         public Guid ID { get; set; } = Guid.NewGuid();
         public DockPanelOptions Options { get; } = new DockPanelOptions();
         public bool FloatVertical { get; set; }
+        /// <summary>The size the panel returns to when it is docked again (from auto-hide or another side).</summary>
+        public Size OriginalSize { get { return mRestoreSize.IsEmpty ? Size : mRestoreSize; } set { mRestoreSize = value; } }
         public DockingStyle SavedDock { get; set; } = DockingStyle.Left;
         public bool AutoScroll { get { return mAutoScroll; } set { mAutoScroll = value; ApplyAutoScroll(); } }
         public DockPanel ParentPanel { get { return Parent as DockPanel; } }
@@ -341,7 +357,19 @@ namespace DevExpress.XtraBars.Docking
         public new DockingStyle Dock
         {
             get { return mDock; }
-            set { mDock = value; if (value != DockingStyle.Fill && value != DockingStyle.Float) SavedDock = value; ApplyDock(); }
+            set
+            {
+                DockingStyle old = mDock;
+                mDock = value;
+                if (value != DockingStyle.Fill && value != DockingStyle.Float) SavedDock = value;
+                // Moving to a side of the other orientation keeps the panel's thickness, within a third of the form.
+                bool wasVertical = old == DockingStyle.Left || old == DockingStyle.Right, isVertical = value == DockingStyle.Left || value == DockingStyle.Right;
+                bool wasHorizontal = old == DockingStyle.Top || old == DockingStyle.Bottom, isHorizontal = value == DockingStyle.Top || value == DockingStyle.Bottom;
+                Control host = Parent;
+                if (ParentPanel == null && host != null && wasVertical && isHorizontal) Height = Math.Min(Width, Math.Max(CaptionHeight + 20, host.ClientSize.Height / 3));
+                if (ParentPanel == null && host != null && wasHorizontal && isVertical) Width = Math.Min(Height, Math.Max(60, host.ClientSize.Width / 3));
+                ApplyDock();
+            }
         }
 
         public DockVisibility Visibility
@@ -363,7 +391,7 @@ namespace DevExpress.XtraBars.Docking
                     manager?.Form?.Controls.Add(this);
                     ApplyDock();
                 }
-                if (value == DockVisibility.AutoHide && manager != null && ParentPanel == null)
+                if (value == DockVisibility.AutoHide && manager != null && ParentPanel == null && !(Parent is AutoHideContainer) && !mSliding)
                 {
                     mRestoreSize = Size;
                     AutoHideContainer c = manager.GetAutoHideContainer(ToDockStyle(SavedDock));
@@ -429,6 +457,12 @@ namespace DevExpress.XtraBars.Docking
         {
             base.OnParentChanged(e);
             if (Parent != null && !(Parent is Form && mFloatForm != null && Parent == mFloatForm)) ApplyDock();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            if (mVisibility == DockVisibility.AutoHide && !mSliding) mRestoreSize = Size;
         }
 
         public override string Text { get { return base.Text; } set { base.Text = value; Invalidate(); ParentPanel?.Invalidate(); Parent?.Invalidate(); } }

@@ -332,8 +332,9 @@ namespace DevExpress.XtraBars.Ribbon
             int height = Math.Min(view.LayoutCells(), Screen.PrimaryScreen.WorkingArea.Height / 2);
             var window = new Form
             {
-                FormBorderStyle = FormBorderStyle.FixedToolWindow, ControlBox = false, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                Location = mView.PointToScreen(new Point(0, 0)), ClientSize = new Size(cell.Width * columns + SystemInformation.VerticalScrollBarWidth, height), AutoScroll = true
+                FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual, Padding = new Padding(1),
+                BackColor = SystemColors.ControlDark, Location = mView.PointToScreen(new Point(0, 0)), AutoScroll = true,
+                ClientSize = new Size(cell.Width * columns + SystemInformation.VerticalScrollBarWidth + 2, height + 2)
             };
             view.Dock = DockStyle.Top;
             view.Height = view.LayoutCells();

@@ -42,6 +42,7 @@ namespace DevExpress.XtraBars
 
         private bool ShowCaption(BarItemLink link, Image img)
         {
+            if (mKind == LinkStripKind.RibbonGroup && link.Item.RibbonStyle == Ribbon.RibbonItemStyles.SmallWithoutText && img != null) return false;
             if (mKind != LinkStripKind.Toolbar || link.Item is BarStaticItem) return true;
             switch (link.UserPaintStyle ?? link.Item.PaintStyle)
             {
@@ -83,7 +84,6 @@ namespace DevExpress.XtraBars
         {
             mCells.Clear();
             var keep = new List<Control>();
-            using (Graphics g = CreateGraphics())
             {
                 int x = 2;
                 var column = new List<Cell>();
@@ -129,10 +129,10 @@ namespace DevExpress.XtraBars
                     }
                     string caption = link.DisplayCaption;
                     int arrow = HasArrow(item) ? 12 : 0;
-                    if (ribbon && (item is BarLargeButtonItem || item.HasLargeImage))
+                    if (ribbon && item.IsLargeInRibbon)
                     {
                         flush();
-                        int tw = TextRenderer.MeasureText(g, caption, Font).Width;
+                        int tw = TextRenderer.MeasureText(caption, Font).Width;
                         int w = Math.Max(42, Math.Min(tw, 90) + 10);
                         cell.Large = true;
                         cell.Bounds = new Rectangle(x, 0, w, RibbonHeight);
@@ -142,7 +142,7 @@ namespace DevExpress.XtraBars
                     {
                         Image img = item.GetImage(false, ImagesOwner);
                         int w = 6 + (img != null ? 18 : 0) + arrow;
-                        if (ShowCaption(link, img)) w += TextRenderer.MeasureText(g, caption, Font).Width + 4;
+                        if (ShowCaption(link, img)) w += TextRenderer.MeasureText(caption, Font).Width + 4;
                         cell.Bounds = new Rectangle(0, 0, w, SmallHeight);
                         if (ribbon)
                         {
@@ -229,7 +229,10 @@ namespace DevExpress.XtraBars
             if (!item.Enabled || item is IHostedBarItem) return;
             Point below = PointToScreen(new Point(cell.Bounds.Left, cell.Bounds.Bottom));
             if (item is BarSubItem sub)
+            {
+                sub.OnGetItemData();
                 BarMenus.Show(sub.ItemLinks, ImagesOwner, below, this);
+            }
             else if (item is BarButtonItem b && b.HasDropDown && (b.ActAsDropDown || InArrow(cell, p)))
                 ((IBarDropDown)b.DropDownControl).ShowFromLink(link, below);
             else
@@ -348,7 +351,7 @@ namespace DevExpress.XtraBars
             if (subLinks != null)
             {
                 entry.DropDownItems.Add(new ToolStripMenuItem(string.Empty));
-                entry.DropDownOpening += delegate { Fill(entry.DropDownItems, subLinks, images); };
+                entry.DropDownOpening += delegate { (item as BarSubItem)?.OnGetItemData(); Fill(entry.DropDownItems, subLinks, images); };
                 if (item is BarSubItem) return entry;
             }
             if (item is BarBaseButtonItem bb && bb.IsCheckStyle) entry.Checked = bb.Down;

@@ -65,6 +65,9 @@ namespace DevExpress.XtraBars
         public event EventHandler CloseUp;
 
         public BarManager Manager { get; set; }
+        /// <summary>The ribbon whose manager the popup uses.</summary>
+        public Ribbon.RibbonControl Ribbon { get { return mRibbon; } set { mRibbon = value; if (value != null) Manager = value.Manager; } }
+        private Ribbon.RibbonControl mRibbon;
         /// <summary>What opened the popup: the BarItemLink or the control (drop-down button) it belongs to.</summary>
         [Browsable(false)]
         public object Activator { get; private set; }

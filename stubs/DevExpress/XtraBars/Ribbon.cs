@@ -197,7 +197,7 @@ namespace DevExpress.XtraBars.Ribbon
                 foreach (RibbonPageGroup g in mSelectedPage.Groups)
                     if (g.Visible) mPanel.Controls.Add(new RibbonGroupControl(g, this));
             mPanel.ResumeLayout(false);
-            foreach (Control c in mPanel.Controls) if (c.IsHandleCreated) ((RibbonGroupControl)c).Rebuild();
+            foreach (Control c in mPanel.Controls) ((RibbonGroupControl)c).Rebuild();
             ArrangeGroups();
             Invalidate();
         }
@@ -305,7 +305,7 @@ namespace DevExpress.XtraBars.Ribbon
         public BarItemLinkCollection ItemLinks { get; }
         public RibbonControl Ribbon { get { return mRibbon; } set { mRibbon = value; mStrip.ImagesOwner = value; OnLinksChanged(); } }
 
-        private void OnLinksChanged() { if (mStrip.IsHandleCreated) mStrip.Rebuild(); }
+        private void OnLinksChanged() { mStrip.Rebuild(); }
         void ILinksHolder.OnLinksChanged() { OnLinksChanged(); }
         IBarImagesOwner ILinksHolder.ImagesOwner { get { return mRibbon; } }
 

@@ -190,24 +190,24 @@ namespace DevExpress.XtraEditors
         protected override void OnClick(EventArgs e) { Checked = !Checked; base.OnClick(e); }
     }
 
-    /// <summary>A button that shows DropDownControl under itself, from its arrow part or from ShowDropDown().</summary>
+    /// <summary>A button that shows DropDownControl (a popup menu, a popup container or any control) under itself,
+    /// from its arrow part or from ShowDropDown().</summary>
     public class DropDownButton : SimpleButton
     {
         private bool mShowArrowButton = true;
         private Form mDropDown;
 
-        public Control DropDownControl { get; set; }
+        public object DropDownControl { get; set; }
         public bool ShowArrowButton { get { return mShowArrowButton; } set { mShowArrowButton = value; Invalidate(); } }
 
         private Rectangle ArrowRect { get { return new Rectangle(Width - 16, 0, 16, Height); } }
 
         public void ShowDropDown()
         {
-            Control c = DropDownControl;
-            if (c == null) return;
             Point p = PointToScreen(new Point(0, Height));
-            if (c is IDropDownControl owned) { owned.ShowDropDown(this, p); return; }
-            if (mDropDown != null && mDropDown.Visible) return;
+            if (DropDownControl is IDropDownControl owned) { owned.ShowDropDown(this, p); return; }
+            Control c = DropDownControl as Control;
+            if (c == null || (mDropDown != null && mDropDown.Visible)) return;
             // A plain control is shown in a borderless window that closes when it loses the focus.
             mDropDown = new Form { FormBorderStyle = FormBorderStyle.None, ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
                 TopMost = true, ClientSize = c.Size, Location = p };

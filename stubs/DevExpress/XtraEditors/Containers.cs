@@ -1,6 +1,7 @@
 // Stand-in for DevExpress (XtraEditors): forms, user controls, message box and containers — XtraForm,
 // XtraUserControl, XtraMessageBox, PanelControl, GroupControl, SplitContainerControl.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
@@ -42,7 +43,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>A panel with a border of the chosen BorderStyles kind and an appearance for its background.</summary>
-    public class PanelControl : Panel, ISupportLookAndFeel
+    public class PanelControl : Panel, ISupportLookAndFeel, ISupportInitialize
     {
         private UserLookAndFeel mLookAndFeel;
         private BorderStyles mBorderStyle;
@@ -59,6 +60,10 @@ namespace DevExpress.XtraEditors
         public new BorderStyles BorderStyle { get { return mBorderStyle; } set { mBorderStyle = value; PerformLayout(); Invalidate(); } }
 
         internal int BorderWidth { get { return mBorderStyle == BorderStyles.NoBorder ? 0 : 1; } }
+
+        /// <summary>The designer's initialization: layout is held back until EndInit.</summary>
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
 
         public override Rectangle DisplayRectangle
         {
@@ -117,7 +122,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Two panels side by side with a splitter the user drags. SplitterPosition is the fixed panel's width.</summary>
-    public class SplitContainerControl : BaseStyleControl
+    public class SplitContainerControl : BaseStyleControl, ISupportInitialize
     {
         private const int SplitterWidth = 6;
         private int mPosition = 100;
@@ -137,6 +142,9 @@ namespace DevExpress.XtraEditors
         public SplitGroupPanel Panel2 { get; }
         public SplitFixedPanel FixedPanel { get { return mFixedPanel; } set { mFixedPanel = value; PerformLayout(); } }
         public int SplitterPosition { get { return mPosition; } set { mPosition = Math.Max(0, value); PerformLayout(); } }
+
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
 
         /// <summary>X of the splitter's left edge.</summary>
         private int SplitterX

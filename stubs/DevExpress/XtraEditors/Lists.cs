@@ -32,7 +32,7 @@ namespace DevExpress.XtraEditors
     /// through DisplayMember). Before painting, the visible items' view info goes to BeforeDrawItems (the combo box
     /// drop-down passes it to its RALTALOR hook), then each item goes to DrawItem.
     /// </summary>
-    public class BaseListBoxControl : BaseStyleControl
+    public class BaseListBoxControl : BaseStyleControl, ISupportInitialize
     {
         private readonly VScrollBar mScroll;
         private int mTop, mSelected = -1, mItemHeight;
@@ -55,6 +55,10 @@ namespace DevExpress.XtraEditors
             Controls.Add(mScroll);
             Size = new Size(120, 95);
         }
+
+        /// <summary>The designer's initialization: layout is held back until EndInit.</summary>
+        public void BeginInit() { SuspendLayout(); }
+        public void EndInit() { ResumeLayout(true); }
 
         public HighlightStyle HighlightedItemStyle { get; set; }
         public bool HorizontalScrollbar { get; set; }

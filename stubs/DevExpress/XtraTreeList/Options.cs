@@ -124,15 +124,15 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>The part of the tree a point falls on.</summary>
-    internal enum HitInfoType { None, Empty, Column, Cell, Button, StateImage, SelectImage, Indent, RowIndicator, Preview, Footer, VScrollBar, HScrollBar }
+    public enum HitInfoType { None, Empty, Column, Cell, Button, StateImage, SelectImage, Indent, RowIndicator, Preview, Footer, VScrollBar, HScrollBar }
 
     /// <summary>What lies under a point of the tree (CalcHitInfo).</summary>
     public class TreeListHitInfo
     {
         internal TreeListHitInfo(HitInfoType type, TreeListNode node, TreeListColumn column) { HitInfoType = type; Node = node; Column = column; }
-        internal HitInfoType HitInfoType { get; }
+        public HitInfoType HitInfoType { get; }
         public TreeListNode Node { get; }
-        internal TreeListColumn Column { get; }
+        public TreeListColumn Column { get; }
     }
 }
 
