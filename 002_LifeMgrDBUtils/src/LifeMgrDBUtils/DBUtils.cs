@@ -10,6 +10,7 @@ using System.IO;
 using Microsoft.Win32;
 using System.Security.Principal;
 using System.Security.AccessControl;
+using Index = Microsoft.SqlServer.Management.Smo.Index;
 
 namespace LifeMgrDBUtils
 {
@@ -30,7 +31,7 @@ namespace LifeMgrDBUtils
         // Possible server connection strings are: 
         // ".\SQLEXPRESS", "localhost[\\SQLExpress]" (create LifeMgrDBApp user first), @"C:\Documents and Settings\[user]", 
         // [MachineName]\SQLEXPRESS, @"C:\Program Files[86]\Microsoft SQL Server\MSSQL.1\MSSQL\DATA\LifeMgr.MDF
-        private const string sqlExpressLocalInstanceString = @".\SQLEXPRESS"; 
+        private static readonly string sqlExpressLocalInstanceString = Environment.GetEnvironmentVariable("LIFEMGR_DATA_SOURCE") ?? @".\SQLEXPRESS"; 
 
         public string DBName
         {

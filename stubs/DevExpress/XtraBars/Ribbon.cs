@@ -149,10 +149,16 @@ namespace DevExpress.XtraBars.Ribbon
             mPanel = new Panel { Location = new Point(0, HeaderHeight), BackColor = SystemColors.ControlLightLight };
             Controls.Add(mPanel);
             Dock = DockStyle.Top;
-            Height = HeaderHeight + LinkStrip.RibbonHeight + 24;
+            Height = 0; // the ribbon sets its own height
         }
 
         public event RibbonCustomizationMenuEventHandler ShowCustomizationMenu;
+
+        /// <summary>The ribbon's height is its own: the header, plus the page panel unless minimized.</summary>
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, HeaderHeight + (mMinimized ? 0 : LinkStrip.RibbonHeight + 24), specified);
+        }
 
         public RibbonPageCollection Pages { get; }
         public BarItems Items { get; }
@@ -169,7 +175,7 @@ namespace DevExpress.XtraBars.Ribbon
         public bool Minimized
         {
             get { return mMinimized; }
-            set { mMinimized = value; mPanel.Visible = !value; Height = HeaderHeight + (value ? 0 : mPanel.Height); }
+            set { mMinimized = value; mPanel.Visible = !value; Height = 0; } // SetBoundsCore applies the new height
         }
 
         public RibbonPage SelectedPage
@@ -299,10 +305,15 @@ namespace DevExpress.XtraBars.Ribbon
             mStrip = new LinkStrip(LinkStripKind.StatusBar) { Links = ItemLinks, Dock = DockStyle.Fill };
             Controls.Add(mStrip);
             Dock = DockStyle.Bottom;
-            Height = LinkStrip.SmallHeight + 4;
+            Height = 0; // the status bar sets its own height
         }
 
         public BarItemLinkCollection ItemLinks { get; }
+        protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+        {
+            base.SetBoundsCore(x, y, width, LinkStrip.SmallHeight + 4, specified);
+        }
+
         public RibbonControl Ribbon { get { return mRibbon; } set { mRibbon = value; mStrip.ImagesOwner = value; OnLinksChanged(); } }
 
         private void OnLinksChanged() { mStrip.Rebuild(); }
