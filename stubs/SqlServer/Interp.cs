@@ -246,7 +246,10 @@ namespace SqlServerStandIn
 				case "BEGIN": S.BeginTran(W); return false;
 				case "COMMIT": S.CommitTran(W); return false;
 				case "ROLLBACK": S.RollbackTran(W); return false;
-				case "BACKUP": case "RESTORE": Server.BackupOrRestore(S, W, t); return false;
+				case "BACKUP": case "RESTORE":
+					// The device and file names may be variables (DISK = @d0, sent as parameters).
+					Server.BackupOrRestore(S, W, t.Select(x => x.Kind == K.Var ? new Tok { Kind = K.Str, Text = Values.ToText(Eval(new List<Tok> { x })) } : x).ToList());
+					return false;
 				case "GRANT": case "DBCC": return false;
 			}
 			throw new SqlError(102, "Incorrect syntax near '" + t[0].Text + "'.", 15);
