@@ -212,6 +212,7 @@ namespace DevExpress.XtraBars.Ribbon
         {
             int x = 2;
             foreach (Control c in mPanel.Controls) { c.Location = new Point(x, 0); x += c.Width + 2; }
+            mPanel.Invalidate(true);
         }
 
         protected override void OnLayout(LayoutEventArgs e)
