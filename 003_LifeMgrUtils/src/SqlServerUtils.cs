@@ -67,6 +67,10 @@ namespace LifeMgrUtils
         public static void ResetSqlServer(LogMsgDelegate logMsg)
         {
             ServiceController sqlServiceController = GetSqlExpressServiceController(logMsg);
+            if (sqlServiceController == null)
+            {
+                return;
+            }
             logMsg("Service status : " + sqlServiceController.Status, false);
             if ((sqlServiceController.Status.Equals(ServiceControllerStatus.Running)) |
                     (sqlServiceController.Status.Equals(ServiceControllerStatus.StartPending)) |

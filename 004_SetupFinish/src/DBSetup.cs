@@ -157,7 +157,7 @@ namespace SetupFinish
 
                         SetupLog.Log("dbUpdateScriptName = " + key + ". connString = " + ConnectionStringForLog(dbConnectionString));
 
-                        myDbUtils.ExecuteNonQuery((string)dictEnum.Value);
+                        myDbUtils.ExecuteNonQuery("USE " + LifeMgrDB.LifeMgrDBName + "\n" + (string)dictEnum.Value);
                     }
                     else
                     {

@@ -751,11 +751,11 @@ namespace ShopMgr {
             }
 
             public string Get_Unique_NewName(bool pWithinProduct, int pProductID) {
-                return LifeMgrDataSet.Get_Unique_Name(this, "BrandTypeName", "New " + Strings.BrandTypeUIName, (pWithinProduct ? "ProductID = " + pProductID.ToString() : "1 = 1") + " AND Deleted = 'False'");
+                return LifeMgrDataSet.Get_Unique_Name(this, "BrandTypeName", "New " + Strings.BrandTypeUIName, pWithinProduct ? "ProductID = " + pProductID.ToString() : null);
             }
 
             public string Get_Unique_Name(bool pWithinProduct, int pProductID, string pName) {
-                return LifeMgrDataSet.Get_Unique_Name(this, "BrandTypeName", pName, (pWithinProduct ? "ProductID = " + pProductID.ToString() : "1 = 1") + " AND Deleted = 'False'");
+                return LifeMgrDataSet.Get_Unique_Name(this, "BrandTypeName", pName, pWithinProduct ? "ProductID = " + pProductID.ToString() : null);
             }
 
             public event BrandTypeRecordChangedEventHandler RecordChanged;
@@ -1037,7 +1037,7 @@ namespace ShopMgr {
             }
 
             public string Get_Unique_NewName() {
-                return LifeMgrDataSet.Get_Unique_Name(this, "DepartmentName", "New " + Strings.DepartmentName, "Deleted = 'False'");
+                return LifeMgrDataSet.Get_Unique_Name(this, "DepartmentName", "New " + Strings.DepartmentName, null);
             }
 
             public event DepartmentRecordChangedEventHandler RecordChanged;
@@ -1809,11 +1809,11 @@ namespace ShopMgr {
             }
 
             public string Get_Unique_NewName() {
-                return LifeMgrDataSet.Get_Unique_Name(this, "ProductName", "New " + Strings.ProductUIName, "Deleted = 'False'");
+                return LifeMgrDataSet.Get_Unique_Name(this, "ProductName", "New " + Strings.ProductUIName, null);
             }
 
             public string Get_Unique_Name(string pName) {
-                return LifeMgrDataSet.Get_Unique_Name(this, "ProductName", pName, "Deleted = 'False'");
+                return LifeMgrDataSet.Get_Unique_Name(this, "ProductName", pName, null);
             }
 
             public event ProductRecordChangedEventHandler RecordChanged;

@@ -658,7 +658,7 @@ namespace ShopMgr
 						get { return mTreeNodeColumnState; }
 						set
 						{
-							TreeNodeColumn_States newValue = UcTreeListView.TreeNodeColumn_States.LIST_SELLER_AISLE;
+							TreeNodeColumn_States newValue = value;
 							bool changingState = false;
 
 							if (mTreeNodeColumnState != newValue)

@@ -446,6 +446,12 @@ CREATE TEMP VIEW sys_sql_logins AS SELECT * FROM sys_server_principals WHERE typ
 			Directory.CreateDirectory(Path.GetDirectoryName(dbPath));
 			foreach (string f in new[] { dbPath, dbPath + "-wal", dbPath + "-shm" }) if (replace) File.Delete(f);
 			CreateDatabase(db, dbPath);
+			// SQL Server writes the log file too: each other MOVE target gets a file.
+			foreach (string log in moves.Where(m => m != target).Select(MapPath))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(log));
+				File.WriteAllText(log, "");
+			}
 			var rs = new Session(db) { ForeignKeys = false };
 			try { new Interp(rs, new TdsWriter()).RunScript(text); }
 			catch (Exception ex)

@@ -88,7 +88,6 @@ namespace ShopMgr.User_Prompts
             // 
             this.bindingSource1.DataMember = "List";
             this.bindingSource1.DataSource = this.lifeMgrDataSet;
-            this.bindingSource1.Sort = "ListName ASC";
             // 
             // lifeMgrDataSet
             // 
@@ -195,6 +194,8 @@ namespace ShopMgr.User_Prompts
                 }
             }
             this.bindingSource1.Filter = lBindingSourceFilter;
+            // Set here, not in InitializeComponent: Mono's BindingSource refuses a sort until EndInit has bound the list.
+            this.bindingSource1.Sort = "ListName ASC";
 
             this.listTableAdapter.Fill(this.lifeMgrDataSet.List);
         }
