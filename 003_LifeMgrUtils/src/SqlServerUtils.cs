@@ -62,7 +62,8 @@ namespace LifeMgrUtils
 
         /// <summary>
         /// Stops the service from any running, pending or paused state, then always calls
-        /// StartSqlExpress. A stopped service is therefore just started.
+        /// StartSqlExpress. A stopped service is therefore just started; a service that is not
+        /// found (logged) is left alone.
         /// </summary>
         public static void ResetSqlServer(LogMsgDelegate logMsg)
         {
