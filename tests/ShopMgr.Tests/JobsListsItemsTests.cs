@@ -1,0 +1,262 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+using ShopMgr.Custom_Controls;
+using ShopMgr.Custom_Editors.Custom_Form_Editors;
+using ShopMgr.User_Prompts;
+using Xunit;
+
+namespace ShopMgr.Tests
+{
+    /// <summary>Jobs 1-15: lists and their tabs, adding, editing, checking, purchasing and returning items.</summary>
+    public class JobsListsItemsTests
+    {
+        private static int Count(string pSql, params object[] pValues)
+        {
+            return JobData.Count(pSql, pValues);
+        }
+
+        /// <summary>The main window on the restored database with one "Gala" item on list 1 (and on trip 5 "Saturday", viewed, when pOnTrip).</summary>
+        private static void WithItem(bool pOnTrip, string pItemChanges, Action<MainForm> pTest)
+        {
+            LifeMgrDatabase.WithMainForm(JobData.Apples + (pOnTrip ? JobData.Trip("Saturday", false) + JobData.Item(1, 5, 1) : JobData.Item(1, 1, 1)) + pItemChanges, form =>
+            {
+                if (pOnTrip) form.TabbedLists.Set_VisibleTabTreeList(5);
+                LifeMgrDatabase.Pump();
+                pTest(form);
+            });
+        }
+
+        [Fact]
+        public void CreateNewListSavesTheNamedRecurringListAndOpensItsTab()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                LifeMgrDatabase.Answer<FmNewShoppingList>(fm =>
+                {
+                    JobData.Type(fm, "txteName", "Hardware");
+                    fm.ChkeRecurring.Checked = true;
+                    JobData.Press(fm, "sBtnDone");
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmCreateNewList");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListName = N'Hardware' AND Recurring = 1"));
+                Assert.Contains(StartTests.TabTexts(form), t => t.Contains("Hardware"));
+            });
+        }
+
+        [Fact]
+        public void NewListWithATakenNameKeepsTheDialogOpen()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                bool stillOpen = false;
+                LifeMgrDatabase.Answer<FmNewShoppingList>(fm =>
+                {
+                    JobData.Type(fm, "txteName", "Get Now");
+                    using (LifeMgrDatabase.CloseMessageBoxes(new List<string>(), DialogResult.OK))
+                        JobData.Press(fm, "sBtnDone");
+                    stillOpen = fm.Visible;
+                    JobData.Press(fm, "sBtnCancel");
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmNewList");
+
+                Assert.True(stillOpen);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListName = N'Get Now'"));
+            });
+        }
+
+        [Fact]
+        public void ViewListShowsThePickedListInATabAndCloseListClosesIt()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                LifeMgrDatabase.Answer<FmCustomListEditor>(fm =>
+                {
+                    UcCustomBaseEditor controls = LifeMgrDatabase.Field<UcCustomBaseEditor>(fm, "UcCstmEdtControls");
+                    controls.BindingSource.SelectedObjectID = 4;
+                    controls.sBtnSelect.PerformClick();
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmShowExistingList");
+                Assert.Contains("Get Later", StartTests.TabTexts(form));
+
+                LifeMgrDatabase.Click(form, "brBtnItmCloseList");
+                Assert.DoesNotContain("Get Later", StartTests.TabTexts(form));
+                Assert.DoesNotContain(4, form.TabbedLists.GetTotalViewableLists());
+            });
+        }
+
+        [Fact]
+        public void DeleteListClosesItsTabAndMarksItDeleted()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                form.TabbedLists.ShowList(3, true);
+                LifeMgrDatabase.Pump();
+                LifeMgrDatabase.Answer<FmDeleteListTrip>(fm => JobData.Press(fm, "sBtnDone"));
+
+                LifeMgrDatabase.Click(form, "brBtnItmDeleteList");
+
+                Assert.DoesNotContain("Get Next", StartTests.TabTexts(form));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListID = 3 AND Deleted = 1"));
+            });
+        }
+
+        [Fact]
+        public void RecurringListCheckSavesTheListAsRecurring()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                form.TabbedLists.ShowList(2, true);
+                LifeMgrDatabase.Pump();
+
+                LifeMgrDatabase.Click(form, "brChkItmRecurringList");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListID = 2 AND Recurring = 1"));
+            });
+        }
+
+        [Fact]
+        public void AddItemsSavesTheChosenProductsItemAndShowsItInTheList()
+        {
+            LifeMgrDatabase.WithMainForm(JobData.Apples, form =>
+            {
+                LifeMgrDatabase.Answer<FmAddShoppingItems>(fm =>
+                {
+                    UcCustomBaseEditor controls = LifeMgrDatabase.Field<UcCustomBaseEditor>(fm, "UcCstmEdtControls");
+                    controls.BindingSource.SelectedObjectID = 2;
+                    controls.sBtnSelect.PerformClick();
+                    JobData.Press(fm, "mSbtnDone");
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmAddShoppingItemCtx");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE BrandTypeID = 2 AND ShoppingListID = 1"));
+                Assert.Single(JobData.ItemNodes(form));
+            });
+        }
+
+        [Fact]
+        public void ClickOnAnItemsCheckBoxChecksItAndEnablesTheCheckedItemActions()
+        {
+            WithItem(false, "", form =>
+            {
+                TreeListNode node = Assert.Single(JobData.ItemNodes(form));
+                TreeList tree = LifeMgrDatabase.Field<TreeList>(form.CurrentTreeList, "TreeListView");
+                Assert.False(LifeMgrDatabase.Field<DevExpress.XtraBars.BarItem>(form, "brBtnItmCancelGettingChecked").Enabled);
+
+                // The mouse goes down where the tree's hit test finds the node's check box (state image).
+                System.Drawing.Point box = Enumerable.Range(0, 200 * 60).Select(i => new System.Drawing.Point(i % 200, i / 200 * 8))
+                    .First(p => { TreeListHitInfo hit = tree.CalcHitInfo(p); return hit.Node == node && hit.HitInfoType == HitInfoType.StateImage; });
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(tree, new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X, box.Y, 0) });
+                LifeMgrDatabase.Pump();
+
+                Assert.Equal(2, node.StateImageIndex);
+                Assert.True(LifeMgrDatabase.Field<DevExpress.XtraBars.BarItem>(form, "brBtnItmCancelGettingChecked").Enabled);
+            });
+        }
+
+        [Fact]
+        public void PurchasedTodayDatesTheCheckedItemsAndTakesThemOffTheList()
+        {
+            WithItem(false, "", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+
+                LifeMgrDatabase.Click(form, "brBtnItmPurchasedToday");
+
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(LifeMgrDatabase.Scalar("SELECT PurchasedDate FROM ShoppingItem")).Date);
+                Assert.Empty(JobData.ItemNodes(form));
+            });
+        }
+
+        [Fact]
+        public void UnPurchaseClearsThePurchaseDateOfTheCheckedTripItems()
+        {
+            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE();", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+
+                LifeMgrDatabase.Click(form, "brBtnItmUnPurchaseChecked");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE PurchasedDate IS NULL"));
+            });
+        }
+
+        [Fact]
+        public void DatePurchasedSetsTheChosenDateOnTheCheckedItems()
+        {
+            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE();", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+                LifeMgrDatabase.Answer<FmChangeDatePurchased>(fm =>
+                {
+                    fm.dteDatePurchased.DateTime = new DateTime(2026, 1, 2);
+                    JobData.Press(fm, "sBtnDone");
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmDatePurchasedReturned");
+
+                Assert.Equal(new DateTime(2026, 1, 2), Convert.ToDateTime(LifeMgrDatabase.Scalar("SELECT PurchasedDate FROM ShoppingItem")).Date);
+            });
+        }
+
+        [Fact]
+        public void CancelGettingRemovesTheCheckedItems()
+        {
+            WithItem(false, "", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+
+                LifeMgrDatabase.Click(form, "brBtnItmCancelGettingChecked");
+
+                Assert.Empty(JobData.ItemNodes(form));
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 0"));
+            });
+        }
+
+        [Fact]
+        public void ReturnedDatesTheCheckedReturnItems()
+        {
+            WithItem(true, "UPDATE ShoppingItem SET ReturnItem = 1;", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+
+                LifeMgrDatabase.Click(form, "brBtnItmReturnedChecked");
+
+                Assert.Equal(DateTime.Today, Convert.ToDateTime(LifeMgrDatabase.Scalar("SELECT ReturnedDate FROM ShoppingItem")).Date);
+            });
+        }
+
+        [Fact]
+        public void CopyToOtherListCopiesTheCheckedItemsAndOpensTheList()
+        {
+            WithItem(false, "", form =>
+            {
+                JobData.Check(Assert.Single(JobData.ItemNodes(form)));
+                LifeMgrDatabase.Answer<FmCopyMoveToList>(fm =>
+                {
+                    CustomXtraEditor.CustomListPopUpEditor list = LifeMgrDatabase.Field<CustomXtraEditor.CustomListPopUpEditor>(fm, "cstmPupeList");
+                    list.Properties.BindingSource.SelectedObjectID = 3;
+                    list.ClosePopup();
+                    JobData.Press(fm, "sBtnChangeAndView");
+                });
+
+                JobData.ClickIn(form, "ppMnCopyItemsToListChecked", "brBtnItmCopyToOther");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingListID = 3 AND BrandTypeID = 2"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingListID = 1"));
+                Assert.Contains("Get Next", StartTests.TabTexts(form));
+            });
+        }
+    }
+}

@@ -1,0 +1,609 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting.Preview;
+using DevExpress.XtraTreeList.Nodes;
+using LifeMgrUtils;
+using ShopMgr.DB;
+using ShopMgr.Help;
+using ShopMgr.Properties;
+using ShopMgr.User_Controls;
+using ShopMgr.User_Prompts;
+using Xunit;
+
+namespace ShopMgr.Tests
+{
+    /// <summary>
+    /// Jobs 31-46: tree layout, highlighting, skins, undo and history, item history, find, notes, print, export,
+    /// backup, help, feedback, updates and exit, each through its ribbon item or handler on a real main window.
+    /// </summary>
+    public class JobsViewOutputHelpTests
+    {
+        /// <summary>Departments Dairy (2) and Produce (3), products Milk (2) and Apples (3), brand/types Organic (2)
+        /// and Gala (3), and two unpurchased items on list &lt;None&gt; (1), the list shown at start at "&lt;Any Seller&gt;": Milk (item 1) and Apples (item 2).</summary>
+        private const string Groceries =
+            "INSERT INTO Department (DepartmentName, DepartmentLineage, Description, ParentDepartmentID, AlternateName1, AlternateName2, AlternateName3, LineageDepth, LineageIDs, Deleted, DepartmentNotes) " +
+            "VALUES (N'Dairy', N'Dairy', N'', 1, N'', N'', N'', 1, '1/2', 0, N''), (N'Produce', N'Produce', N'', 1, N'', N'', N'', 1, '1/3', 0, N''); " +
+            "INSERT INTO Product (ProductName, Description, ProductNotes, DepartmentID, ResearchNeeded, AlternateName1, AlternateName2, AlternateName3, PicturePath, SeasonalNotes, SeasonalEmailMe, SeasonalAutoAddItem, ResearchNotes, Deleted, PriceNotes) " +
+            "VALUES (N'Milk', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''), (N'Apples', N'', N'', 3, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''); " +
+            "INSERT INTO BrandType (BrandTypeName, ProductID, BrandTypeNotes, BrandID, MfgID, Deleted) VALUES (N'Organic', 2, N'', 0, 0, 0), (N'Gala', 3, N'', 0, 0, 0); " +
+            "INSERT INTO ShoppingItem (BrandTypeID, ShoppingListID, SellerID, UnitID, ProjectID, BuyOnline, Coupon, TagID, ReturnItem, Deleted, Quantity, PricePaid, ShoppingItemNotes, ShoppingTripID, ToDoBeforeTrip) " +
+            "VALUES (2, 1, 1, 1, 0, 0, 0, 1, 0, 0, 2, 0, N'', 1, N''), (3, 1, 1, 1, 0, 0, 0, 1, 0, 0, 6, 0, N'', 1, N''); ";
+
+        private const string Milk = "Organic / Milk", Apples = "Gala / Apples";
+
+        public JobsViewOutputHelpTests()
+        {
+            // Mono posts every WindowsFormsSynchronizationContext event to the thread that first used one: the
+            // test runner's, where the update check (below) waits for them.
+            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
+        }
+
+        private static TreeListNode[] Nodes(MainForm pForm, Global.TableType pType)
+        {
+            return pForm.CurrentTreeList.Find_TreeNodes(pForm.CurrentTreeList.GetRootNode(), -1, (int)pType);
+        }
+
+        private static string Text(MainForm pForm, TreeListNode pNode)
+        {
+            return pNode.GetDisplayText(pForm.CurrentTreeList.tlcTreeNodeColumn);
+        }
+
+        private static TreeListNode Item(MainForm pForm, string pText)
+        {
+            return Nodes(pForm, Global.TableType.SHOPPINGITEM).Single(n => Text(pForm, n) == pText);
+        }
+
+        /// <summary>Runs a protected On... method of a control, as the control does for user input.</summary>
+        private static void Raise(Control pControl, string pMethod, EventArgs pArgs)
+        {
+            typeof(Control).GetMethod(pMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pControl, new object[] { pArgs });
+            LifeMgrDatabase.Pump();
+        }
+
+        private static void LeftClick(Control pLabel)
+        {
+            Raise(pLabel, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+        }
+
+        /// <summary>Clicks an item of a ribbon gallery, as a click in the gallery's view does.</summary>
+        private static void ClickGallery(RibbonGalleryBarItem pGallery, GalleryItem pItem)
+        {
+            typeof(RibbonGalleryBarItem).GetMethod("OnItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pGallery, new object[] { pItem });
+            LifeMgrDatabase.Pump();
+        }
+
+        private static void Press(Form pForm, string pButton)
+        {
+            LifeMgrDatabase.Field<SimpleButton>(pForm, pButton).PerformClick();
+        }
+
+        private static object Db(string pSql, params object[] pValues)
+        {
+            return LifeMgrDatabase.Scalar(pSql, pValues);
+        }
+
+        // ---- 31 Tree view layout
+
+        [Fact]
+        public void NodeSettingsRegroupTheTreeByDepartmentAndCollapseToDepartmentsFoldsThem()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Answer<TreeList_ColumnNodeSettings>(f =>
+                {
+                    f.TreeNodeColumnState = UcTreeListView.TreeNodeColumn_States.LIST_SELLER_DEPARTMENT;
+                    Press(f, "sBtnDone");
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmSellerDeptAisle");
+                TreeListNode[] depts = Nodes(form, Global.TableType.DEPARTMENT);
+                Assert.Equal(new[] { "Dairy", "Produce" }, depts.Select(n => Text(form, n)).OrderBy(s => s));
+                Assert.Equal(Milk, Text(form, depts.Single(n => Text(form, n) == "Dairy").Nodes[0]));
+
+                LifeMgrDatabase.Click(form, "brBtnItmCollapseToDepartments");
+                Assert.All(depts, n => Assert.True(n.ParentNode.Expanded && !n.Expanded));
+                LifeMgrDatabase.Click(form, "brBtnItmExpandAll");
+                Assert.All(depts, n => Assert.True(n.Expanded));
+            });
+        }
+
+        [Fact]
+        public void ShowHideLabelsShowAColumnAfterItsVisiblePredecessorAndHideItAgain()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                UcTreeListView tree = form.CurrentTreeList;
+                LabelControl qty = LifeMgrDatabase.Field<LabelControl>(form, "lblShowHideQtyColumn");
+                LabelControl unit = LifeMgrDatabase.Field<LabelControl>(form, "lblShowHideUnitColumn");
+                Assert.True(qty.Font.Strikeout && !tree.tlcQuantityColumn.Visible);
+
+                LeftClick(unit);
+                Assert.Equal(1, tree.tlcUnitColumn.VisibleIndex);   // nothing earlier shown: right after the tree column
+                LeftClick(qty);
+                Assert.Equal(1, tree.tlcQuantityColumn.VisibleIndex);
+                Assert.Equal(2, tree.tlcUnitColumn.VisibleIndex);
+                Assert.False(qty.Font.Strikeout);
+
+                LeftClick(qty);
+                Assert.True(qty.Font.Strikeout && !tree.tlcQuantityColumn.Visible);
+            });
+        }
+
+        // ---- 32 Row highlighting, revision highlighting
+
+        [Fact]
+        public void HighlightGalleryStyleIsSavedAndSetOnTheTree()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                RibbonGalleryBarItem gallery = LifeMgrDatabase.Field<RibbonGalleryBarItem>(form, "rgBiHighlightRows");
+                GalleryItem style2 = gallery.Gallery.Groups.Cast<GalleryItemGroup>().SelectMany(g => g.Items.Cast<GalleryItem>()).Single(i => i.Caption == "Style 2");
+                ClickGallery(gallery, style2);
+                Assert.Equal(UcTreeListView.TreeNodeHighlighting_Options.DEPARTMENTS_AISLES_STYLE2, form.CurrentTreeList.TLV_Highlight_Mode);
+                Assert.Equal(2, Settings.Default.MainForm_TreeList_Highlighting);
+            });
+        }
+
+        [Fact]
+        public void AnEditedItemIsMarkedUntilRevisionHighlightingIsClearedAndDisableTogglesIt()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                // The item changes while the tree is inactive, as it is under the program's dialogs.
+                form.Set_ViewedTreeList_ActiveState(false);
+                LifeMgrDataSet.ShoppingItemRow milk = GlobalDBaccess.gShoppingItemTable.FindByItemID(1);
+                milk.BeginEdit();
+                milk.Quantity = 3;
+                Assert.True(milk.EndEdit_UpdateDB());
+                form.Set_ViewedTreeList_ActiveState(true);
+                LifeMgrDatabase.Pump();
+                UserNodeActionManagement revisions = form.CurrentTreeList.TLV_UserNodeActionManagement;
+                Assert.Equal(new[] { Milk }, revisions.GetAll_LastActionNodes().Select(a => Text(form, a.Node)));
+
+                LifeMgrDatabase.Click(form, "brBtnItmClearRevisionHighlightingCtx");
+                Assert.Empty(revisions.GetAll_LastActionNodes());
+
+                BarButtonItem ctx = LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmDisableRevisionHighlightingCtx");
+                LifeMgrDatabase.Click(form, "brBtnItmDisableRevisionHighlightingCtx");
+                Assert.False(revisions.Enabled);
+                Assert.Equal("Enable Revision Highlighting", ctx.Caption);
+                LifeMgrDatabase.Click(form, "brBtnItmDisableRevisionHighlightingCtx");
+                Assert.True(revisions.Enabled);
+            });
+        }
+
+        // ---- 33 Skins
+
+        [Fact]
+        public void SkinGalleryAppliesTheSkinAndKeepsItForTheNextStart()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                RibbonGalleryBarItem gallery = LifeMgrDatabase.Field<RibbonGalleryBarItem>(form, "rgBiSkins");
+                GalleryItem skin = gallery.Gallery.Groups.Cast<GalleryItemGroup>().SelectMany(g => g.Items.Cast<GalleryItem>())
+                    .First(i => i.Caption != Settings.Default.DefaultLookAndFeelSkin);
+                ClickGallery(gallery, skin);
+                Assert.Equal(skin.Caption, DevExpress.LookAndFeel.UserLookAndFeel.Default.ActiveSkinName);
+                Assert.Equal(skin.Caption, Settings.Default.DefaultLookAndFeelSkin);
+            });
+        }
+
+        // ---- 34 Undo last actions / history gallery
+
+        [Fact]
+        public void UndoOfPurchasedItemsPutsThemBackOnTheListAndOutOfTheHistory()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                form.CurrentTreeList.FocusedNode = Nodes(form, Global.TableType.SELLER)[0];
+                LifeMgrDatabase.Click(form, "brBtnItmPurchasedAllItems");
+                Assert.Empty(Nodes(form, Global.TableType.SHOPPINGITEM));
+                Assert.Equal(2, Convert.ToInt32(Db("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 1 AND PurchasedDate IS NOT NULL")));
+                RibbonGalleryBarItem history = LifeMgrDatabase.Field<RibbonGalleryBarItem>(form, "rgBiHistory");
+                Assert.Single(history.Gallery.Groups[0].Items);
+
+                PopupMenu undoMenu = LifeMgrDatabase.Field<PopupMenu>(form, "ppMnUndo");
+                BarItem undo = undoMenu.ItemLinks[0].Item;
+                undo.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BarItemLink) }, null)
+                    .Invoke(undo, new object[] { undoMenu.ItemLinks[0] });
+                LifeMgrDatabase.Pump();
+
+                Assert.Equal(2, Convert.ToInt32(Db("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 0 AND PurchasedDate IS NULL")));
+                Assert.Equal(new[] { Apples, Milk }, Nodes(form, Global.TableType.SHOPPINGITEM).Select(n => Text(form, n)).OrderBy(s => s));
+                Assert.Empty(history.Gallery.Groups[0].Items);
+                Assert.False(LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmUndo").Enabled);
+            });
+        }
+
+        // ---- 35 Shopping-item history
+
+        [Fact]
+        public void ItemHistoryOpensTheListAnEarlierItemOfTheProductWasBoughtFrom()
+        {
+            // A Milk item bought earlier from list Get Later (4).
+            string boughtEarlier = "INSERT INTO ShoppingItem (BrandTypeID, ShoppingListID, SellerID, UnitID, ProjectID, BuyOnline, Coupon, TagID, ReturnItem, Deleted, PurchasedDate, Quantity, PricePaid, ShoppingItemNotes, ShoppingTripID, ToDoBeforeTrip) " +
+                                   "VALUES (2, 4, 1, 1, 0, 0, 0, 1, 0, 1, '2026-11-02', 1, 0, N'', 1, N'');";
+            LifeMgrDatabase.WithMainForm(Groceries + boughtEarlier, form =>
+            {
+                string[] shown = null;
+                LifeMgrDatabase.Answer<FmShoppingItemHistory>(f =>
+                {
+                    LifeMgrDatabase.Field<TextEdit>(f, "txteFind").Text = "milk";
+                    CheckedListBoxControl lists = LifeMgrDatabase.Field<CheckedListBoxControl>(f, "chklstListsTrips");
+                    shown = lists.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().Select(i => i.Value.ToString()).ToArray();
+                    lists.Items.Cast<DevExpress.XtraEditors.Controls.CheckedListBoxItem>().First(i => i.Value.ToString().StartsWith("List: Get Later")).CheckState = CheckState.Checked;
+                    Press(f, "sBtnView");
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmShopItemHistory");
+
+                Assert.Contains("List: Get Later - purchased " + new DateTime(2026, 11, 2).ToShortDateString(), shown);
+                Assert.Contains("List: <None> - on the list", shown);
+                Assert.Equal(new[] { "<None>", "Get Later" }, StartTests.TabTexts(form).Take(2));
+                Assert.Equal("Get Later", Text(form, form.CurrentTreeList.GetRootNode()));
+            });
+        }
+
+        // ---- 36 Search / filter
+
+        [Fact]
+        public void FindInCurrentListFiltersTheItemsAndFocusesThePickedOne()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                form.CurrentTreeList.FocusedNode = form.CurrentTreeList.GetRootNode();
+                CustomFindShopItemsCurrentList find = LifeMgrDatabase.Field<CustomFindShopItemsCurrentList>(form, "cstmFindShopItemsCurrentList");
+                find.ShowPopup(null, new System.Drawing.Point(100, 100));
+                LifeMgrDatabase.Pump();
+                Assert.Equal(2, find.lstFiltered.ItemCount);
+
+                find.txteFilter.Text = "mil";
+                LifeMgrDatabase.Pump();
+                Assert.Equal(1, find.lstFiltered.ItemCount);
+                Raise(find.txteFilter, "OnKeyDown", new KeyEventArgs(Keys.Return));
+
+                Assert.Equal(Milk, Text(form, form.CurrentTreeList.FocusedNode));
+            });
+        }
+
+        // ---- 37 Notes
+
+        [Fact]
+        public void DoubleClickOnANotesCellEditsTheItemNotesInTheDatabaseAndTheCell()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Click(form, "brBtnItmExpandAll");
+                LeftClick(LifeMgrDatabase.Field<LabelControl>(form, "lblShowHideNotesColumn"));
+                UcTreeListView tree = form.CurrentTreeList;
+                DevExpress.XtraTreeList.TreeList view = LifeMgrDatabase.Field<DevExpress.XtraTreeList.TreeList>(tree, "TreeListView");
+                System.Drawing.Rectangle cell = view.GetCellViewInfo(Item(form, Apples), tree.tlcNotesColumn).Bounds;
+
+                LifeMgrDatabase.Answer<FmNotes>(f =>
+                {
+                    f.ShoppingItemNotes = "ripe ones";
+                    Press(f, "sBtnOK");
+                });
+                Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
+
+                Assert.Equal("ripe ones", Db("SELECT ShoppingItemNotes FROM ShoppingItem WHERE ItemID = 2"));
+                Assert.Contains("ripe ones", Item(form, Apples).GetDisplayText(tree.tlcNotesColumn));
+            });
+        }
+
+        // ---- 38 Print
+
+        /// <summary>The program's message when printing finds no printer: a device this machine lacks.</summary>
+        private const string NoPrinter = "Printer settings are invalid.";
+
+        [Fact]
+        public void PrintWithOptionsSavesTheExtraLineChoiceAndLaysOutTheListRowsForThePrinter()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                List<string> boxes = new List<string>();
+                LifeMgrDatabase.Answer<FmPrintingOptions>(f =>
+                {
+                    f.chkeInsertExtraLine.Checked = true;
+                    Press(f, "sBtnPrint");
+                });
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
+                    LifeMgrDatabase.Click(form, "brBtnItmPrintAll");
+
+                Assert.True(Settings.Default.Print_ExtraLine_BelowDepartments);
+                Assert.True(LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmPrintAddExtraLine").Down);
+                UcTreeListView printing = form.TabbedLists.PrintingTreeList;
+                Assert.Equal("<None>", printing.GetRootNode().GetDisplayText(printing.tlcTreeNodeColumn));
+                Assert.Equal(new[] { Apples, Milk }, printing.Find_TreeNodes(printing.GetRootNode(), -1, (int)Global.TableType.SHOPPINGITEM)
+                    .Select(n => n.GetDisplayText(printing.tlcTreeNodeColumn)).OrderBy(t => t));
+                // No printer here: the print stops at the program's message, before the preview.
+                Assert.StartsWith(NoPrinter, Assert.Single(boxes));
+            });
+        }
+
+        // ---- 39 Export / save list as file
+
+        [Fact]
+        public void ExportKeepsTheChosenFolderAndTypesAndNeedsAPrinterToLayOutThePages()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ShopMgrExport_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                List<string> boxes = new List<string>();
+                LifeMgrDatabase.Answer<FmExportList>(f =>
+                {
+                    LifeMgrDatabase.Field<ButtonEdit>(f, "btnSavePath").Text = folder;
+                    CheckedListBoxControl types = LifeMgrDatabase.Field<CheckedListBoxControl>(f, "chkListTypes");
+                    for (int i = 0; i < types.ItemCount; i++)
+                        types.Items[i].CheckState = i == 0 || i == 2 ? CheckState.Checked : CheckState.Unchecked;   // PDF, HTML
+                    Press(f, "btnSave");
+                });
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
+                    LifeMgrDatabase.Click(form, "brBtnItmExportList");
+
+                Assert.Equal(folder, Settings.Default.SaveAsPath);
+                Assert.Equal(new[] { "Checked", "Unchecked", "Checked" }, new[] { Settings.Default.SaveAsPdf, Settings.Default.SaveAsRtf, Settings.Default.SaveAsHtml });
+                // SaveAsFile lays the pages out with the printer's settings: with no printer it stops at the
+                // program's message and writes no file.
+                Assert.StartsWith(NoPrinter, Assert.Single(boxes));
+                Assert.Empty(Directory.GetFiles(folder));
+            });
+            Directory.Delete(folder, true);
+        }
+
+        // ---- 40 Auto-export settings
+
+        [Fact]
+        public void AutoExportSettingsOpenForTheViewedList()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                int listID = -1;
+                LifeMgrDatabase.Answer<FmExportListsAuto>(f =>
+                {
+                    listID = f.CurrentlyViewedListID;
+                    Press(f, "sBtnCancel");
+                    f.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmAutoSaveLists");
+                Assert.Equal(1, listID);
+            });
+        }
+
+        // ---- 41 Back up the database
+
+        private static string BackupFile
+        {
+            get { return LifeMgrPaths.MyDocumentsCurrentUserProductNameBackupDirectory + Environment.MachineName + "_LifeMgr_DBBackup.bak"; }
+        }
+
+        [Fact]
+        public void BackupAsksWhereAndWritesTheDatabaseThereOnlyWhenConfirmed()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                List<string> boxes = new List<string>();
+                File.Delete(BackupFile);
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.Cancel))
+                    LifeMgrDatabase.Click(form, "brBtnItmBackupDB");
+                Assert.False(File.Exists(BackupFile));
+
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
+                    LifeMgrDatabase.Click(form, "brBtnItmBackupDB");
+                Assert.Equal(2, boxes.Count);
+                Assert.Contains(LifeMgrPaths.MyDocumentsCurrentUserProductNameBackupDirectory, boxes[1]);
+                Assert.Contains("N'Organic'", File.ReadAllText(BackupFile));
+            });
+        }
+
+        [Fact]
+        public void NightlyBackupTimerBacksUpOnlyInTheHourAfterMidnightAndWaitsForTheNextOne()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                File.Delete(BackupFile);
+                Timer timer = LifeMgrDatabase.Field<Timer>(form, "mPeriodicDBbackupTimer");
+                DateTime now = DateTime.Now;
+                typeof(MainForm).GetMethod("mPeriodicDBbackupTimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { timer, EventArgs.Empty });
+
+                Assert.Equal(now.Hour < 1, File.Exists(BackupFile));
+                // Until the next midnight, plus MAX_USERACTION_HISTORY_BUFFER minutes.
+                int buffer = (int)typeof(MainForm).GetField("MAX_USERACTION_HISTORY_BUFFER", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                double minutes = (now.Date.AddDays(1) - now).TotalMinutes + buffer;
+                Assert.InRange(timer.Interval / 60000.0, minutes - 1.5, minutes + 1.5);
+                Assert.True(timer.Enabled);
+            });
+        }
+
+        // ---- 42 Help / About / video tutorials
+
+        [Fact]
+        public void AboutShowsTheProgramVersion()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                string version = null;
+                LifeMgrDatabase.Answer<FmAbout>(f =>
+                {
+                    version = LifeMgrDatabase.Field<LabelControl>(f, "lblVersionNumber").Text;
+                    f.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmAboutShopMgr");
+                Assert.Equal(typeof(MainForm).Assembly.GetName().Version.ToString(), version);
+            });
+        }
+
+        [Fact]
+        public void VideoTutorialsFindTheirPagesAndHandTheMenuPageToTheShell()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                List<string> boxes = new List<string>();
+                Global.FullAppPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/');   // as InitApp sets it
+                // The page exists (no "Could not find menu file!" box) and goes to the shell, which has no
+                // browser to open it with on this machine.
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
+                {
+                    var shell = Assert.Throws<TargetInvocationException>(() => LifeMgrDatabase.Click(form, "brBtnItmVideoTutorials"));
+                    Assert.IsType<System.ComponentModel.Win32Exception>(shell.InnerException);
+                }
+                Assert.Empty(boxes);
+
+                // The page of each topic that Videos.ShowVideo opens.
+                string[] topics = (string[])typeof(Videos).GetField("VideoPaths", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+                Assert.Equal(Enum.GetValues(typeof(Videos.TutorialVideos)).Length, topics.Length);
+                Assert.All(topics, page => Assert.True(File.Exists((Global.FullAppPath + Videos.TutorialVideoPath + page).Replace('\\', '/')), page));
+            });
+        }
+
+        // ---- 44 User feedback, 46 Exit
+
+        private static string[] FeedbackLogs()
+        {
+            return Directory.GetFiles(LifeMgrPaths.LogPath, LogType.UserFeedback + "*");
+        }
+
+        [Fact]
+        public void FeedbackGivenAtExitIsWrittenToAUserFeedbackLog()
+        {
+            foreach (string log in FeedbackLogs()) File.Delete(log);
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Answer<FmUserFeedback>(f =>
+                {
+                    LifeMgrDatabase.Field<RadioGroup>(f, "rdgFeedbackOptions").SelectedIndex = 2;
+                    LifeMgrDatabase.Field<MemoEdit>(f, "memeComments").Text = "Handy lists";
+                    Press(f, "sBtnOK");
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmExit");
+
+                string log = Assert.Single(FeedbackLogs());
+                Assert.Contains("_Like_WithComments_", Path.GetFileName(log));
+                string text = File.ReadAllText(log);
+                Assert.Contains("[SELECTION:Like]", text);
+                Assert.Contains("Handy lists", text);
+            });
+        }
+
+        [Fact]
+        public void ExitSavesTheShownListsAndTheDockLayoutAndNoCommentWritesNoFeedback()
+        {
+            foreach (string log in FeedbackLogs()) File.Delete(log);
+            string dockLayout = LifeMgrPaths.ProgramDataAllUserLifeMgr + Global.gMainFormDockingLayoutXmlFile;
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                File.Delete(dockLayout);
+                Settings.Default.LastShown_ListIDs = string.Empty;
+                Settings.Default.LastViewed_ListID = 0;
+                LifeMgrDatabase.Answer<FmUserFeedback>(f => Press(f, "sBtnOK"));
+                LifeMgrDatabase.Click(form, "brBtnItmExit");
+
+                Assert.True(form.IsDisposed);
+                Assert.Equal("1", Settings.Default.LastShown_ListIDs);
+                Assert.Equal(1, Settings.Default.LastViewed_ListID);
+                Assert.True(File.Exists(dockLayout));
+                Assert.Empty(FeedbackLogs());
+            });
+        }
+
+        // ---- 45 Check for updates
+
+        /// <summary>
+        /// FmAppUpdate shows the running program's version (Assembly.GetEntryAssembly()), which a test domain
+        /// lacks: running an empty program in the domain makes it the domain's entry assembly, as ShopMgr.exe is
+        /// in the program's.
+        /// </summary>
+        private static void SetEntryAssembly()
+        {
+            if (Assembly.GetEntryAssembly() != null) return;
+            string folder = Path.GetTempPath(), file = "EmptyProgram" + Guid.NewGuid().ToString("N") + ".exe";
+            var builder = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName(Path.GetFileNameWithoutExtension(file)), System.Reflection.Emit.AssemblyBuilderAccess.Save, folder);
+            var type = builder.DefineDynamicModule(file, file).DefineType("EmptyProgram");
+            var main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(void), Type.EmptyTypes);
+            main.GetILGenerator().Emit(System.Reflection.Emit.OpCodes.Ret);
+            type.CreateType();
+            builder.SetEntryPoint(main);
+            builder.Save(file);
+            AppDomain.CurrentDomain.ExecuteAssembly(Path.Combine(folder, file));
+            File.Delete(Path.Combine(folder, file));
+        }
+
+        // The check runs on the test runner's thread, where the update window's asynchronous events arrive; no main
+        // window is needed: AppUpdate.ShowCheckForUpdate is all that the ribbon item's handler calls.
+
+        private static string UpdateFolder(string pVersion, string pNotes, int pPackageSize)
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "ShopMgrUpdates_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllBytes(Path.Combine(folder, "ShopMgr-" + pVersion + ".zip"), new byte[pPackageSize]);
+            File.WriteAllText(Path.Combine(folder, "Update.xml"), "<Update Version=\"" + pVersion + "\" PostedDateUtc=\"2026-12-01\" Package=\"ShopMgr-" + pVersion + ".zip\">" + pNotes + "</Update>");
+            Settings.Default["AppUpdateLocation"] = folder;
+            SetEntryAssembly();
+            AppUpdate.InitAppLifeUpdate();
+            return folder;
+        }
+
+        [Fact]
+        public void CheckForUpdatesWithNothingNewerSaysNoUpdate()
+        {
+            string folder = UpdateFolder("1.0.0.0", "Same.", 10);
+            List<string> boxes = new List<string>();
+            try
+            {
+                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
+                    AppUpdate.ShowCheckForUpdate();
+                Assert.Equal(new[] { "No update available.  You are using the latest version." }, boxes);
+            }
+            finally
+            {
+                AppUpdate.Close();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void CheckForUpdatesDownloadsANewerVersionAndMarksTheAppUpdated()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            if (Directory.Exists(Path.Combine(bin, "Update"))) Directory.Delete(Path.Combine(bin, "Update"), true);
+            string folder = UpdateFolder("1.1.0.0", "Faster lists.", 300000);
+            try
+            {
+                AppSettings.AppUpdated = false;
+                string notes = null;
+                LifeMgrDatabase.Answer<FmAppUpdate>(f =>
+                {
+                    SimpleButton next = LifeMgrDatabase.Field<SimpleButton>(f, "sBtnCheckDownloadApply");
+                    Timer step = new Timer { Interval = 100 };
+                    step.Tick += (s, e) =>
+                    {
+                        if (!next.Visible) return;
+                        if (next.Text == "Download Update") notes = LifeMgrDatabase.Field<MemoEdit>(f, "memeChangeNotes").Text;
+                        if (next.Text == "Apply Update") step.Stop();
+                        next.PerformClick();
+                    };
+                    step.Start();
+                });
+                AppUpdate.ShowCheckForUpdate();
+
+                Assert.Equal("Faster lists.", notes);
+                Assert.Equal(300000, new FileInfo(Path.Combine(bin, "Update", "ShopMgr-1.1.0.0.zip")).Length);
+                // Then ApplyUpdate.exe is started from the program's folder (Application.ExecutablePath), which in a
+                // test host is the test runner's: that start is not checked here.
+                Assert.True(AppSettings.AppUpdated);
+            }
+            finally
+            {
+                AppUpdate.Close();
+                AppSettings.AppUpdated = false;
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
