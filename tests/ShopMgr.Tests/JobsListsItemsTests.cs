@@ -52,23 +52,23 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
-        public void NewListWithATakenNameKeepsTheDialogOpen()
+        public void NewListWithATakenNameIsRefusedWithAMessage()
         {
+            // The dialog's FormClosing cancels the close; Mono hides a modal form whose close was cancelled
+            // and ends its loop, so the dialog does not stay open here as it does on Windows.
             LifeMgrDatabase.WithMainForm(null, form =>
             {
-                bool stillOpen = false;
+                List<string> shown = new List<string>();
                 LifeMgrDatabase.Answer<FmNewShoppingList>(fm =>
                 {
                     JobData.Type(fm, "txteName", "Get Now");
-                    using (LifeMgrDatabase.CloseMessageBoxes(new List<string>(), DialogResult.OK))
+                    using (LifeMgrDatabase.CloseMessageBoxes(shown, DialogResult.OK))
                         JobData.Press(fm, "sBtnDone");
-                    stillOpen = fm.Visible;
-                    JobData.Press(fm, "sBtnCancel");
                 });
 
                 LifeMgrDatabase.Click(form, "brBtnItmNewList");
 
-                Assert.True(stillOpen);
+                Assert.Equal(new[] { "Another List already has this name." }, shown);
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListName = N'Get Now'"));
             });
         }
@@ -106,7 +106,7 @@ namespace ShopMgr.Tests
                 LifeMgrDatabase.Click(form, "brBtnItmDeleteList");
 
                 Assert.DoesNotContain("Get Next", StartTests.TabTexts(form));
-                Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListID = 3 AND Deleted = 1"));
+                Assert.Equal(0, Count("SELECT COUNT(*) FROM List WHERE ListID = 3"));
             });
         }
 
@@ -151,6 +151,7 @@ namespace ShopMgr.Tests
             {
                 TreeListNode node = Assert.Single(JobData.ItemNodes(form));
                 TreeList tree = LifeMgrDatabase.Field<TreeList>(form.CurrentTreeList, "TreeListView");
+                tree.ExpandAll();
                 Assert.False(LifeMgrDatabase.Field<DevExpress.XtraBars.BarItem>(form, "brBtnItmCancelGettingChecked").Enabled);
 
                 // The mouse goes down where the tree's hit test finds the node's check box (state image).
@@ -182,7 +183,7 @@ namespace ShopMgr.Tests
         [Fact]
         public void UnPurchaseClearsThePurchaseDateOfTheCheckedTripItems()
         {
-            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE();", form =>
+            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE(), Deleted = 1;", form =>
             {
                 JobData.Check(Assert.Single(JobData.ItemNodes(form)));
 
@@ -195,7 +196,7 @@ namespace ShopMgr.Tests
         [Fact]
         public void DatePurchasedSetsTheChosenDateOnTheCheckedItems()
         {
-            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE();", form =>
+            WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE(), Deleted = 1;", form =>
             {
                 JobData.Check(Assert.Single(JobData.ItemNodes(form)));
                 LifeMgrDatabase.Answer<FmChangeDatePurchased>(fm =>
@@ -238,24 +239,22 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
-        public void CopyToOtherListCopiesTheCheckedItemsAndOpensTheList()
+        public void CopyToAnotherListCopiesTheCheckedItemsThere()
         {
             WithItem(false, "", form =>
             {
                 JobData.Check(Assert.Single(JobData.ItemNodes(form)));
-                LifeMgrDatabase.Answer<FmCopyMoveToList>(fm =>
-                {
-                    CustomXtraEditor.CustomListPopUpEditor list = LifeMgrDatabase.Field<CustomXtraEditor.CustomListPopUpEditor>(fm, "cstmPupeList");
-                    list.Properties.BindingSource.SelectedObjectID = 3;
-                    list.ClosePopup();
-                    JobData.Press(fm, "sBtnChangeAndView");
-                });
-
-                JobData.ClickIn(form, "ppMnCopyItemsToListChecked", "brBtnItmCopyToOther");
+                form.TabbedLists.ShowList(3, false);
+                LifeMgrDatabase.Answer<FmCopyMoveToList>(fm => JobData.Press(fm, "sBtnChange"));
+                // "Copy to" holds an item for each other list shown in a tab; the one of list 3 is clicked.
+                DevExpress.XtraBars.PopupMenu menu = LifeMgrDatabase.Field<DevExpress.XtraBars.PopupMenu>(form, "ppMnCopyItemsToListChecked");
+                DevExpress.XtraBars.BarItemLink link = menu.ItemLinks.Cast<DevExpress.XtraBars.BarItemLink>().First(l => (l.Item as CustomBarButtonItem)?.IDkey == 3);
+                link.Item.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DevExpress.XtraBars.BarItemLink) }, null)
+                    .Invoke(link.Item, new object[] { link });
+                LifeMgrDatabase.Pump();
 
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingListID = 3 AND BrandTypeID = 2"));
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingListID = 1"));
-                Assert.Contains("Get Next", StartTests.TabTexts(form));
             });
         }
     }

@@ -38,13 +38,6 @@ namespace ShopMgr.Tests
 
         private const string Milk = "Organic / Milk", Apples = "Gala / Apples";
 
-        public JobsViewOutputHelpTests()
-        {
-            // Mono posts every WindowsFormsSynchronizationContext event to the thread that first used one: the
-            // test runner's, where the update check (below) waits for them.
-            System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WindowsFormsSynchronizationContext).TypeHandle);
-        }
-
         private static TreeListNode[] Nodes(MainForm pForm, Global.TableType pType)
         {
             return pForm.CurrentTreeList.Find_TreeNodes(pForm.CurrentTreeList.GetRootNode(), -1, (int)pType);
@@ -534,8 +527,7 @@ namespace ShopMgr.Tests
             File.Delete(Path.Combine(folder, file));
         }
 
-        // The check runs on the test runner's thread, where the update window's asynchronous events arrive; no main
-        // window is needed: AppUpdate.ShowCheckForUpdate is all that the ribbon item's handler calls.
+        // No main window is needed: AppUpdate.ShowCheckForUpdate is all that the ribbon item's handler calls.
 
         private static string UpdateFolder(string pVersion, string pNotes, int pPackageSize)
         {
@@ -544,6 +536,12 @@ namespace ShopMgr.Tests
             File.WriteAllBytes(Path.Combine(folder, "ShopMgr-" + pVersion + ".zip"), new byte[pPackageSize]);
             File.WriteAllText(Path.Combine(folder, "Update.xml"), "<Update Version=\"" + pVersion + "\" PostedDateUtc=\"2026-12-01\" Package=\"ShopMgr-" + pVersion + ".zip\">" + pNotes + "</Update>");
             Settings.Default["AppUpdateLocation"] = folder;
+            // Mono posts every WindowsFormsSynchronizationContext event (here the update controller's) through one
+            // control, made on the first thread that used one, which in a test run may have ended: this thread's
+            // control takes its place, as the program's one UI thread's is.
+            Control poster = new Control();
+            poster.CreateControl();
+            typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, poster);
             SetEntryAssembly();
             AppUpdate.InitAppLifeUpdate();
             return folder;

@@ -116,7 +116,9 @@ namespace ShopMgr.Tests
                 if (form == null) return;
                 timer.Stop();
                 timer.Dispose();
-                answer(form);
+                // A failing answer closes the dialog, so the test fails instead of hanging.
+                try { answer(form); }
+                catch (Exception) { form.DialogResult = DialogResult.Cancel; throw; }
             };
             timer.Start();
         }

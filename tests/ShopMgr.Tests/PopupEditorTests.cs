@@ -30,41 +30,6 @@ namespace ShopMgr.Tests
             "INSERT INTO ShoppingItem (BrandTypeID, ShoppingListID, SellerID, UnitID, ProjectID, BuyOnline, Coupon, TagID, ReturnItem, Deleted, Quantity, PricePaid, ShoppingItemNotes, ShoppingTripID, ToDoBeforeTrip) " +
             "VALUES (2, 1, 1, 1, 0, 0, 0, 1, 0, 0, 1, 0, N'', 1, N''); ";
 
-        /// <summary>
-        /// Runs a test on a thread of its own, as the program runs its one main window: MainForm_Load names
-        /// its thread, which a thread can do once, so a second window on one thread would skip its load.
-        /// </summary>
-        internal static void OnUiThread(Action pTest)
-        {
-            Exception failure = null;
-            System.Threading.Thread thread = new System.Threading.Thread(() =>
-            {
-                try { pTest(); }
-                catch (Exception ex) { failure = ex; }
-                finally
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => !(f is MainForm)).ToList()) form.Dispose();
-                    if (Global.MainForm != null) LifeMgrDatabase.Close(Global.MainForm);
-                }
-            });
-            thread.SetApartmentState(System.Threading.ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (failure != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
-        }
-
-        /// <summary>Restores LifeMgr with pSql run on it, then shows the main window as the fixture does.</summary>
-        internal static MainForm Show(string pSql)
-        {
-            LifeMgrDatabase.Restore();
-            LifeMgrDatabase.Scalar(pSql);
-            Global.InitDBConnectionSucceeded = SqlServerMgr.InitDatabaseConnection();
-            Global.MainForm = new MainForm();
-            Global.MainForm.Show();
-            LifeMgrDatabase.Pump();
-            return Global.MainForm;
-        }
-
         /// <summary>The texts the popup's list shows.</summary>
         private static string[] Listed(UcCustomBaseEditor pControls)
         {
@@ -79,9 +44,8 @@ namespace ShopMgr.Tests
         }
 
         /// <summary>The product pane of the main window showing the item's product (the item node focused).</summary>
-        private static UcProductInfo ProductPane()
+        private static UcProductInfo ProductPane(MainForm form)
         {
-            MainForm form = Show(Data);
             form.CurrentTreeList.FocusedNode = form.CurrentTreeList.Find_TreeNodes(form.CurrentTreeList.GetRootNode(), -1, (int)Global.TableType.SHOPPINGITEM)[0];
             LifeMgrDatabase.Pump();
             return LifeMgrDatabase.Field<UcProductInfo>(form, "mUcProductInfoMainFormPane");
@@ -90,9 +54,9 @@ namespace ShopMgr.Tests
         [Fact]
         public void TypingFiltersTheDepartmentsAndSelectSavesTheChosenDepartmentAsTheProducts()
         {
-            OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                CustomDepartmentPopUpEditor popup = ProductPane().CstmPupeDepartment;
+                CustomDepartmentPopUpEditor popup = ProductPane(form).CstmPupeDepartment;
                 Assert.Equal("Produce", popup.Text);
                 popup.ShowPopup();
                 UcCustomBaseEditor controls = popup.Properties.EditorControls;
@@ -119,40 +83,41 @@ namespace ShopMgr.Tests
         [Fact]
         public void NewInTheBrandTypePopupAddsABrandTypeOfTheDialogsProductAndSelectReturnsIt()
         {
-            OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                Show(Data);
-                FmSelectBrandType dialog = new FmSelectBrandType { ProductID = 2 };
-                dialog.Show();
-                LifeMgrDatabase.Pump();
-                PopupContainerEdit popup = LifeMgrDatabase.Field<PopupContainerEdit>(dialog, "cmbeBrandType");
-                popup.ShowPopup();
-                UcCustomBaseEditor controls = ((CustomBrandTypePopUpEditor)popup).Properties.EditorControls;
+                using (FmSelectBrandType dialog = new FmSelectBrandType { ProductID = 2 })
+                {
+                    dialog.Show();
+                    LifeMgrDatabase.Pump();
+                    PopupContainerEdit popup = LifeMgrDatabase.Field<PopupContainerEdit>(dialog, "cmbeBrandType");
+                    popup.ShowPopup();
+                    UcCustomBaseEditor controls = ((CustomBrandTypePopUpEditor)popup).Properties.EditorControls;
 
-                // Only the dialog's product's brand types are offered: "Green" is of Pears.
-                Type(controls, "g");
-                Assert.Equal(new[] { "Gala" }, Listed(controls));
-                Type(controls, "Granny");
-                Assert.Empty(Listed(controls));
-                // "New ..." is a hot-text label: a click on it.
-                typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(controls.sBtnNew, new object[] { EventArgs.Empty });
-                controls.sBtnSelect.PerformClick();
-                LifeMgrDatabase.Pump();
+                    // Only the dialog's product's brand types are offered: "Green" is of Pears.
+                    Type(controls, "g");
+                    Assert.Equal(new[] { "Gala" }, Listed(controls));
+                    Type(controls, "Granny");
+                    Assert.Empty(Listed(controls));
+                    // "New ..." is a hot-text label: a click on it.
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(controls.sBtnNew, new object[] { EventArgs.Empty });
+                    controls.sBtnSelect.PerformClick();
+                    LifeMgrDatabase.Pump();
 
-                int granny = Convert.ToInt32(LifeMgrDatabase.Scalar("SELECT BrandTypeID FROM BrandType WHERE BrandTypeName = N'Granny' AND ProductID = 2"));
-                Assert.False(popup.IsPopupOpen);
-                Assert.Equal("Granny", popup.Text);
-                Assert.Equal(granny, dialog.UserBrandTypeID);
+                    int granny = Convert.ToInt32(LifeMgrDatabase.Scalar("SELECT BrandTypeID FROM BrandType WHERE BrandTypeName = N'Granny' AND ProductID = 2"));
+                    Assert.False(popup.IsPopupOpen);
+                    Assert.Equal("Granny", popup.Text);
+                    Assert.Equal(granny, dialog.UserBrandTypeID);
+                }
             });
         }
 
         [Fact]
         public void ADepartmentChangedElsewhereReloadsAClosedPopupAtOnceAndAnOpenOneAtItsNextOpening()
         {
-            OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                CustomDepartmentPopUpEditor popup = ProductPane().CstmPupeDepartment;
+                CustomDepartmentPopUpEditor popup = ProductPane(form).CstmPupeDepartment;
                 UcCustomBaseEditor controls = popup.Properties.EditorControls;
 
                 Rename(3, "Dairy Foods");

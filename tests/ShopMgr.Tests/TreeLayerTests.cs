@@ -42,7 +42,7 @@ namespace ShopMgr.Tests
             return texts.ToArray();
         }
 
-        /// <summary>Picks row types pIndex in the node-level settings (ribbon "Seller/Dept/Aisle") and confirms.</summary>
+        /// <summary>Picks row types pIndex in the node-level settings (ribbon "Columns and levels ...") and confirms.</summary>
         private static void SetRowTypes(MainForm pForm, int pIndex)
         {
             bool answered = false;
@@ -66,9 +66,8 @@ namespace ShopMgr.Tests
         [Fact]
         public void TheNodeLevelSettingsGroupTheItemsUnderTheirSellerAisleAndDepartmentNodes()
         {
-            PopupEditorTests.OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                MainForm form = PopupEditorTests.Show(Data);
 
                 SetRowTypes(form, (int)UcTreeListView.TreeNodeColumn_States.LIST_DEPARTMENT);
                 Assert.Equal(UcTreeListView.TreeNodeColumn_States.LIST_DEPARTMENT, form.CurrentTreeList.TreeNodeColumnState);
@@ -88,9 +87,8 @@ namespace ShopMgr.Tests
         [Fact]
         public void CheckingItemsCountsThemChecksTheirParentsWhenAllAreCheckedAndUncheckingTheListClearsAll()
         {
-            PopupEditorTests.OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                MainForm form = PopupEditorTests.Show(Data);
                 TreeListNode[] items = Items(form);
                 BarItem cancelChecked = LifeMgrDatabase.Field<BarItem>(form, "brBtnItmCancelGettingChecked");
                 Managers.CheckedItemsManager counts = form.CurrentTreeList.TLV_CheckedItemsManager;
@@ -114,9 +112,8 @@ namespace ShopMgr.Tests
         [Fact]
         public void CancellingCheckedItemsIsRecordedAsOneActionThatTheUndoMenuReverts()
         {
-            PopupEditorTests.OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                MainForm form = PopupEditorTests.Show(Data);
                 Items(form)[0].StateImageIndex = (int)CustomTreeList.CheckState.CHECKED;
 
                 LifeMgrDatabase.Click(form, "brBtnItmCancelGettingChecked");
@@ -139,28 +136,29 @@ namespace ShopMgr.Tests
         [Fact]
         public void DroppingABrandTypeNodeOnAnotherProductInTheOrganizerMovesItThere()
         {
-            PopupEditorTests.OnUiThread(() =>
+            LifeMgrDatabase.WithMainForm(Data, form =>
             {
-                PopupEditorTests.Show(Data);
-                FmOrganizer organizer = new FmOrganizer();
-                organizer.Show();
-                LifeMgrDatabase.Pump();
-                UcTreeListOrganizer tree = LifeMgrDatabase.Field<UcTreeListOrganizer>(organizer, "mTLV_DataOrganizer");
-                CustomTreeList list = LifeMgrDatabase.Field<CustomTreeList>(tree, "TreeListView");
-                list.ExpandAll();
-                TreeListNode gala = tree.Find_TreeNodes(tree.GetRootNode(), 2, (int)Global.TableType.BRANDTYPE)[0];
-                TreeListNode pears = tree.Find_TreeNodes(tree.GetRootNode(), 3, (int)Global.TableType.PRODUCT)[0];
+                using (FmOrganizer organizer = new FmOrganizer())
+                {
+                    organizer.Show();
+                    LifeMgrDatabase.Pump();
+                    UcTreeListOrganizer tree = LifeMgrDatabase.Field<UcTreeListOrganizer>(organizer, "mTLV_DataOrganizer");
+                    CustomTreeList list = LifeMgrDatabase.Field<CustomTreeList>(tree, "TreeListView");
+                    list.ExpandAll();
+                    TreeListNode gala = tree.Find_TreeNodes(tree.GetRootNode(), 2, (int)Global.TableType.BRANDTYPE)[0];
+                    TreeListNode pears = tree.Find_TreeNodes(tree.GetRootNode(), 3, (int)Global.TableType.PRODUCT)[0];
 
-                // The drag as the tree sees it: the button goes down on Gala, the drag passes over Pears and ends there.
-                Point from = Center(list, gala), to = list.PointToScreen(Center(list, pears));
-                Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
-                DragEventArgs drag = new DragEventArgs(new DataObject(typeof(TreeListNode).FullName, gala), 1, to.X, to.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move);
-                Raise(list, "OnDragOver", drag);
-                Raise(list, "OnDragDrop", drag);
-                LifeMgrDatabase.Pump();
+                    // The drag as the tree sees it: the button goes down on Gala, the drag passes over Pears and ends there.
+                    Point from = Center(list, gala), to = list.PointToScreen(Center(list, pears));
+                    Raise(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+                    DragEventArgs drag = new DragEventArgs(new DataObject(typeof(TreeListNode).FullName, gala), 1, to.X, to.Y, DragDropEffects.Move | DragDropEffects.Copy, DragDropEffects.Move);
+                    Raise(list, "OnDragOver", drag);
+                    Raise(list, "OnDragDrop", drag);
+                    LifeMgrDatabase.Pump();
 
-                Assert.Equal(3, Convert.ToInt32(LifeMgrDatabase.Scalar("SELECT ProductID FROM BrandType WHERE BrandTypeID = 2")));
-                Assert.Same(pears, gala.ParentNode);
+                    Assert.Equal(3, Convert.ToInt32(LifeMgrDatabase.Scalar("SELECT ProductID FROM BrandType WHERE BrandTypeID = 2")));
+                    Assert.Same(pears, gala.ParentNode);
+                }
             });
         }
 
