@@ -18,7 +18,7 @@ trap 'kill $sqlserver 2>/dev/null; rm -rf "$run"' EXIT
 for i in $(seq 100); do (echo > /dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
 
 # The test projects share the settings file, the log folder and the database: one at a time.
-xvfb-run -a dotnet test ShopMgr.sln --no-build -m:1 2>&1 | tee /tmp/shopmgr-test.log
+xvfb-run -a dotnet test ShopMgr.sln --no-build -m:1 --blame-hang-timeout 10m 2>&1 | tee /tmp/shopmgr-test.log
 status=${PIPESTATUS[0]}
 # One closing line for the whole run, summed over the test assemblies.
 grep -E "^(Passed|Failed)!" /tmp/shopmgr-test.log | sed -E 's/.*Failed: *([0-9]+), Passed: *([0-9]+).*/\1 \2/' \

@@ -1,12 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraTreeList.Nodes;
 using LifeMgrUtils;
@@ -291,62 +295,76 @@ namespace ShopMgr.Tests
 
         // ---- 38 Print
 
-        /// <summary>The program's message when printing finds no printer: a device this machine lacks.</summary>
-        private const string NoPrinter = "Printer settings are invalid.";
-
         [Fact]
-        public void PrintWithOptionsSavesTheExtraLineChoiceAndLaysOutTheListRowsForThePrinter()
+        public void PrintWithOptionsSavesTheExtraLineChoiceAndPreviewsTheListRows()
         {
             LifeMgrDatabase.WithMainForm(Groceries, form =>
             {
-                List<string> boxes = new List<string>();
+                string previewed = null, file = Path.GetTempFileName();
                 LifeMgrDatabase.Answer<FmPrintingOptions>(f =>
                 {
                     f.chkeInsertExtraLine.Checked = true;
                     Press(f, "sBtnPrint");
                 });
-                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
-                    LifeMgrDatabase.Click(form, "brBtnItmPrintAll");
+                LifeMgrDatabase.Answer<PrintPreviewRibbonFormEx>(p =>
+                {
+                    p.PrintingSystem.ExportToText(file);   // the document the preview shows, as text
+                    previewed = File.ReadAllText(file);
+                    p.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmPrintAll");
+                File.Delete(file);
 
                 Assert.True(Settings.Default.Print_ExtraLine_BelowDepartments);
                 Assert.True(LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmPrintAddExtraLine").Down);
-                UcTreeListView printing = form.TabbedLists.PrintingTreeList;
-                Assert.Equal("<None>", printing.GetRootNode().GetDisplayText(printing.tlcTreeNodeColumn));
-                Assert.Equal(new[] { Apples, Milk }, printing.Find_TreeNodes(printing.GetRootNode(), -1, (int)Global.TableType.SHOPPINGITEM)
-                    .Select(n => n.GetDisplayText(printing.tlcTreeNodeColumn)).OrderBy(t => t));
-                // No printer here: the print stops at the program's message, before the preview.
-                Assert.StartsWith(NoPrinter, Assert.Single(boxes));
+                Assert.NotNull(previewed);
+                Assert.Contains("<None>", previewed);
+                Assert.Contains(Milk, previewed);
+                Assert.Contains(Apples, previewed);
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PrintPreviewRibbonFormEx);
             });
         }
 
         // ---- 39 Export / save list as file
 
         [Fact]
-        public void ExportKeepsTheChosenFolderAndTypesAndNeedsAPrinterToLayOutThePages()
+        public void ExportWritesAFileOfEachChosenTypeHoldingTheListItems()
         {
             string folder = Path.Combine(Path.GetTempPath(), "ShopMgrExport_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             LifeMgrDatabase.WithMainForm(Groceries, form =>
             {
-                List<string> boxes = new List<string>();
+                Settings.Default.SaveAsXls = Settings.Default.SaveAsCsv = Settings.Default.SaveAsTxt = "Checked";   // not in the dialog
                 LifeMgrDatabase.Answer<FmExportList>(f =>
                 {
                     LifeMgrDatabase.Field<ButtonEdit>(f, "btnSavePath").Text = folder;
-                    CheckedListBoxControl types = LifeMgrDatabase.Field<CheckedListBoxControl>(f, "chkListTypes");
-                    for (int i = 0; i < types.ItemCount; i++)
-                        types.Items[i].CheckState = i == 0 || i == 2 ? CheckState.Checked : CheckState.Unchecked;   // PDF, HTML
+                    LifeMgrDatabase.Field<TextEdit>(f, "txteFileName").Text = "Groceries";
+                    foreach (CheckedListBoxItem type in LifeMgrDatabase.Field<CheckedListBoxControl>(f, "chkListTypes").Items)
+                        type.CheckState = CheckState.Checked;   // PDF, RTF, HTML, MHT, JPG
                     Press(f, "btnSave");
                 });
-                using (LifeMgrDatabase.CloseMessageBoxes(boxes, DialogResult.OK))
-                    LifeMgrDatabase.Click(form, "brBtnItmExportList");
-
-                Assert.Equal(folder, Settings.Default.SaveAsPath);
-                Assert.Equal(new[] { "Checked", "Unchecked", "Checked" }, new[] { Settings.Default.SaveAsPdf, Settings.Default.SaveAsRtf, Settings.Default.SaveAsHtml });
-                // SaveAsFile lays the pages out with the printer's settings: with no printer it stops at the
-                // program's message and writes no file.
-                Assert.StartsWith(NoPrinter, Assert.Single(boxes));
-                Assert.Empty(Directory.GetFiles(folder));
+                LifeMgrDatabase.Click(form, "brBtnItmExportList");
             });
+            Func<string, string> file = ext => Path.Combine(folder, "Groceries." + ext);
+            Encoding latin1 = Encoding.GetEncoding(28591);
+            string mht = File.ReadAllText(file("mht"));
+            var texts = new Dictionary<string, string>
+            {
+                ["pdf"] = latin1.GetString(File.ReadAllBytes(file("pdf"))),   // text operands of the content stream
+                ["rtf"] = File.ReadAllText(file("rtf")), ["html"] = File.ReadAllText(file("html")),
+                ["mht"] = Encoding.UTF8.GetString(Convert.FromBase64String(mht.Split(new[] { "\r\n\r\n" }, StringSplitOptions.None)[2])),
+                ["xls"] = latin1.GetString(File.ReadAllBytes(file("xls"))),   // BIFF label cells
+                ["csv"] = File.ReadAllText(file("csv")), ["txt"] = File.ReadAllText(file("txt"))
+            };
+            Assert.StartsWith("%PDF-", texts["pdf"]);
+            Assert.StartsWith("{\\rtf1", texts["rtf"]);
+            Assert.StartsWith("MIME-Version: 1.0", mht);
+            Assert.Equal("\u0009\u0008", texts["xls"].Substring(0, 2));   // BOF
+            Assert.All(texts, t => Assert.True(t.Value.Contains(Milk) && t.Value.Contains(Apples), t.Key));
+            Assert.Contains("(" + Milk + ") Tj", texts["pdf"]);
+            using (Image jpg = Image.FromFile(file("jpg")))
+                Assert.True(jpg.RawFormat.Equals(ImageFormat.Jpeg) && jpg.Width > 0 && jpg.Height > 0);
+            Assert.Equal(8, Directory.GetFiles(folder).Length);
             Directory.Delete(folder, true);
         }
 

@@ -284,7 +284,8 @@ namespace DevExpress.XtraPrinting
                 string ext = Path.GetExtension(path).ToLowerInvariant();
                 ImageFormat format = ext == ".jpg" || ext == ".jpeg" ? ImageFormat.Jpeg : ext == ".bmp" ? ImageFormat.Bmp
                     : ext == ".gif" ? ImageFormat.Gif : ext == ".tif" || ext == ".tiff" ? ImageFormat.Tiff : ImageFormat.Png;
-                bmp.Save(path, format);
+                using (FileStream file = File.Create(path)) // through the runtime's file layer (its path mapping), not the image library's
+                    bmp.Save(file, format);
             }
         }
 
