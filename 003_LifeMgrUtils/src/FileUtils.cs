@@ -18,8 +18,7 @@ namespace LifeMgrUtils
 
         public static string GetMachineName_UserName_EmailAddress()
         {
-            return "MachineName = " + Environment.MachineName + ", UserName = " + Environment.UserName
-                + ", EmailAddress = " + AppSettings.UserEmailAddress;
+            return OsUtils.GetMachineNameUserId() + ", EmailAddress = " + AppSettings.UserEmailAddress;
         }
 
         /// <summary>
