@@ -200,21 +200,21 @@ namespace ShopMgr.Tests
         public void DuplicateDepartmentReachesTheCodeAsTheUniqueKeySqlException()
         {
             GlobalDBaccess.gDepartmentTableAdapter.Fill(GlobalDBaccess.gDepartmentTable);
-            Assert.True(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(NewDepartment("Dairy")));
-            LifeMgrDataSet.DepartmentRow bakery = NewDepartment("Bakery");
-            Assert.True(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(bakery));
+            Assert.True(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(NewDepartment("Deli")));
+            LifeMgrDataSet.DepartmentRow snacks = NewDepartment("Snacks");
+            Assert.True(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(snacks));
 
             // The department info pane: the row's edit ended, then Commit_ChangesToDB; its catch reads the message.
-            bakery.BeginEdit();
-            bakery.DepartmentName = "Dairy";
-            bakery.EndEdit();
-            SqlException error = Assert.Throws<SqlException>(() => GlobalDBaccess.gDepartmentTable.Commit_ChangesToDB(bakery));
+            snacks.BeginEdit();
+            snacks.DepartmentName = "Deli";
+            snacks.EndEdit();
+            SqlException error = Assert.Throws<SqlException>(() => GlobalDBaccess.gDepartmentTable.Commit_ChangesToDB(snacks));
             Assert.Contains("unique key constraint", error.Message.ToLower());
-            Assert.Equal("Bakery", bakery.DepartmentName);
-            LifeMgrDataSet.DepartmentRow secondDairy = NewDepartment("Dairy");
-            Assert.False(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(secondDairy));
-            Assert.Equal(DataRowState.Detached, secondDairy.RowState);
-            Assert.Equal(1, (int)LifeMgrDatabase.Scalar("SELECT COUNT(*) FROM Department WHERE DepartmentName = @p0", "Dairy"));
+            Assert.Equal("Snacks", snacks.DepartmentName);
+            LifeMgrDataSet.DepartmentRow secondDeli = NewDepartment("Deli");
+            Assert.False(GlobalDBaccess.gDepartmentTable.AddDepartmentRow_UpdateDB(secondDeli));
+            Assert.Equal(DataRowState.Detached, secondDeli.RowState);
+            Assert.Equal(1, (int)LifeMgrDatabase.Scalar("SELECT COUNT(*) FROM Department WHERE DepartmentName = @p0", "Deli"));
         }
 
         [Fact]

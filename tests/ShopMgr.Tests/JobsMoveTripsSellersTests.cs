@@ -22,10 +22,8 @@ namespace ShopMgr.Tests
     /// </summary>
     internal static class JobData
     {
-        /// <summary>Department "Produce" (2), product "Apples" (2) in it, brand/type "Gala" (2) of it.</summary>
+        /// <summary>Product "Apples" (2) in the shipped department "Produce" (2), brand/type "Gala" (2) of it.</summary>
         public const string Apples =
-            "INSERT INTO Department (DepartmentName, DepartmentLineage, Description, ParentDepartmentID, AlternateName1, AlternateName2, AlternateName3, LineageDepth, LineageIDs, Deleted, DepartmentNotes) " +
-            "VALUES (N'Produce', N'Produce', N'', 1, N'', N'', N'', 1, '1/2', 0, N''); " +
             "INSERT INTO Product (ProductName, Description, ProductNotes, DepartmentID, ResearchNeeded, AlternateName1, AlternateName2, AlternateName3, PicturePath, SeasonalNotes, SeasonalEmailMe, SeasonalAutoAddItem, ResearchNotes, Deleted, PriceNotes) " +
             "VALUES (N'Apples', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''); " +
             "INSERT INTO BrandType (BrandTypeName, ProductID, BrandTypeNotes, BrandID, MfgID, Deleted) VALUES (N'Gala', 2, N'', 0, 0, 0); ";
@@ -139,17 +137,20 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
-        public void GetLaterMovesTheFocusedItemOffTheViewedList()
+        public void GetLaterMovesTheCheckedItemsNotTheFocusedOne()
         {
-            JobData.WithMainForm(JobData.Apples + JobData.Item(1, 1, 1), mForm =>
+            JobData.WithMainForm(JobData.Apples + JobData.Item(1, 1, 1) + JobData.Item(1, 1, 1), mForm =>
             {
-                mForm.CurrentTreeList.FocusedNode = Assert.Single(JobData.ItemNodes(mForm));
+                TreeListNode[] items = JobData.ItemNodes(mForm);
+                JobData.Check(items[0]);
+                mForm.CurrentTreeList.FocusedNode = items[1];
                 LifeMgrDatabase.Answer<FmCopyMoveToList>(fm => JobData.Press(fm, "sBtnChange"));
 
                 JobData.ClickIn(mForm, "ppMnMoveItemsToListChecked", "brBtnItmGetLaterChecked");
 
-                Assert.Equal(4, Count("SELECT ShoppingListID FROM ShoppingItem"));
-                Assert.Empty(JobData.ItemNodes(mForm));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingListID = 4"));
+                Assert.Equal(((TreeList_NodeTag)items[1].Tag).ID, Count("SELECT ItemID FROM ShoppingItem WHERE ShoppingListID = 1"));
+                Assert.Single(JobData.ItemNodes(mForm));
             });
         }
 
@@ -332,8 +333,7 @@ namespace ShopMgr.Tests
         [Fact]
         public void NewSellerGetsACopyOfTheDefaultAisles()
         {
-            JobData.WithMainForm(JobData.Apples + "INSERT INTO SellerAisle (SellerID, AisleName, AisleNotes) VALUES (0, N'Fruit', N''); " +
-                "INSERT INTO SellerDeptAisle (SellerID, DeptID, AisleID) VALUES (0, 2, 1);", mForm =>
+            JobData.WithMainForm(null, mForm =>
             {
                 LifeMgrDatabase.Answer<FmNewSeller>(fm =>
                 {
@@ -344,8 +344,10 @@ namespace ShopMgr.Tests
 
                 LifeMgrDatabase.Click(mForm, "brBtnItmNewSeller");
 
+                // The shipped Default seller's five aisles, each mapped to its department.
                 int sellerID = Count("SELECT SellerID FROM Seller WHERE SellerName = @p0", "Corner Shop");
-                Assert.Equal(2, Count("SELECT d.DeptID FROM SellerDeptAisle d INNER JOIN SellerAisle a ON a.AisleID = d.AisleID WHERE d.SellerID = @p0 AND a.AisleName = N'Fruit' AND a.SellerID = @p0", sellerID));
+                Assert.Equal(5, Count("SELECT COUNT(*) FROM SellerDeptAisle d INNER JOIN SellerAisle a ON a.AisleID = d.AisleID WHERE d.SellerID = @p0 AND a.SellerID = @p0", sellerID));
+                Assert.Equal(2, Count("SELECT d.DeptID FROM SellerDeptAisle d INNER JOIN SellerAisle a ON a.AisleID = d.AisleID WHERE d.SellerID = @p0 AND a.AisleName = N'Produce'", sellerID));
             });
         }
 
@@ -373,8 +375,7 @@ namespace ShopMgr.Tests
         [Fact]
         public void AssignAisleOnASellerGivesItTheDefaultAislesAfterTheUserAgrees()
         {
-            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 2) +
-                "INSERT INTO SellerAisle (SellerID, AisleName, AisleNotes) VALUES (0, N'Fruit', N''); INSERT INTO SellerDeptAisle (SellerID, DeptID, AisleID) VALUES (0, 2, 1);", mForm =>
+            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 2), mForm =>
             {
                 mForm.CurrentTreeList.FocusedNode = mForm.CurrentTreeList.GetParentSellerNode(Assert.Single(JobData.ItemNodes(mForm)));
                 List<string> asked = new List<string>();
@@ -383,7 +384,7 @@ namespace ShopMgr.Tests
                     LifeMgrDatabase.Click(mForm, "brBtnItmAssignAisleCtx");
 
                 Assert.Contains(asked, t => t.StartsWith("This will add default") && t.Contains("'Corner Shop'"));
-                Assert.Equal(2, Count("SELECT d.DeptID FROM SellerDeptAisle d INNER JOIN SellerAisle a ON a.AisleID = d.AisleID WHERE d.SellerID = 2 AND a.SellerID = 2 AND a.AisleName = N'Fruit'"));
+                Assert.Equal(2, Count("SELECT d.DeptID FROM SellerDeptAisle d INNER JOIN SellerAisle a ON a.AisleID = d.AisleID WHERE d.SellerID = 2 AND a.SellerID = 2 AND a.AisleName = N'Produce'"));
                 Assert.Single(JobData.ItemNodes(mForm));
             });
         }

@@ -29,13 +29,11 @@ namespace ShopMgr.Tests
     /// </summary>
     public class JobsViewOutputHelpTests
     {
-        /// <summary>Departments Dairy (2) and Produce (3), products Milk (2) and Apples (3), brand/types Organic (2)
+        /// <summary>Products Milk (2) in the shipped Dairy (3) and Apples (3) in Produce (2), brand/types Organic (2)
         /// and Gala (3), and two unpurchased items on list &lt;None&gt; (1), the list shown at start at "&lt;Any Seller&gt;": Milk (item 1) and Apples (item 2).</summary>
         private const string Groceries =
-            "INSERT INTO Department (DepartmentName, DepartmentLineage, Description, ParentDepartmentID, AlternateName1, AlternateName2, AlternateName3, LineageDepth, LineageIDs, Deleted, DepartmentNotes) " +
-            "VALUES (N'Dairy', N'Dairy', N'', 1, N'', N'', N'', 1, '1/2', 0, N''), (N'Produce', N'Produce', N'', 1, N'', N'', N'', 1, '1/3', 0, N''); " +
             "INSERT INTO Product (ProductName, Description, ProductNotes, DepartmentID, ResearchNeeded, AlternateName1, AlternateName2, AlternateName3, PicturePath, SeasonalNotes, SeasonalEmailMe, SeasonalAutoAddItem, ResearchNotes, Deleted, PriceNotes) " +
-            "VALUES (N'Milk', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''), (N'Apples', N'', N'', 3, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''); " +
+            "VALUES (N'Milk', N'', N'', 3, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''), (N'Apples', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''); " +
             "INSERT INTO BrandType (BrandTypeName, ProductID, BrandTypeNotes, BrandID, MfgID, Deleted) VALUES (N'Organic', 2, N'', 0, 0, 0), (N'Gala', 3, N'', 0, 0, 0); " +
             "INSERT INTO ShoppingItem (BrandTypeID, ShoppingListID, SellerID, UnitID, ProjectID, BuyOnline, Coupon, TagID, ReturnItem, Deleted, Quantity, PricePaid, ShoppingItemNotes, ShoppingTripID, ToDoBeforeTrip) " +
             "VALUES (2, 1, 1, 1, 0, 0, 0, 1, 0, 0, 2, 0, N'', 1, N''), (3, 1, 1, 1, 0, 0, 0, 1, 0, 0, 6, 0, N'', 1, N''); ";

@@ -18,12 +18,11 @@ namespace ShopMgr.Tests
     public class PopupEditorTests
     {
         /// <summary>
-        /// Departments "Produce" (2) and "Dairy" (3, also called "Milk"); product "Apples" (2) in Produce with
+        /// The shipped departments "Produce" (2) and "Dairy" (3, here also called "Milk"); product "Apples" (2) in Produce with
         /// brand/type "Gala" (2); product "Pears" (3) with brand/type "Green" (3); one Apples item on list 1.
         /// </summary>
         internal const string Data =
-            "INSERT INTO Department (DepartmentName, DepartmentLineage, Description, ParentDepartmentID, AlternateName1, AlternateName2, AlternateName3, LineageDepth, LineageIDs, Deleted, DepartmentNotes) " +
-            "VALUES (N'Produce', N'Produce', N'', 1, N'', N'', N'', 1, '1/2', 0, N''), (N'Dairy', N'Dairy', N'', 1, N'Milk', N'', N'', 1, '1/3', 0, N''); " +
+            "UPDATE Department SET AlternateName1 = N'Milk' WHERE DeptID = 3; " +
             "INSERT INTO Product (ProductName, Description, ProductNotes, DepartmentID, ResearchNeeded, AlternateName1, AlternateName2, AlternateName3, PicturePath, SeasonalNotes, SeasonalEmailMe, SeasonalAutoAddItem, ResearchNotes, Deleted, PriceNotes) " +
             "VALUES (N'Apples', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''), (N'Pears', N'', N'', 2, 0, N'', N'', N'', N'', N'', 0, 0, N'', 0, N''); " +
             "INSERT INTO BrandType (BrandTypeName, ProductID, BrandTypeNotes, BrandID, MfgID, Deleted) VALUES (N'Gala', 2, N'', 0, 0, 0), (N'Green', 3, N'', 0, 0, 0); " +

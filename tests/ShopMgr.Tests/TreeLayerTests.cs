@@ -17,13 +17,13 @@ namespace ShopMgr.Tests
     public class TreeLayerTests
     {
         /// <summary>
-        /// PopupEditorTests.Data, and seller "Store" (2) whose "Aisle 5" holds Produce; two Gala items of Store on
+        /// PopupEditorTests.Data, and seller "Store" (2) whose "Aisle 5" (6, after the Default seller's) holds Produce; two Gala items of Store on
         /// list 1 ("&lt;None&gt;").
         /// </summary>
         private const string Data = PopupEditorTests.Data +
             "INSERT INTO Seller (SellerName, SellerNotes, OnlineSeller, Deleted) VALUES (N'Store', N'', 0, 0); " +
             "INSERT INTO SellerAisle (SellerID, AisleName, AisleNotes) VALUES (2, N'Aisle 5', N''); " +
-            "INSERT INTO SellerDeptAisle (SellerID, DeptID, AisleID) VALUES (2, 2, 1); " +
+            "INSERT INTO SellerDeptAisle (SellerID, DeptID, AisleID) VALUES (2, 2, 6); " +
             "UPDATE ShoppingItem SET SellerID = 2; " +
             "INSERT INTO ShoppingItem (BrandTypeID, ShoppingListID, SellerID, UnitID, ProjectID, BuyOnline, Coupon, TagID, ReturnItem, Deleted, Quantity, PricePaid, ShoppingItemNotes, ShoppingTripID, ToDoBeforeTrip) " +
             "VALUES (2, 1, 2, 1, 0, 0, 0, 1, 0, 0, 2, 0, N'', 1, N''); ";
