@@ -277,6 +277,7 @@ namespace LifeMgrDBUtils
         public Column CreateColumn(string name, DataType type, string @default, bool isIdentity, bool nullable)
         {
             Column c = new Column();
+            c.Name = name;
             c.DataType = type;
             c.Default = @default;
             c.Identity = isIdentity;
