@@ -112,9 +112,8 @@ namespace ShopMgr
     static Global() 
     {
       String CodeBase = Assembly.GetExecutingAssembly().GetName().CodeBase;
-      // CodeBase is a file URI, so the directory comes back with a "file:\" prefix that is
-      // stripped to leave a plain path.
-      FullAppPath = Path.GetDirectoryName(CodeBase).Replace("file:\\", "");
+      // CodeBase is a file URI: its local path is the program's file, on Windows and under Mono.
+      FullAppPath = Path.GetDirectoryName(new Uri(CodeBase).LocalPath);
     }
 
 
