@@ -566,7 +566,10 @@ namespace ShopMgr
                 sCaption = "Delete from recurring list";
             }
             else
+            {
+                brBtnItmReturnToSellerCtx.Enabled = true;
                 brBtnItmReturnToSellerCtx.Hint = string.Empty;
+            }
             brBtnItmCancelGettingChecked.Caption = sCaption;
         }
     }

@@ -70,8 +70,8 @@ namespace ShopMgr
 
         /// <summary>
         /// Fits the context menu and the list's ribbon items to the focused node: item actions for
-        /// a shopping item (return actions for an item being returned), aisle actions for an aisle,
-        /// and the Recurring check for the viewed list.
+        /// a shopping item (return actions for an item being returned), Edit aisle for an aisle,
+        /// Assign aisle for a seller, department or item, and the Recurring check for the viewed list.
         /// </summary>
         private void PopupMenuListTLV_Calc_Contents(TreeListNode pNode)
         {
@@ -96,7 +96,9 @@ namespace ShopMgr
                 brBtnItmReturnToSellerCtx.Visibility = (isItem && !isReturn) ? BarItemVisibility.Always : BarItemVisibility.Never;
                 brBtnItmUnPurchaseCtx.Visibility = (isItem && itemRow.IsShoppingItemPurchased()) ? BarItemVisibility.Always : BarItemVisibility.Never;
                 brBtnItmEditAisleCtx.Visibility = isAisle ? BarItemVisibility.Always : BarItemVisibility.Never;
-                brBtnItmAssignAisleCtx.Visibility = isAisle ? BarItemVisibility.Always : BarItemVisibility.Never;
+                // Assign aisle serves sellers (their default departments), departments and items.
+                bool canAssignAisle = tag != null && (tag.TableType == Global.TableType.SELLER || tag.TableType == Global.TableType.DEPARTMENT || isItem);
+                brBtnItmAssignAisleCtx.Visibility = canAssignAisle ? BarItemVisibility.Always : BarItemVisibility.Never;
 
                 // Only a list (not a trip) can be made recurring; the check follows the viewed list.
                 brChkItmRecurringList.Enabled = CurrentList.ListTypeID != Global.GLIST_TYPE_TRIP;
@@ -128,7 +130,7 @@ namespace ShopMgr
 
         /// <summary>
         /// The product pane wrote its record: the product and shopping item views are fetched
-        /// again, so the lists show the new values.
+        /// again, and the viewed list's nodes are rebuilt when the name changed.
         /// </summary>
         private void ucProductInfoMainFormPane_ProductInfoUpdated(object sender, UcInfoPane.InfoUpdatedArgs e)
         {
@@ -136,9 +138,13 @@ namespace ShopMgr
             {
                 Cursor.Current = Cursors.WaitCursor;
                 mUcProductInfoMainFormPane.SuspendSynchronization = true;
+                bool primaryNameChanged = mUcProductInfoMainFormPane.PrimaryNameChanged;
                 mUcProductInfoMainFormPane.PrimaryNameChanged = false;
                 GlobalDBaccess.gProductViewTableAdapter.Fill(GlobalDBaccess.gProductViewTable);
                 GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(GlobalDBaccess.gShoppingItemViewTable);
+                // The tree's item nodes hold the old name until they are rebuilt from the refilled view.
+                if (primaryNameChanged && CurrentTreeList != null)
+                    CurrentTreeList.Reload_ExistingTreeNodes_KeepNodeFocused();
                 mUcProductInfoMainFormPane.SuspendSynchronization = false;
             }
             catch (Exception ex)

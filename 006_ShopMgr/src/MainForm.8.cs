@@ -506,6 +506,7 @@ namespace ShopMgr
                 // always assigned here.
                 using(FmNewAisle fm = new FmNewAisle())
                 {
+                    fm.SellerID = selectedSellerID;
                     DialogResult dr = fm.ShowDialog();
                     if(dr == DialogResult.OK)
                     {
@@ -532,7 +533,7 @@ namespace ShopMgr
         {
             try
             {
-                CreateNewList();
+                brBtnItmCreateNewList_ItemClick(sender, e);
             } // try
             catch(Exception ex)
             {

@@ -916,8 +916,7 @@ namespace ShopMgr
 
 			int getNowListID = (int)findGetNowList[0].ItemArray[DB.GlobalDBaccess.gShoppingListTable.ListIDColumn.Ordinal];
 
-			// The focused node is what gets moved.
-			MoveTo_List(CurrentTreeList.FocusedNode, getNowListID);
+			MoveTo_List(pClickedNode, getNowListID);
 		}
 		
 		public void MoveTo_GetNextList(TreeListNode pClickedNode, bool pCheckedNodes)
@@ -928,7 +927,7 @@ namespace ShopMgr
 
 			int getNextListID = (int)findGetNextList[0].ItemArray[DB.GlobalDBaccess.gShoppingListTable.ListIDColumn.Ordinal];
 
-			MoveTo_List(CurrentTreeList.FocusedNode, getNextListID);
+			MoveTo_List(pClickedNode, getNextListID);
 		}
 		
 		public void MoveTo_GetLaterList(TreeListNode pClickedNode, bool pCheckedNodes)
@@ -939,7 +938,7 @@ namespace ShopMgr
 
 			int getLaterListID = (int)findGetLaterList[0].ItemArray[DB.GlobalDBaccess.gShoppingListTable.ListIDColumn.Ordinal];
 
-			MoveTo_List(CurrentTreeList.FocusedNode, getLaterListID);
+			MoveTo_List(pClickedNode, getLaterListID);
 		}
 		
 		

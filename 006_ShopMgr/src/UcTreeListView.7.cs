@@ -755,6 +755,8 @@ namespace ShopMgr
 
             BeginUpdate();
             ClearAllChildrenOfNode(GetRootNode());
+            // The items' prices are added to the root's total again as they are re-added.
+            Set_TLV_CellTextViaCode(GetRootNode(), tlcTotalPriceColumn, String.Empty);
 
             LifeMgrDataSet.ShoppingItemViewRow shopRow;
 

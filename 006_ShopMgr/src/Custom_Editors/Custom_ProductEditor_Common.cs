@@ -210,6 +210,9 @@ namespace ShopMgr.Custom_Editors
             {
                 using (FmEditProduct fm = new FmEditProduct(false))
                 {
+                    // Department can always be edited for new products.
+                    fm.EnableDepartmentEditing = true;
+
                     // Filter text the user typed becomes the suggested product name.
                     if (mCustomEditor.txteFilter.Text.Length > 0)
                     {

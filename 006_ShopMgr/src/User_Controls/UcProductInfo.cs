@@ -909,6 +909,7 @@ namespace ShopMgr.User_Controls
 
         private void UcProductInfo_Load(object sender, EventArgs e)
         {
+            ShopMgr.DB.GlobalDBaccess.gProductTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(mProductTable_ColumnChanged);
         }
 
         /// <summary>
