@@ -4,6 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using LifeMgrDBUtils;
 using LifeMgrUtils;
+using Microsoft.SqlServer.Management.Smo;
 using SetupFinish;
 using Xunit;
 
@@ -78,6 +79,17 @@ namespace LifeMgrDBUtils.Tests
             Assert.Empty(mErrors);
             Assert.Equal(-1, mDbUtils.ExecuteNonQuery("use " + TestDb + " insert NoSuchTable (Name) values (N'x')"));
             Assert.NotEmpty(mErrors);
+        }
+
+        [Fact]
+        public void CreateTableMakesATableOfTheLibrarysOwnColumns()
+        {
+            CreateTestDb();
+            mDbUtils.CreateTable(TestDb, "Note", new List<Column> { mDbUtils.CreateColumn("NoteID", DataType.Int, null, false, false),
+                                                                    mDbUtils.CreateColumn("Body", DataType.NVarChar(50), null, false, true) }, null);
+
+            Assert.Equal(1, mDbUtils.ExecuteNonQuery("use " + TestDb + " insert Note (NoteID, Body) values (7, N'a')"));
+            Assert.Equal(7, Scalar(TestDb, "SELECT NoteID FROM Note WHERE Body = N'a'"));
         }
 
         [Fact]

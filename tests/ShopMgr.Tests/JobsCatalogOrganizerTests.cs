@@ -154,6 +154,22 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void OrganizerShowsTheShippedDepartmentsAndItsHelpShowsTheHelpText()
+        {
+            JobData.WithMainForm(null, mForm =>
+            {
+                InOrganizer(mForm, (organizer, tree) =>
+                {
+                    Assert.All(Enumerable.Range(1, 6), id => Assert.NotNull(tree.Find_DepartmentTreeNode(id)));
+                    LifeMgrDatabase.Click(organizer, "brBtnItmHelp");
+                    Form help = Assert.Single(Application.OpenForms.OfType<FmHelpDialog>());
+                    Assert.Contains("Add New Department", LifeMgrDatabase.Field<RichTextBox>(help, "rtb").Text);
+                    help.Close();
+                });
+            });
+        }
+
+        [Fact]
         public void OrganizerConvertsAProductIntoABrandTypeOfThePickedProduct()
         {
             const string pears = "INSERT INTO Product (ProductName, Description, ProductNotes, DepartmentID, ResearchNeeded, AlternateName1, AlternateName2, AlternateName3, PicturePath, SeasonalNotes, SeasonalEmailMe, SeasonalAutoAddItem, ResearchNotes, Deleted, PriceNotes) " +

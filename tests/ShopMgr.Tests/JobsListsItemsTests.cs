@@ -8,6 +8,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using ShopMgr.Custom_Controls;
 using ShopMgr.Custom_Editors.Custom_Form_Editors;
+using ShopMgr.User_Controls;
 using ShopMgr.User_Prompts;
 using Xunit;
 
@@ -44,10 +45,11 @@ namespace ShopMgr.Tests
                     JobData.Press(fm, "sBtnDone");
                 });
 
-                LifeMgrDatabase.Click(form, "brBtnItmCreateNewList");
+                // Home > New > List, which takes the same path as Lists > Create new.
+                LifeMgrDatabase.Click(form, "brBtnItmNewList");
 
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM List WHERE ListName = N'Hardware' AND Recurring = 1"));
-                Assert.Contains(StartTests.TabTexts(form), t => t.Contains("Hardware"));
+                Assert.Contains(StartTests.TabTexts(form), t => t.StartsWith("(R)Hardware"));
             });
         }
 
@@ -145,6 +147,34 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void AddItemsMakesANewProductFromTheTypedNameInThePickedGroupAndAddsItsItem()
+        {
+            LifeMgrDatabase.WithMainForm(null, form =>
+            {
+                LifeMgrDatabase.Answer<FmAddShoppingItems>(fm =>
+                {
+                    UcCustomBaseEditor controls = LifeMgrDatabase.Field<UcCustomBaseEditor>(fm, "UcCstmEdtControls");
+                    controls.txteFilter.Text = "Oat milk";
+                    LifeMgrDatabase.Answer<FmEditProduct>(product =>
+                    {
+                        LifeMgrDatabase.Field<UcProductInfo>(product, "ucPrdInfNewProduct").CstmPupeDepartment.Properties.BindingSource.SelectedObjectID = 3;
+                        JobData.Press(product, "sBtnDone");
+                    });
+                    // New ... makes the product of the typed name and selects it; Add adds its item.
+                    typeof(UcCustomBaseEditor).GetMethod("sBtnNew_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controls, new object[] { controls.sBtnNew, EventArgs.Empty });
+                    controls.sBtnSelect.PerformClick();
+                    JobData.Press(fm, "mSbtnDone");
+                });
+
+                LifeMgrDatabase.Click(form, "brBtnItmAddShoppingItemCtx");
+
+                Assert.Equal(3, Count("SELECT DepartmentID FROM Product WHERE ProductName = @p0", "Oat milk"));
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem si INNER JOIN BrandType b ON b.BrandTypeID = si.BrandTypeID INNER JOIN Product p ON p.ProductID = b.ProductID WHERE p.ProductName = @p0", "Oat milk"));
+                Assert.Single(JobData.ItemNodes(form));
+            });
+        }
+
+        [Fact]
         public void ClickOnAnItemsCheckBoxChecksItAndEnablesTheCheckedItemActions()
         {
             WithItem(false, "", form =>
@@ -222,6 +252,27 @@ namespace ShopMgr.Tests
 
                 Assert.Empty(JobData.ItemNodes(form));
                 Assert.Equal(0, Count("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 0"));
+            });
+        }
+
+        [Fact]
+        public void ReturnToSellerIsEnabledAgainOnAnOrdinaryListAfterARecurringOne()
+        {
+            WithItem(false, "UPDATE List SET Recurring = 1 WHERE ListID = 2;", form =>
+            {
+                DevExpress.XtraBars.BarItem returnToSeller = LifeMgrDatabase.Field<DevExpress.XtraBars.BarItem>(form, "brBtnItmReturnToSellerCtx");
+                form.TabbedLists.ShowList(2, true);
+                LifeMgrDatabase.Pump();
+                Assert.False(returnToSeller.Enabled);
+                form.TabbedLists.Set_VisibleTabTreeList(1);
+                LifeMgrDatabase.Pump();
+                form.CurrentTreeList.FocusedNode = Assert.Single(JobData.ItemNodes(form));
+                LifeMgrDatabase.Pump();
+                Assert.True(returnToSeller.Enabled);
+
+                LifeMgrDatabase.Click(form, "brBtnItmReturnToSellerCtx");
+
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ReturnItem = 1"));
             });
         }
 

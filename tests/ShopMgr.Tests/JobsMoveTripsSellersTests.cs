@@ -373,11 +373,61 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void NewAisleWithANameThePickedSellerHasIsRefused()
+        {
+            JobData.WithMainForm(JobData.Seller("Corner Shop") + "INSERT INTO SellerAisle (SellerID, AisleName, AisleNotes) VALUES (2, N'Dairy', N'');", mForm =>
+            {
+                List<string> shown = new List<string>();
+                LifeMgrDatabase.Answer<FmSelectSeller>(fm =>
+                {
+                    LifeMgrDatabase.Answer<FmNewAisle>(aisle =>
+                    {
+                        JobData.Type(aisle, "txteAisleName", "Dairy");
+                        using (LifeMgrDatabase.CloseMessageBoxes(shown, DialogResult.OK))
+                            JobData.Press(aisle, "sBtnDone");
+                    });
+                    JobData.PickSeller(fm, 2);
+                });
+
+                LifeMgrDatabase.Click(mForm, "brBtnItmNewAisle");
+
+                Assert.NotEmpty(shown);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM SellerAisle WHERE AisleName = @p0", "Dairy"));
+            });
+        }
+
+        [Fact]
+        public void AssignAisleOnAnItemMapsItsDepartmentToThePickedAisleAndRegroupsIt()
+        {
+            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 2) +
+                "INSERT INTO SellerAisle (SellerID, AisleName, AisleNotes) VALUES (2, N'Fruit', N'');", mForm =>
+            {
+                mForm.CurrentTreeList.FocusedNode = Assert.Single(JobData.ItemNodes(mForm));
+                LifeMgrDatabase.Pump();
+                Assert.Equal(BarItemVisibility.Always, LifeMgrDatabase.Field<BarItem>(mForm, "brBtnItmAssignAisleCtx").Visibility);
+                LifeMgrDatabase.Answer<FmSellerDepartmentEditor>(fm =>
+                {
+                    UcCustomBaseEditor controls = LifeMgrDatabase.Field<UcCustomBaseEditor>(fm, "UcCstmEdtControls");
+                    controls.BindingSource.SelectedObjectID = 6;
+                    controls.sBtnSelect.PerformClick();
+                });
+
+                LifeMgrDatabase.Click(mForm, "brBtnItmAssignAisleCtx");
+
+                Assert.Equal(6, Count("SELECT AisleID FROM SellerDeptAisle WHERE SellerID = 2 AND DeptID = 2"));
+                TreeListNode aisle = Assert.Single(mForm.CurrentTreeList.Find_TreeNodes(mForm.CurrentTreeList.GetRootNode(), 6, (int)Global.TableType.AISLE));
+                Assert.Single(mForm.CurrentTreeList.Find_TreeNodes(aisle, -1, (int)Global.TableType.SHOPPINGITEM));
+            });
+        }
+
+        [Fact]
         public void AssignAisleOnASellerGivesItTheDefaultAislesAfterTheUserAgrees()
         {
             JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 2), mForm =>
             {
                 mForm.CurrentTreeList.FocusedNode = mForm.CurrentTreeList.GetParentSellerNode(Assert.Single(JobData.ItemNodes(mForm)));
+                LifeMgrDatabase.Pump();
+                Assert.Equal(BarItemVisibility.Always, LifeMgrDatabase.Field<BarItem>(mForm, "brBtnItmAssignAisleCtx").Visibility);
                 List<string> asked = new List<string>();
 
                 using (LifeMgrDatabase.CloseMessageBoxes(asked, DialogResult.OK))

@@ -89,7 +89,7 @@ namespace ShopMgr.Tests
         [Fact]
         public void NodeSettingsRegroupTheTreeByDepartmentAndCollapseToDepartmentsFoldsThem()
         {
-            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            LifeMgrDatabase.WithMainForm(Groceries + "UPDATE ShoppingItem SET PricePaid = 1.5;", form =>
             {
                 LifeMgrDatabase.Answer<TreeList_ColumnNodeSettings>(f =>
                 {
@@ -100,6 +100,8 @@ namespace ShopMgr.Tests
                 TreeListNode[] depts = Nodes(form, Global.TableType.DEPARTMENT);
                 Assert.Equal(new[] { "Dairy", "Produce" }, depts.Select(n => Text(form, n)).OrderBy(s => s));
                 Assert.Equal(Milk, Text(form, depts.Single(n => Text(form, n) == "Dairy").Nodes[0]));
+                // The list's total stays the items' sum (2 x 1.50 + 6 x 1.50) when the nodes are rebuilt.
+                Assert.Equal(12.0, double.Parse(form.CurrentTreeList.GetRootNode().GetDisplayText(form.CurrentTreeList.tlcTotalPriceColumn)));
 
                 LifeMgrDatabase.Click(form, "brBtnItmCollapseToDepartments");
                 Assert.All(depts, n => Assert.True(n.ParentNode.Expanded && !n.Expanded));
@@ -279,15 +281,43 @@ namespace ShopMgr.Tests
                 DevExpress.XtraTreeList.TreeList view = LifeMgrDatabase.Field<DevExpress.XtraTreeList.TreeList>(tree, "TreeListView");
                 System.Drawing.Rectangle cell = view.GetCellViewInfo(Item(form, Apples), tree.tlcNotesColumn).Bounds;
 
+                tree.FocusedNode = Item(form, Apples);
                 LifeMgrDatabase.Answer<FmNotes>(f =>
                 {
                     f.ShoppingItemNotes = "ripe ones";
+                    f.ProductNotes = "from the farm";
                     Press(f, "sBtnOK");
                 });
                 Raise(view, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, cell.X + 2, cell.Y + 2, 0));
 
                 Assert.Equal("ripe ones", Db("SELECT ShoppingItemNotes FROM ShoppingItem WHERE ItemID = 2"));
                 Assert.Contains("ripe ones", Item(form, Apples).GetDisplayText(tree.tlcNotesColumn));
+                // The Product Info pane follows the product's new notes, so clicking other nodes keeps them.
+                tree.FocusedNode = Item(form, Milk);
+                LifeMgrDatabase.Pump();
+                tree.FocusedNode = Item(form, Apples);
+                LifeMgrDatabase.Pump();
+                tree.FocusedNode = Item(form, Milk);
+                LifeMgrDatabase.Pump();
+                Assert.Equal("from the farm", Db("SELECT ProductNotes FROM Product WHERE ProductID = 3"));
+            });
+        }
+
+        [Fact]
+        public void RenamingTheProductInTheProductInfoPaneRenamesItsItemsInTheList()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                UcTreeListView tree = form.CurrentTreeList;
+                tree.FocusedNode = Item(form, Milk);
+                LifeMgrDatabase.Pump();
+                LifeMgrDatabase.Field<UcProductInfo>(form, "mUcProductInfoMainFormPane").txteProductName.Text = "Whole Milk";
+
+                tree.FocusedNode = Item(form, Apples);
+                LifeMgrDatabase.Pump();
+
+                Assert.Equal("Whole Milk", Db("SELECT ProductName FROM Product WHERE ProductID = 2"));
+                Assert.Single(Nodes(form, Global.TableType.SHOPPINGITEM), n => Text(form, n) == "Organic / Whole Milk");
             });
         }
 
