@@ -34,6 +34,10 @@ namespace ShopMgr
         private static readonly Color mHighlightShoppingItemColor = Color.FromArgb(255, 255, 225);
         private static readonly Color mHighlightDepartmentColor = Color.FromArgb(255, 228, 225);
         private static readonly Color mHighlightAisleColor = Color.FromArgb(225, 238, 255);
+        private static readonly Color mRevisionAddedColor = Color.FromArgb(220, 255, 220);
+        private static readonly Color mRevisionModifiedColor = Color.FromArgb(255, 238, 205);
+        private static readonly Color mRevisionCopiedColor = Color.FromArgb(215, 250, 250);
+        private static readonly Color mRevisionMovedColor = Color.FromArgb(238, 228, 255);
 
         /// <summary>
         /// Set when nodes or the highlight mode changed: the tree is repainted with the new colours.
@@ -79,6 +83,24 @@ namespace ShopMgr
         }
 
         /// <summary>
+        /// Revision highlighting: the background of a node that a recorded user action added, modified, copied or
+        /// moved; Color.Empty for other nodes and while revision highlighting is disabled.
+        /// </summary>
+        private Color Revision_BackColor(UserNodeActionManagement.ActionTreeNode pActionNode)
+        {
+            if (pActionNode == null || !TLV_UserNodeActionManagement.Enabled)
+                return Color.Empty;
+            switch (UserNodeActionManagement.Translate_UserAction_ToNodeAction(pActionNode.UserAction))
+            {
+                case UserNodeActionManagement.NodeActions.ITEM_ADDED: return mRevisionAddedColor;
+                case UserNodeActionManagement.NodeActions.ITEM_MODIFIED: return mRevisionModifiedColor;
+                case UserNodeActionManagement.NodeActions.ITEM_COPIEDFROM: return mRevisionCopiedColor;
+                case UserNodeActionManagement.NodeActions.ITEM_MOVEDTO: return mRevisionMovedColor;
+                default: return Color.Empty;
+            }
+        }
+
+        /// <summary>
         /// The printed background of a node's cells: departments in the printing highlight colour
         /// when departments are highlighted, otherwise as on screen.
         /// </summary>
@@ -97,8 +119,13 @@ namespace ShopMgr
             TreeList_NodeTag tag = e.Node.Tag as TreeList_NodeTag;
             if (tag == null)
                 return;
+            UserNodeActionManagement.ActionTreeNode actionNode = TLV_UserNodeActionManagement.Get_ActionNode(e.Node);
+            Color revisionColor = Revision_BackColor(actionNode);
             if (e.Node != TreeListView.FocusedNode)
-                e.Appearance.BackColor = Highlight_BackColor(e.Node, e.Appearance.BackColor);
+                e.Appearance.BackColor = revisionColor.IsEmpty ? Highlight_BackColor(e.Node, e.Appearance.BackColor) : revisionColor;
+            // The nodes of the last action are drawn bold, the focused one too.
+            if (!revisionColor.IsEmpty && actionNode.LastActionStatus)
+                e.Appearance.FontStyleDelta = FontStyle.Bold;
             // Finished (disabled) nodes are greyed; a node's own font colour wins otherwise.
             if (!tag.Enabled)
                 e.Appearance.ForeColor = SystemColors.GrayText;
