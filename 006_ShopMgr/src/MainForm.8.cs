@@ -187,6 +187,33 @@ namespace ShopMgr
 
         } // brBtnItmPrintTrip_ItemClick
 
+        /// <summary>
+        /// Handle print checked menu item: prints the checked items of the viewed list or trip.
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">click event</param>
+        private void brBtnItmPrintChecked_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            TreeListNode[] checkedNodes;
+            List<int> checkedItemIDs;
+            if(!MoveCopy_GetShoppingItemIDs(null, out checkedNodes, out checkedItemIDs) || !Printing_PromptUserOptions() ||
+                !Printing_List_OnSeparateTreeList(this.mCurrentlyViewedListID, checkedItemIDs))
+            {
+                return;
+            }
+            Print_TreeList(TabbedLists.PrintingTreeList, false);
+        } // brBtnItmPrintChecked_ItemClick
+
+        /// <summary>
+        /// Handle printing options menu item: the options are kept for the next print.
+        /// </summary>
+        /// <param name="sender">sender</param>
+        /// <param name="e">click event</param>
+        private void brBtnItmPrintingOptions_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            Printing_PromptUserOptions();
+        } // brBtnItmPrintingOptions_ItemClick
+
         private void Print_TreeList(UcTreeListView pTreeList, bool pEnablePrintingTLVmode)
         {
             try

@@ -1077,6 +1077,7 @@ namespace ShopMgr
             this.brBtnItmPrintChecked.ImageIndex = 9;
             this.brBtnItmPrintChecked.Id = 31;
             this.brBtnItmPrintChecked.Name = "brBtnItmPrintChecked";
+            this.brBtnItmPrintChecked.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.brBtnItmPrintChecked_ItemClick);
             // 
             // brBtnItmPrintingOptions
             // 
@@ -1084,6 +1085,7 @@ namespace ShopMgr
             this.brBtnItmPrintingOptions.ImageIndex = 13;
             this.brBtnItmPrintingOptions.Id = 32;
             this.brBtnItmPrintingOptions.Name = "brBtnItmPrintingOptions";
+            this.brBtnItmPrintingOptions.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.brBtnItmPrintingOptions_ItemClick);
             // 
             // brBtnItmPrintAddExtraLine
             // 
