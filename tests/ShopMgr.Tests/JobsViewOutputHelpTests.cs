@@ -162,9 +162,13 @@ namespace ShopMgr.Tests
                 LifeMgrDatabase.Pump();
                 UserNodeActionManagement revisions = form.CurrentTreeList.TLV_UserNodeActionManagement;
                 Assert.Equal(new[] { Milk }, revisions.GetAll_LastActionNodes().Select(a => Text(form, a.Node)));
+                LifeMgrDatabase.Click(form, "brBtnItmExpandAll");
+                form.CurrentTreeList.FocusedNode = Item(form, Apples);
+                Assert.True(DrawnWith(form, Color.FromArgb(255, 238, 205)));   // the modified item's row
 
                 LifeMgrDatabase.Click(form, "brBtnItmClearRevisionHighlightingCtx");
                 Assert.Empty(revisions.GetAll_LastActionNodes());
+                Assert.False(DrawnWith(form, Color.FromArgb(255, 238, 205)));
 
                 BarButtonItem ctx = LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmDisableRevisionHighlightingCtx");
                 LifeMgrDatabase.Click(form, "brBtnItmDisableRevisionHighlightingCtx");
@@ -173,6 +177,17 @@ namespace ShopMgr.Tests
                 LifeMgrDatabase.Click(form, "brBtnItmDisableRevisionHighlightingCtx");
                 Assert.True(revisions.Enabled);
             });
+        }
+
+        /// <summary>Whether the viewed list's tree, drawn as on screen, shows a pixel of pColor.</summary>
+        private static bool DrawnWith(MainForm pForm, Color pColor)
+        {
+            Control tree = LifeMgrDatabase.Field<Control>(pForm.CurrentTreeList, "TreeListView");
+            using (Bitmap bitmap = new Bitmap(tree.Width, tree.Height))
+            {
+                tree.DrawToBitmap(bitmap, new Rectangle(Point.Empty, tree.Size));
+                return Enumerable.Range(0, bitmap.Width * bitmap.Height).Any(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb() == pColor.ToArgb());
+            }
         }
 
         // ---- 33 Skins
@@ -322,6 +337,36 @@ namespace ShopMgr.Tests
                 Assert.Contains(Milk, previewed);
                 Assert.Contains(Apples, previewed);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is PrintPreviewRibbonFormEx);
+            });
+        }
+
+        [Fact]
+        public void PrintingOptionsAreKeptAndPrintCheckedPreviewsTheCheckedItemsOnly()
+        {
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Answer<FmPrintingOptions>(f =>
+                {
+                    f.chkeInsertExtraLine.Checked = true;
+                    Press(f, "sBtnPrint");
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmPrintingOptions");
+                Assert.True(Settings.Default.Print_ExtraLine_BelowDepartments);
+
+                string previewed = null, file = Path.GetTempFileName();
+                JobData.Check(Item(form, Milk));
+                LifeMgrDatabase.Answer<FmPrintingOptions>(f => Press(f, "sBtnPrint"));
+                LifeMgrDatabase.Answer<PrintPreviewRibbonFormEx>(p =>
+                {
+                    p.PrintingSystem.ExportToText(file);
+                    previewed = File.ReadAllText(file);
+                    p.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmPrintChecked");
+                File.Delete(file);
+
+                Assert.Contains(Milk, previewed);
+                Assert.DoesNotContain(Apples, previewed);
             });
         }
 
