@@ -181,6 +181,21 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void PurchasedTodayOfTwoOfThreeItemsDisablesTheCheckedItemActions()
+        {
+            // The department keeps its third item, so only the removed items' own change tells that nothing is checked.
+            WithItem(false, JobData.Item(1, 1, 1) + JobData.Item(1, 1, 1), form =>
+            {
+                JobData.Check(JobData.ItemNodes(form).Take(2).ToArray());
+
+                LifeMgrDatabase.Click(form, "brBtnItmPurchasedToday");
+
+                Assert.Single(JobData.ItemNodes(form));
+                Assert.False(LifeMgrDatabase.Field<DevExpress.XtraBars.BarItem>(form, "brBtnItmCancelGettingChecked").Enabled);
+            });
+        }
+
+        [Fact]
         public void UnPurchaseClearsThePurchaseDateOfTheCheckedTripItems()
         {
             WithItem(true, "UPDATE ShoppingItem SET PurchasedDate = GETDATE(), Deleted = 1;", form =>

@@ -155,10 +155,11 @@ namespace DevExpress.XtraTreeList
             }
             foreach (TreeListNode n in AllNodes(node)) Selection.Remove(n);
             Selection.Remove(node);
+            // raised while the node still has its parent: handlers read it there
+            RaiseNodeChanged(node, NodeChangeTypeEnum.Remove);
             owner.Items.Remove(node);
             node.mOwner = null;
             OnStructureChanged();
-            RaiseNodeChanged(node, NodeChangeTypeEnum.Remove);
         }
 
         /// <summary>Removes every node.</summary>
