@@ -167,9 +167,10 @@ namespace DevExpress.XtraTreeList
 
         private void Editor_Leave(object sender, EventArgs e)
         {
-            // focus went to another control of the form: close once the focus change is over
+            // focus went to another control of the form: close once the focus change is over (focus in the editor's
+            // open drop-down stays with the editor)
             if (sender != mEditor) return;
-            if (IsHandleCreated) BeginInvoke(new Action(() => { if (mEditor == sender && !mEditor.ContainsFocus) CloseEditor(); }));
+            if (IsHandleCreated) BeginInvoke(new Action(() => { if (mEditor == sender && !mEditor.ContainsFocus && !(mEditor is PopupBaseEdit p && p.IsPopupOpen)) CloseEditor(); }));
             else CloseEditor();
         }
         #endregion
