@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting.Preview;
@@ -198,12 +199,18 @@ namespace ShopMgr.Tests
         {
             LifeMgrDatabase.WithMainForm(Groceries, form =>
             {
+                // Where Undo is drawn in its group, after the History gallery.
+                BarItem undoButton = LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmUndo");
+                Func<int> undoLeft = () => LifeMgrDatabase.Field<RibbonControl>(form, "rbnCtrlMainForm").ViewInfo.Panel.Groups.Cast<RibbonPageGroupViewInfo>()
+                    .SelectMany(g => g.Items.Cast<RibbonItemViewInfo>()).First(i => ((BarItemLink)i.Item).Item == undoButton).Bounds.Left;
+                int left = undoLeft();
                 form.CurrentTreeList.FocusedNode = Nodes(form, Global.TableType.SELLER)[0];
                 LifeMgrDatabase.Click(form, "brBtnItmPurchasedAllItems");
                 Assert.Empty(Nodes(form, Global.TableType.SHOPPINGITEM));
                 Assert.Equal(2, Convert.ToInt32(Db("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 1 AND PurchasedDate IS NOT NULL")));
                 RibbonGalleryBarItem history = LifeMgrDatabase.Field<RibbonGalleryBarItem>(form, "rgBiHistory");
                 Assert.Single(history.Gallery.Groups[0].Items);
+                Assert.Equal(left, undoLeft());   // the gallery keeps its width with an entry
 
                 PopupMenu undoMenu = LifeMgrDatabase.Field<PopupMenu>(form, "ppMnUndo");
                 BarItem undo = undoMenu.ItemLinks[0].Item;

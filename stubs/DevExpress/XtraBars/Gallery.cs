@@ -316,7 +316,9 @@ namespace DevExpress.XtraBars.Ribbon
         {
             Size cell = Gallery.CellSize(Control.DefaultFont);
             int columns = Gallery.ColumnCount > 0 ? Gallery.ColumnCount : 4;
-            return new Size(cell.Width * columns + 16, cell.Height + 2);
+            // In the ribbon the gallery keeps the width the ribbon gives it, its columns at the default cell (a 32-pixel
+            // image) whatever size its items take: it shows the items that fit there and its drop-down shows them all.
+            return new Size((inRibbon ? 32 + 6 : cell.Width) * columns + 16, cell.Height + 2);
         }
 
         /// <summary>Opens the whole gallery (as GalleryInitDropDownGallery sets it up) under the in-ribbon part.</summary>
@@ -336,6 +338,8 @@ namespace DevExpress.XtraBars.Ribbon
                 BackColor = SystemColors.ControlDark, Location = mView.PointToScreen(new Point(0, 0)), AutoScroll = true,
                 ClientSize = new Size(cell.Width * columns + SystemInformation.VerticalScrollBarWidth + 2, height + 2)
             };
+            Rectangle screen = Screen.FromControl(mView).WorkingArea;
+            window.Left = Math.Max(screen.Left, Math.Min(window.Left, screen.Right - window.Width));
             view.Dock = DockStyle.Top;
             view.Height = view.LayoutCells();
             window.Controls.Add(view);
