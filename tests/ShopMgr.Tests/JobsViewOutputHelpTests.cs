@@ -332,6 +332,55 @@ namespace ShopMgr.Tests
             });
         }
 
+        [Fact]
+        public void PrintFromThePreviewToThePdfPrinterGivesAPdfHoldingTheListItems()
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Answer<FmPrintingOptions>(f => Press(f, "sBtnPrint"));
+                LifeMgrDatabase.Answer<PrintPreviewRibbonFormEx>(p =>
+                {
+                    // Mono's print dialog (the default printer, PDF) is answered OK from a timer in its modal loop.
+                    Timer answer = new Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Print" && f.Visible);
+                        if (dialog == null) return;
+                        answer.Dispose();
+                        dialog.AcceptButton.PerformClick();
+                    };
+                    answer.Start();
+                    BarItem print = p.Ribbon.Pages[0].Groups[0].ItemLinks[0].Item;   // Print...
+                    print.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BarItemLink) }, null)
+                        .Invoke(print, new object[] { null });
+                    p.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmPrintAll");
+            });
+
+            // cups-pdf writes the job's PDF into ~/PDF a moment later.
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), text = null;
+            for (int i = 0; i < 100 && text == null; i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                if (Directory.Exists(folder))
+                    text = new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).Select(f => PdfText(f.FullName)).FirstOrDefault(t => t.Contains(Milk));
+            }
+            Assert.Contains(Apples, text);
+        }
+
+        private static string PdfText(string pFile)
+        {
+            using (System.Diagnostics.Process pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pFile + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                string text = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                return text;
+            }
+        }
+
         // ---- 39 Export / save list as file
 
         [Fact]

@@ -166,6 +166,10 @@ namespace DevExpress.XtraPrinting.Preview
                     int next = 0;
                     document.PrintPage += (s, e) =>
                     {
+                        // The page's hundredths of an inch as points scaled by 0.72: in the Display unit Mono's printer
+                        // graphics places text laid out in a rectangle as if it were points, outside the cell clipping it.
+                        e.Graphics.PageUnit = GraphicsUnit.Point;
+                        e.Graphics.ScaleTransform(0.72f, 0.72f);
                         mPages.DrawPage(e.Graphics, next++);
                         e.HasMorePages = next < mPages.PageCount;
                     };
