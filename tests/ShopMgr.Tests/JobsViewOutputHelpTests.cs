@@ -9,6 +9,7 @@ using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars.Ribbon.ViewInfo;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPrinting.Preview;
@@ -213,12 +214,18 @@ namespace ShopMgr.Tests
         {
             LifeMgrDatabase.WithMainForm(Groceries, form =>
             {
+                // Where Undo is drawn in its group, after the History gallery.
+                BarItem undoButton = LifeMgrDatabase.Field<BarButtonItem>(form, "brBtnItmUndo");
+                Func<int> undoLeft = () => LifeMgrDatabase.Field<RibbonControl>(form, "rbnCtrlMainForm").ViewInfo.Panel.Groups.Cast<RibbonPageGroupViewInfo>()
+                    .SelectMany(g => g.Items.Cast<RibbonItemViewInfo>()).First(i => ((BarItemLink)i.Item).Item == undoButton).Bounds.Left;
+                int left = undoLeft();
                 form.CurrentTreeList.FocusedNode = Nodes(form, Global.TableType.SELLER)[0];
                 LifeMgrDatabase.Click(form, "brBtnItmPurchasedAllItems");
                 Assert.Empty(Nodes(form, Global.TableType.SHOPPINGITEM));
                 Assert.Equal(2, Convert.ToInt32(Db("SELECT COUNT(*) FROM ShoppingItem WHERE Deleted = 1 AND PurchasedDate IS NOT NULL")));
                 RibbonGalleryBarItem history = LifeMgrDatabase.Field<RibbonGalleryBarItem>(form, "rgBiHistory");
                 Assert.Single(history.Gallery.Groups[0].Items);
+                Assert.Equal(left, undoLeft());   // the gallery keeps its width with an entry
 
                 PopupMenu undoMenu = LifeMgrDatabase.Field<PopupMenu>(form, "ppMnUndo");
                 BarItem undo = undoMenu.ItemLinks[0].Item;
@@ -396,6 +403,55 @@ namespace ShopMgr.Tests
                 Assert.Contains(Milk, previewed);
                 Assert.DoesNotContain(Apples, previewed);
             });
+        }
+
+        [Fact]
+        public void PrintFromThePreviewToThePdfPrinterGivesAPdfHoldingTheListItems()
+        {
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            LifeMgrDatabase.WithMainForm(Groceries, form =>
+            {
+                LifeMgrDatabase.Answer<FmPrintingOptions>(f => Press(f, "sBtnPrint"));
+                LifeMgrDatabase.Answer<PrintPreviewRibbonFormEx>(p =>
+                {
+                    // Mono's print dialog (the default printer, PDF) is answered OK from a timer in its modal loop.
+                    Timer answer = new Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Print" && f.Visible);
+                        if (dialog == null) return;
+                        answer.Dispose();
+                        dialog.AcceptButton.PerformClick();
+                    };
+                    answer.Start();
+                    BarItem print = p.Ribbon.Pages[0].Groups[0].ItemLinks[0].Item;   // Print...
+                    print.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BarItemLink) }, null)
+                        .Invoke(print, new object[] { null });
+                    p.Close();
+                });
+                LifeMgrDatabase.Click(form, "brBtnItmPrintAll");
+            });
+
+            // cups-pdf writes the job's PDF into ~/PDF a moment later.
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), text = null;
+            for (int i = 0; i < 100 && text == null; i++)
+            {
+                System.Threading.Thread.Sleep(300);
+                if (Directory.Exists(folder))
+                    text = new DirectoryInfo(folder).GetFiles("*.pdf").Where(f => f.LastWriteTime >= start).Select(f => PdfText(f.FullName)).FirstOrDefault(t => t.Contains(Milk));
+            }
+            Assert.Contains(Apples, text);
+        }
+
+        private static string PdfText(string pFile)
+        {
+            using (System.Diagnostics.Process pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + pFile + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            {
+                string text = pdftotext.StandardOutput.ReadToEnd();
+                pdftotext.WaitForExit();
+                return text;
+            }
         }
 
         // ---- 39 Export / save list as file
