@@ -268,23 +268,23 @@ namespace ShopMgr
                 // caller set it, so a cancelled dialog returns the original data.
                 if (this.DialogResult == DialogResult.OK)
                 {
+                    if (this.mEnableDepartmentEditing == true)
+                    {
+                        // The department is read from the popup only when editing it is allowed.
+                        this.DepartmentID = this.ucPrdInfNewProduct.CstmPupeDepartment.Properties.BindingSource.SelectedObjectID;
+                    }
                     // Make sure Department / Name combo does not already exist
                     if (Utilities.Check_ProductName_IsUnique(this.ucPrdInfNewProduct.txteProductName.Text, this.mEditProductID, this.DepartmentID) == false)
                     {
                         // Put the cursor back in the Product Name textbox so they can fix it
                         this.ucPrdInfNewProduct.txteProductName.Focus();
                         this.ucPrdInfNewProduct.txteProductName.SelectAll();
-                        // Cancelling the close keeps the dialog open with nothing copied back.
+                        // Cancelling the close keeps the dialog open with nothing else copied back.
                         // Focus goes back to the name so the user can change it and confirm again.
                         e.Cancel = true;
                         return;
                     }
 
-                    if (this.mEnableDepartmentEditing == true)
-                    {
-                        // The department is read from the popup only when editing it is allowed.
-                        this.DepartmentID = this.ucPrdInfNewProduct.CstmPupeDepartment.Properties.BindingSource.SelectedObjectID;
-                    }
                     this.ProductName = this.ucPrdInfNewProduct.txteProductName.Text;
                     this.ProductNotes = this.ucPrdInfNewProduct.memeNotes.Text;
                     this.AlternateName1 = this.ucPrdInfNewProduct.txteAltName1.Text;

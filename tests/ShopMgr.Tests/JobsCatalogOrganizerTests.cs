@@ -88,6 +88,28 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void NewProductNamedLikeAProductOfThePickedDepartmentIsRefusedWithAMessage()
+        {
+            JobData.WithMainForm(JobData.Apples, mForm =>
+            {
+                List<string> shown = new List<string>();
+                LifeMgrDatabase.Answer<FmEditProduct>(fm =>
+                {
+                    UcProductInfo info = LifeMgrDatabase.Field<UcProductInfo>(fm, "ucPrdInfNewProduct");
+                    info.txteProductName.Text = "Apples";
+                    info.CstmPupeDepartment.Properties.BindingSource.SelectedObjectID = 2;
+                    using (LifeMgrDatabase.CloseMessageBoxes(shown, DialogResult.OK))
+                        JobData.Press(fm, "sBtnDone");
+                });
+
+                LifeMgrDatabase.Click(mForm, "brBtnItmNewProduct");
+
+                Assert.Equal(new[] { "Another Product already has this name." }, shown);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM Product WHERE ProductName = @p0", "Apples"));
+            });
+        }
+
+        [Fact]
         public void NewUnitIsSavedUnderTheNameTyped()
         {
             JobData.WithMainForm(null, mForm =>
