@@ -99,18 +99,14 @@ namespace LifeMgrDBUtils.Tests
             string server = DBUtils.GetConnectionString(null, null).DataSource;
             bool success = false;
             string err = "";
-            string cwd = Environment.CurrentDirectory;
 
             ScriptDBSmo.ScriptDBSchema(server, TestDb, null, null, true, mTemp + "schema.sql");
-            // Given any path, CreateScript writes to its generated file name in the current folder.
-            Environment.CurrentDirectory = mTemp;
             string script = ScriptDB.CreateScript(server, TestDb, null, null, true, false, true, true, true, false,
-                                                  "any", mTemp, ref success, ref err);
-            Environment.CurrentDirectory = cwd;
+                                                  mTemp + "script.sql", mTemp, ref success, ref err);
 
             Assert.Contains("create table Item", File.ReadAllText(mTemp + "schema.sql"));
             Assert.True(success);
-            Assert.Equal(script, File.ReadAllText(Directory.GetFiles(mTemp, "*_" + TestDb + "_SchemaAndData_SqlAdmin_*")[0]));
+            Assert.Equal(script, File.ReadAllText(mTemp + "script.sql"));
             Assert.Contains("CREATE TABLE [dbo].[Item]", script);
             Assert.Contains("N'second'", script);
         }

@@ -16,6 +16,7 @@ namespace LifeMgrDBUtils {
 		private static bool mScriptTableData;
 		private static bool mScriptComments;
 		private static string mSelectedDBName;
+		private static bool mScriptFailed;
 
 		#endregion
 
@@ -34,6 +35,7 @@ namespace LifeMgrDBUtils {
 			mScriptTableData = scriptTableData;
 			mScriptComments = scriptComments;
 			mSelectedDBName = selectedDBName;
+			mScriptFailed = false;
 
 			string saveFileName = string.Empty;
 
@@ -88,6 +90,11 @@ namespace LifeMgrDBUtils {
 
 			sqlSvr.Disconnect();
 
+			if (mScriptFailed) {
+				errMsg = @"Scripting failed; see log.";
+				return string.Empty;
+			}
+
 			scriptResult.Append(@"/*-----END SCRIPT------*/");
 			string script = scriptResult.ToString();
 
@@ -125,6 +132,9 @@ namespace LifeMgrDBUtils {
 					errMsg = @"User Cancelled operation.";
 					return string.Empty;
 				}
+			}
+			else {
+				saveFileName = saveScriptPath;
 			}
 
 			StreamWriter sw = new StreamWriter(saveFileName);
@@ -182,8 +192,7 @@ namespace LifeMgrDBUtils {
 				}
 			}
 			catch (Exception ex) {
-				// Exceptions are logged and swallowed, so the script keeps whatever was appended
-				// before the failure.
+				// Exceptions are logged, which marks the script as failed for CreateScript.
 				LogException("", ex);
 			}
 		}
@@ -206,14 +215,15 @@ namespace LifeMgrDBUtils {
 					}
 				}
 
+			}
+			catch (Exception ex) {
+				LogException("", ex);
+			}
+			finally {
 				// CHECK CONSTRAINT without WITH CHECK re-enables the constraints without
 				// validating the rows just loaded.
 				scriptResult.Append("\nEXEC sp_MSForEachTable 'ALTER TABLE ? CHECK CONSTRAINT ALL'");
 				scriptResult.Append("\nEXEC sp_MSForEachTable 'ALTER TABLE ? ENABLE TRIGGER ALL'\n");
-
-			}
-			catch (Exception ex) {
-				LogException("", ex);
 			}
 		}
 
@@ -273,6 +283,7 @@ namespace LifeMgrDBUtils {
 		}
 
 		private static void LogException(string errMsg, Exception ex) {
+			mScriptFailed = true;
 			LogMsg(@"ScriptDB exception " + errMsg + ". " + ex.Source + ": " + ex.Message);
 		}
 
