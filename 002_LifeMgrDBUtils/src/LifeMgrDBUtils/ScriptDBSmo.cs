@@ -25,7 +25,7 @@ namespace LifeMgrDBUtils
             {
                 // create the file containing the CREATE statements scripted for DB objects
                 string outputDir = System.IO.Path.GetDirectoryName(outputPathAndName);
-                CreateDirectory(outputDir);
+                if (!string.IsNullOrEmpty(outputDir)) CreateDirectory(outputDir);
                 FileInfo fileInfo = new FileInfo(outputPathAndName);
                 if (!fileInfo.Exists)
                 {
