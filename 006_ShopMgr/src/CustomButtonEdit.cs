@@ -128,7 +128,8 @@ namespace ShopMgr
             if (this.Bounds.Contains(this.Parent.PointToClient(LblProductTypeName.PointToScreen(e.Location))))
             {
                 //Send the mouse down to the cell editor
-                this.SendMouse(e);
+                Point pt = this.PointToClient(LblProductTypeName.PointToScreen(e.Location));
+                this.SendMouse(new MouseEventArgs(e.Button, e.Clicks, pt.X, pt.Y, e.Delta));
             }
         }
 
@@ -136,7 +137,7 @@ namespace ShopMgr
         {
             if (this.Bounds.Contains(this.Parent.PointToClient(LblProductTypeName.PointToScreen(e.Location))))
             {
-                this.SendMouseUp(e.Location, e.Button);
+                this.SendMouseUp(this.PointToClient(LblProductTypeName.PointToScreen(e.Location)), e.Button);
             }
         }
         #endregion        
