@@ -634,8 +634,8 @@ namespace ShopMgr.Custom_Binding_Source
 
 
                         #region raise events
-                        DBLstObject tempObj = mSelectedObject;
                         SelectedObjectID = newlySelectedObjectID;
+                        DBLstObject tempObj = mSelectedObject;
 
 
                         // A handler that sets Handled, or cancels, skips the post-processing
@@ -862,7 +862,7 @@ namespace ShopMgr.Custom_Binding_Source
 
 
             selectionLength = sTypedText.Length;
-            if (e.KeyCode != Keys.Back && mAutoCompleteEnabled)
+            if (e.KeyCode != Keys.Back && mAutoCompleteEnabled && sFoundText.Length >= sTypedText.Length)
             {
                 // Substring needs sFoundText to be at least as long as the typed text, or it
                 // throws. Example: typed "Sh" and found "Shimano" give the text "Shimano",
@@ -874,7 +874,7 @@ namespace ShopMgr.Custom_Binding_Source
             }
 
 
-            mInputControl.Text = newText;
+            BoundInputControl_SetText(newText);
             mInputControl.SelectionStart = selectionStart;
             mInputControl.SelectionLength = selectionLength;
         }
@@ -2159,6 +2159,7 @@ namespace ShopMgr.Custom_Binding_Source
                 {
                     if (SortHierarchical)
                     {
+                        mCurrentSearchStringSortIndex = sortObject;
                         Sorting_Heirarchial(listToSort, mSortTypeOrder, new Comparison<DBLstObject>(SortPrimarySearchStrings_FirstAscending));
                     }
                     else
@@ -2188,6 +2189,7 @@ namespace ShopMgr.Custom_Binding_Source
                 {
                     if (SortHierarchical)
                     {
+                        mCurrentSearchStringSortIndex = sortObject;
                         Sorting_Heirarchial(listToSort, mSortTypeOrder, new Comparison<DBLstObject>(SortPrimarySearchStrings_FirstDescending));
                     }
                     else
