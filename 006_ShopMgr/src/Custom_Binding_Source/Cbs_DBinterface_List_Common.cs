@@ -34,7 +34,7 @@ namespace ShopMgr.Custom_Binding_Source
 					int itemId = row.ListID;
 					
 					// skip any special items
-					if ((itemId == 0 || itemId == 1)
+					if ((itemId == 0)
 					    && !LifeMgrUtils.DevFlags.ShowTestDBData)
 						continue;
 					
