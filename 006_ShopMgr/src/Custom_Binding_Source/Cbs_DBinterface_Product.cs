@@ -129,10 +129,10 @@ namespace ShopMgr.Custom_Binding_Source {
                         Create_Product_Object(dbRow);
                     }
                 }
-                BindingSource.EndUpdate();
-
             } catch (Exception ex) {
                 Log.LogException(ex);
+            } finally {
+                BindingSource.EndUpdate();
             }
         }
 
