@@ -339,7 +339,7 @@ namespace ShopMgr.Custom_Binding_Source
             {
                 // Only the editor created for this repository item is hooked, matched by Name.
                 // Each showing of the editor subscribes the mouse-move handler again.
-                if (Get_DevExpressInCellEditorOwner_ActiveEditor().Properties.Name == ((RepositoryItem)mOutputControl).Name)
+                if (Get_DevExpressInCellEditorOwner_ActiveEditor().Properties.Name == mBoundRepositoryItemCombobox.Name)
                 {
                     ((DevExpress.XtraEditors.ComboBoxEdit)Get_DevExpressInCellEditorOwner_ActiveEditor()).Properties.RALTALOR_DropDown_OnMouseMove += OutputControl_RALTALOR_DropDown_OnMouseMove;
                 }
