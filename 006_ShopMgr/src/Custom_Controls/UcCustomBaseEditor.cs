@@ -29,9 +29,9 @@ namespace ShopMgr.Custom_Controls {
         public List<Int32> ItemsEditedOrDeletedIDs { get { return mItemsEditedOrDeletedIDs; } }
 
         public void DeleteItem(int idToDelete) {
-            // The ID is dropped from the edited-or-deleted list before the record leaves the
-            // binding source, so the list never keeps an ID the source no longer holds.
-            ItemsEditedOrDeletedIDs.Remove(idToDelete);
+            // The ID is recorded in the edited-or-deleted list before the record leaves the
+            // binding source, so the deletion is tracked for synchronization.
+            Add_ItemEditedOrDeleted(idToDelete);
             BindingSource.Remove(idToDelete);
             // Moving the selection forward and back leaves the index where it was, but it makes
             // the list raise its selection-change notifications, so anything tied to the selected
