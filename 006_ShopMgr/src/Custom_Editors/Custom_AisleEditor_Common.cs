@@ -96,8 +96,9 @@ namespace ShopMgr.Custom_Editors
                     mDBinterface.SuspendDBsyncronization = true;
                     int selectedID = mCustomEditor.BindingSource.SelectedObjectID;
                     // The seller/department link rows for this aisle are removed and saved before
-                    // the aisle row itself. If that save fails, the method returns and the aisle
-                    // row is left untouched.
+                    // the aisle row itself. If that save fails, the link rows it did not delete
+                    // are restored and dropped from the deleted list, and the aisle row is left
+                    // untouched.
                     System.Data.DataRow[] dataRows =
                         GlobalDBaccess.gSellerDeptAisleTable.Select(Strings.DBSellerAisleTablePrimaryIDfield +
                         " = '" + selectedID.ToString() + "'");
@@ -119,7 +120,17 @@ namespace ShopMgr.Custom_Editors
                     }
                     catch (Exception ee)
                     {
-                        Log.LogException(ee); return;
+                        Log.LogException(ee);
+                        int start = mDeletedSellerDeptAisleData.Count - dataRows.Length;
+                        for (int i = dataRows.Length - 1; i >= 0; i--)
+                        {
+                            if (dataRows[i].RowState == System.Data.DataRowState.Deleted)
+                            {
+                                dataRows[i].RejectChanges();
+                                mDeletedSellerDeptAisleData.RemoveAt(start + i);
+                            }
+                        }
+                        return;
                     }
 
                     {
