@@ -130,11 +130,13 @@ namespace ShopMgr
                 txteName.Text          = GlobalDBaccess.gShoppingListTable.Get_Unique_NewName();
                 ChkeRecurring.Visible = true;
                 ChkeRecurring.Checked = false;
+                IsList = true;
             }
             else if (RdgSelectListOrTrip.SelectedIndex == 1)
             {
                  txteName.Text = GlobalDBaccess.gShoppingListTable.Get_Unique_NewTripName();
                 ChkeRecurring.Visible = false;
+                IsList = false;
             }
         }
     }
