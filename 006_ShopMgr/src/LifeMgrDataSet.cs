@@ -251,7 +251,7 @@ namespace ShopMgr {
                 {
                     int ID = (int)e.Row.ItemArray[this.IDColumn.Ordinal];
                     LifeMgrDataSet.SellerBrandTypeUnitRow existingDataRow = this.FindByID(ID);
-                    oldValue = existingDataRow.ItemArray[e.Column.Ordinal];
+                    oldValue = existingDataRow[e.Column, global::System.Data.DataRowVersion.Current];
                 }
 
                 base.OnColumnChanged(e);  
