@@ -69,13 +69,18 @@ namespace ShopMgr
 
                 using (FmSelectSeller frmSellerSelect = new FmSelectSeller())
                 {
+                    bool sellersDiffer = false;
                     if (selectedSellerID == -1)
                     {
                         // When no seller node was clicked, the dialog opens with the seller of the
                         // first node found. With several items selected, the other items' sellers
-                        // are not considered.
+                        // are only checked for whether they differ from it.
                         LifeMgrDataSet.ShoppingItemRow shoppingItemRow = GlobalDBaccess.gShoppingItemTable.FindByItemID(((TreeList_NodeTag)nodesToChange[0].Tag).ID);
                         selectedSellerID = shoppingItemRow.SellerID;
+                        foreach (TreeListNode node in nodesToChange)
+                        {
+                            if (GlobalDBaccess.gShoppingItemTable.FindByItemID(((TreeList_NodeTag)node.Tag).ID).SellerID != selectedSellerID) { sellersDiffer = true; }
+                        }
                     }
                     frmSellerSelect.SellerID = selectedSellerID;
                     // We do this to turn off list TreeLists active state display
@@ -86,9 +91,9 @@ namespace ShopMgr
                     Set_ViewedTreeList_ActiveState(true);
 
                     int newSellerID = -1;
-                    // A cancel, or picking the seller already shown, changes nothing and leaves
-                    // newSellerID at -1.
-                    if ((dlgResult == DialogResult.OK) && (frmSellerSelect.SellerID != selectedSellerID))
+                    // A cancel, or picking the seller already shown when all items share it,
+                    // changes nothing and leaves newSellerID at -1.
+                    if ((dlgResult == DialogResult.OK) && ((frmSellerSelect.SellerID != selectedSellerID) || sellersDiffer))
                     {
                         newSellerID = frmSellerSelect.SellerID;
 

@@ -297,6 +297,21 @@ namespace ShopMgr.Tests
         }
 
         [Fact]
+        public void ChangeSellerToTheShownSellerGivesItemsOfOtherSellersThatSeller()
+        {
+            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 1) + JobData.Item(1, 1, 2), mForm =>
+            {
+                JobData.Check(JobData.ItemNodes(mForm));
+                // The dialog opens on the first item's seller, and that seller is picked.
+                LifeMgrDatabase.Answer<FmSelectSeller>(fm => JobData.PickSeller(fm, fm.SellerID));
+
+                LifeMgrDatabase.Click(mForm, "brBtnItmChangeSellerChecked");
+
+                Assert.Equal(1, Count("SELECT COUNT(DISTINCT SellerID) FROM ShoppingItem"));
+            });
+        }
+
+        [Fact]
         public void AddSellerToListAndRemoveItAgain()
         {
             JobData.WithMainForm(JobData.Seller("Corner Shop"), mForm =>
