@@ -248,10 +248,27 @@ namespace ShopMgr
            }
              catch (Exception ex)
              {
-                 // The exception is only logged. Every step after the failing one is skipped,
-                 // including closing the splash screen, showing the form and starting the backup
-                 // timer.
+                 // The exception is logged and the remaining load steps are skipped, but the
+                 // splash screen is still closed, the form shown and the backup timer started.
                  Log.LogException(ex);
+
+                 if (Global.SplashScreen != null)
+                     Global.SplashScreen.Close();
+
+                 this.Show();
+                 Cursor.Current = Cursors.Default;
+
+                 try
+                 {
+                     Calculate_DBbackupTimerInterval();
+                     mPeriodicDBbackupTimer.Tick -= new EventHandler(mPeriodicDBbackupTimer_Tick);
+                     mPeriodicDBbackupTimer.Tick += new EventHandler(mPeriodicDBbackupTimer_Tick);
+                     mPeriodicDBbackupTimer.Start();
+                 }
+                 catch (Exception timerEx)
+                 {
+                     Log.LogException(timerEx);
+                 }
              }
          }
 
