@@ -431,7 +431,7 @@ namespace ShopMgr
 				// Test the size of the History...reduce accordingly
 				if (mActionInfoHistoryItems.Count > MAX_USERACTION_HISTORY_BUFFER)
 				{
-					mActionInfoHistoryItems.RemoveAt(mActionInfoHistoryItems.Count-1);
+					mActionInfoHistoryItems.RemoveAt(0);
 					rgBiHistory.Gallery.Groups[0].Items.RemoveAt(rgBiHistory.Gallery.Groups[0].Items.Count-1);
 				}
 				
@@ -470,8 +470,8 @@ namespace ShopMgr
 					if (mActionInfoUndoItems.Count > MAX_USERACTION_UNDO_BUFFER)
 					{
 						ActionInfoItem itemToBeRemoved = 
-							mActionInfoUndoItems[mActionInfoUndoItems.Count-1];
-						mActionInfoUndoItems.RemoveAt(mActionInfoUndoItems.Count-1);
+							mActionInfoUndoItems[0];
+						mActionInfoUndoItems.RemoveAt(0);
 						
 						// also remove this deleted item from the pop up menu
 						CheckRemove_UserAction_UndoPpMn(itemToBeRemoved);

@@ -240,6 +240,31 @@ namespace ShopMgr.Tests
             });
         }
 
+        [Fact]
+        public void UndoAfterMoreActionsThanTheUndoBufferHoldsUndoesTheLatest()
+        {
+            LifeMgrDatabase.WithMainForm(JobData.Apples + string.Concat(Enumerable.Repeat(JobData.Item(1, 1, 1), 11)), form =>
+            {
+                // Eleven purchases, one at a time: one more than the undo buffer keeps.
+                int latestID = -1;
+                for (int i = 0; i < 11; i++)
+                {
+                    form.CurrentTreeList.FocusedNode = Nodes(form, Global.TableType.SHOPPINGITEM)[0];
+                    latestID = form.CurrentTreeList.GetNodeDBID(form.CurrentTreeList.FocusedNode);
+                    LifeMgrDatabase.Click(form, "brBtnItmPurchasedItem");
+                }
+
+                PopupMenu undoMenu = LifeMgrDatabase.Field<PopupMenu>(form, "ppMnUndo");
+                Assert.Equal(10, undoMenu.ItemLinks.Count);
+                BarItem undo = undoMenu.ItemLinks[0].Item;
+                undo.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BarItemLink) }, null)
+                    .Invoke(undo, new object[] { undoMenu.ItemLinks[0] });
+                LifeMgrDatabase.Pump();
+
+                Assert.Equal(latestID, Convert.ToInt32(Db("SELECT ItemID FROM ShoppingItem WHERE Deleted = 0 AND PurchasedDate IS NULL")));
+            });
+        }
+
         // ---- 35 Shopping-item history
 
         [Fact]
