@@ -78,8 +78,12 @@ namespace ShopMgr.Managers {
                 if (mCheckedNodes == value)
                     return;
 
-                // A drop from a positive count to zero or below lands on 0, e.g. 3 set to -2
-                // stores 0. Starting from 0, the new value is stored as given.
+                // A drop to zero or below lands on 0, e.g. 3 set to -2 stores 0, and 0 set to
+                // -1 stays 0.
+                if (value < 0)
+                    value = 0;
+                if (mCheckedNodes == value)
+                    return;
                 if (mCheckedNodes > 0 && value <= 0)
                     mCheckedNodes = 0;
                 else
@@ -184,7 +188,9 @@ namespace ShopMgr.Managers {
                 } else {
                     // Suspended so the cascade below doesn't also move the running counts through
                     // NodeChanged. The counts are assigned directly afterwards.
+                    bool wasSuspended = mSuspendCheckedNodeCounting;
                     mSuspendCheckedNodeCounting = true;
+                    try {
 
                     // recalculate nodes that are checked, this will check all nodes at
                     // minimum to the state image is correct
@@ -204,7 +210,9 @@ namespace ShopMgr.Managers {
                     foreach (TreeListNode node in nodes)
                         Check_Node_IsReturnsType(node, NODECOUNT_ADDONE);
 
-                    mSuspendCheckedNodeCounting = false;
+                    } finally {
+                        mSuspendCheckedNodeCounting = wasSuspended;
+                    }
                 }
 
                 // Raises the event only if the rebuilt checked count differs from the old one,
@@ -230,7 +238,7 @@ namespace ShopMgr.Managers {
             if (tag.TableType == Global.TableType.SHOPPINGITEM) {
                 if (tlNode.ParentNode != null && ((NodeTag) tlNode.ParentNode.Tag).TableType == Global.TableType.RETURNS)
                     ReturnsNodes += pAddSubtractAmount;
-                else if (tlNode.ParentNode.Tag.GetType() == typeof(TreeList_NodeTag) && !((TreeList_NodeTag) tlNode.Tag).Enabled)
+                else if (tlNode.ParentNode != null && tlNode.ParentNode.Tag.GetType() == typeof(TreeList_NodeTag) && !((TreeList_NodeTag) tlNode.Tag).Enabled)
                     PurchasedNodes += pAddSubtractAmount;
                 else
                     NonReturnsNodes += pAddSubtractAmount;
