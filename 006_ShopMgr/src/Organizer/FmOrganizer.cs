@@ -266,6 +266,7 @@ namespace ShopMgr.Organizer
                 // closes.
                 mUcOrganizerDepartmentInfo.CheckForDataChange_UpdateDB();
                 mUcOrganizerProductInfo.CheckForDataChange_UpdateDB();
+                mUcOrganizerBrandTypeInfo.CheckForDataChange_UpdateDB();
 
                 //Remove the existing layout file:
                 string filename = LifeMgrPaths.ProgramDataAllUserLifeMgr + Global.gOrganizerDockingLayoutXmlFile;
@@ -1262,6 +1263,7 @@ namespace ShopMgr.Organizer
         //--------------------------------------------------------------
         private void ConvertToBrandType(int pCurrentProductID)
         {
+            bool updateBegun = false;
             try
             {
                 //Return if a child items within the product has a name (User cannot delete the product - 
@@ -1293,13 +1295,14 @@ namespace ShopMgr.Organizer
                 }
 
                 mTLV_DataOrganizer.BeginUpdate();
+                updateBegun = true;
                 mDBinterface.SuspendDBsyncronization = true;
 
                 //Move the current product's name and notes to a new brand/type:
                 LifeMgrDataSet.ProductRow currentProductRow = GlobalDBaccess.gProductTable.FindByProductID(pCurrentProductID);
                 // The new brand/type takes the product's name, made unique by the table, and the
                 // product's notes, so nothing the user typed is lost in the conversion.
-                string newBrandTypeName = GlobalDBaccess.gBrandTypeTable.Get_Unique_Name(true, pCurrentProductID, currentProductRow.ProductName);
+                string newBrandTypeName = GlobalDBaccess.gBrandTypeTable.Get_Unique_Name(true, moveDestinationID, currentProductRow.ProductName);
                 LifeMgrDataSet.BrandTypeRow newBrandTypeRow = GlobalDBaccess.gBrandTypeTable.NewBrandTypeRowInitialize();
                 newBrandTypeRow.BrandTypeName = newBrandTypeName;
                 newBrandTypeRow.BrandTypeNotes = currentProductRow.ProductNotes;
@@ -1346,11 +1349,20 @@ namespace ShopMgr.Organizer
                 mTLV_DataOrganizer.Process_TreeNode_StackAdd(newBrandTypeNode);
                 // Focus moves to the new brand/type only after the tree has finished updating.
                 this.mTLV_DataOrganizer.EndUpdate();
+                updateBegun = false;
                 this.mTLV_DataOrganizer.FocusedNode = newBrandTypeNode;
             }
             catch (Exception ex)
             {
                 Log.LogException(ex);
+            }
+            finally
+            {
+                if (updateBegun)
+                {
+                    mDBinterface.SuspendDBsyncronization = false;
+                    this.mTLV_DataOrganizer.EndUpdate();
+                }
             }
         } /* ConvertToBrandType() */
 
@@ -1383,6 +1395,8 @@ namespace ShopMgr.Organizer
                 //Add the new product:
                 if (!GlobalDBaccess.gProductTable.AddProductRow_UpdateDB(newProdutRow))
                 {
+                    mDBinterface.SuspendDBsyncronization = false;
+                    this.mTLV_DataOrganizer.EndUpdate();
                     return;//Just end the sub if there is a DB error
                 }
                 // The product view is refilled right after the insert so the new product is in it
@@ -1394,6 +1408,8 @@ namespace ShopMgr.Organizer
                 this.mUcOrganizerBrandTypeInfo.ShowHide_Controls(false);//Hide the brand/type controls so the btn save doesn't light up
                 if (!GlobalDBaccess.gBrandTypeTable.Delete_Record_UpdateDB(currentBrandTypeRow))
                 {
+                    mDBinterface.SuspendDBsyncronization = false;
+                    this.mTLV_DataOrganizer.EndUpdate();
                     return;//Just end the sub if there is a DB error
                 }
 
