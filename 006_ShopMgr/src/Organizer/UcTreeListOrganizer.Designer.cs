@@ -1304,7 +1304,8 @@ namespace ShopMgr.Organizer
 
             } // Don't allow a parent case to drag to child case.
             else if (tvNDragTag.TableType == Global.TableType.DEPARTMENT) {
-               if (tvNDropTag.TableType == Global.TableType.PRODUCT || tvNDropTag.TableType == Global.TableType.BRANDTYPE) {
+               if (tvNDropTag.TableType == Global.TableType.PRODUCT || tvNDropTag.TableType == Global.TableType.BRANDTYPE ||
+                   IsSameOrDescendant_TreeNode(tvNodeDrop, tvNodeDrag)) {
                   e.Effect = DragDropEffects.None;
                }
             } else if (tvNDragTag.TableType == Global.TableType.PRODUCT) {
@@ -1323,6 +1324,17 @@ namespace ShopMgr.Organizer
          if (e.Effect != DragDropEffects.None) {
             tvNodeMouseDrag = true;
          }
+      }
+
+      private static bool IsSameOrDescendant_TreeNode(TreeListNode pNode, TreeListNode pAncestorNode)
+      {
+         while (pNode != null) {
+            if (pNode == pAncestorNode) {
+               return true;
+            }
+            pNode = pNode.ParentNode;
+         }
+         return false;
       }
 
       private void mTLVorganizer_DragDrop(object sender, DragEventArgs e)
