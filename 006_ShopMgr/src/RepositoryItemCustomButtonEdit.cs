@@ -292,8 +292,16 @@ namespace ShopMgr
                     }
                     else
                     {
-                        newLocation = new Point(btnEditor.Location.X + (int)textSize.Width,
-                            btnEditor.Location.Y + btnEditor.LblProductTypeName.Height / 2 - 3);
+                        // The label lives on the top-level form, so the editor's Location is
+                        // mapped through screen coordinates into the label parent's client area.
+                        Point editorPos = btnEditor.Location;
+                        if (btnEditor.Parent != null && btnEditor.LblProductTypeName.Parent != null)
+                        {
+                            editorPos = btnEditor.LblProductTypeName.Parent.PointToClient(
+                                btnEditor.Parent.PointToScreen(btnEditor.Location));
+                        }
+                        newLocation = new Point(editorPos.X + (int)textSize.Width,
+                            editorPos.Y + btnEditor.LblProductTypeName.Height / 2 - 3);
                     }
                     btnEditor.LblProductTypeName.Location = newLocation;
 
