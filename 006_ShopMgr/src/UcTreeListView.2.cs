@@ -22,12 +22,12 @@ namespace ShopMgr
         {
             Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Check_Update_UnitPriceTotalPriceColumn'");
 
+            // Suppresses the cell-value-changing handler while this method writes cells
+            // itself, so those writes are not treated as user edits.
+            TLVeventObject_CellValueChanging.PreventTargetRun();
             try
             {
                 TreeList_NodeTag pTag = (TreeList_NodeTag)pNode.Tag;
-                // Suppresses the cell-value-changing handler while this method writes cells
-                // itself, so those writes are not treated as user edits.
-                TLVeventObject_CellValueChanging.PreventTargetRun();
 
                 if (pTag.TableType == Global.TableType.SHOPPINGITEM)
                 {
@@ -37,7 +37,12 @@ namespace ShopMgr
                         double oldValue;
 
                         // Recalculate column values
-                        double quantity = double.Parse(pNode.GetDisplayText(this.tlcQuantityColumn.AbsoluteIndex));
+                        string quantityText = pNode.GetDisplayText(this.tlcQuantityColumn.AbsoluteIndex);
+                        if (quantityText == string.Empty)
+                        {
+                            quantityText = "0";
+                        }
+                        double quantity = double.Parse(quantityText);
 
                         // An empty cell is read as 0 so that double.Parse does not throw.
                         string quantityStr = pNode.GetDisplayText(this.tlcUnitPriceColumn.AbsoluteIndex);
@@ -126,12 +131,15 @@ namespace ShopMgr
                         }
                     }
                 }
-                TLVeventObject_CellValueChanging.AllowTargetRun();
             }
             catch (Exception Ex)
             {
                 // Exceptions are logged and not rethrown to the caller.
                 Log.LogException(Ex);
+            }
+            finally
+            {
+                TLVeventObject_CellValueChanging.AllowTargetRun();
             }
         }
 
