@@ -249,15 +249,15 @@ namespace ShopMgr
             }
             else
             {
-                // Depth above 0: the matched chain is split before matchIndex. Example: chain [A,
-                // B, C, D] with matchIndex 2 gives a common node [A, B] labelled "A/B" with ID B.
-                // The matched node is relabelled "C/D", and a new node for the department goes
-                // under the common node. With matchIndex 0 or 1 only A is kept.
+                // Depth above 0: the matched chain is split after matchIndex. Example: chain [A,
+                // B, C, D] with matchIndex 2 gives a common node [A, B, C] labelled "A/B/C" with ID C.
+                // The matched node is relabelled "D", and a new node for the department goes
+                // under the common node. With matchIndex 0 only A is kept.
                 List<int> sellerDepartmentLineage_CommonRef = new List<int>();
                 sellerDepartmentLineage_CommonRef.Add(pMatchedNodeDeptIDs[0]);
 
                 int i = 0;
-                for (i = 1; i < pMatchIndex; i++)
+                for (i = 1; i <= pMatchIndex; i++)
                 {
                     sellerDepartmentLineage_CommonRef.Add(pMatchedNodeDeptIDs[i]);
                 }
