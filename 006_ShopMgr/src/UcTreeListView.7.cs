@@ -825,6 +825,7 @@ namespace ShopMgr
         private void Synchronize_ActivatingCell(TreeListColumn pNewFocusedColumn, TreeListNode pNewFocusedNode)
         {
             Log.HistoryBufferForErrorLog("GUI Thread beginning method 'UpdateCell_BindingSource_Synchronize'");
+            bool changingRunPrevented = false;
             try
             {
                 if (pNewFocusedNode == null || pNewFocusedColumn == null)
@@ -839,9 +840,10 @@ namespace ShopMgr
                 int focusedNodeID = nt.ID;
 
                 // CellValueChanging is suppressed while the editors are seeded, so the EditValue
-                // and read-only changes below are not handled as user edits. AllowTargetRun at the
-                // end must be reached to re-enable the handler.
+                // and read-only changes below are not handled as user edits. The finally block
+                // re-enables the handler.
                 TLVeventObject_CellValueChanging.PreventTargetRun();
+                changingRunPrevented = true;
 
                 // SWITCH WITH IS, AS, HOW TO HANDLE EXCEPTIONAL CASES, AND HERE THEIR ARE PLENTY
                 switch (nt.TableType)
@@ -1028,11 +1030,14 @@ namespace ShopMgr
                         }
                         break;
                     } // END SWITCH
-                TLVeventObject_CellValueChanging.AllowTargetRun();
             }
             catch (Exception ex)
             {
                 Log.LogException(ex);
+            }
+            finally
+            {
+                if (changingRunPrevented) TLVeventObject_CellValueChanging.AllowTargetRun();
             }
         }// END METHOD
 
