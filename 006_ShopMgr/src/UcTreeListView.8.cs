@@ -632,8 +632,8 @@ namespace ShopMgr
 
                 // The shopping item view is refilled after every update, including ones that
                 // report NO_CHANGES. Only aisle notes and the total price column skip it. The
-                // refill runs after the per-type update returns, so any read of the view inside
-                // that update sees the data from the previous fill.
+                // refill runs after the per-type update returns. A seller change refills the view
+                // itself before reading the new seller's price.
                 if (doNotRefetchShopItemView == false && pColumn != tlcTotalPriceColumn)
                     GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(GlobalDBaccess.gShoppingItemViewTable);
                 return pRetVal;
@@ -787,6 +787,7 @@ namespace ShopMgr
 
                     // Now update the price of this item using the Bestfit price of the NEW seller
 
+                    GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(GlobalDBaccess.gShoppingItemViewTable);
                     DataRow[] dRows = GlobalDBaccess.gShoppingItemViewTable.Select(Strings.DBShoppingItemViewTablePrimaryIDfield + " = '" + nodeDBID.ToString() + "'");
                     // The item must be present in the shopping item view, because dRows[0] throws
                     // when the filter matches nothing.

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using ShopMgr.Custom_Controls;
 using ShopMgr.User_Prompts;
@@ -33,6 +34,38 @@ namespace ShopMgr.Tests
                 Assert.Null(tree.ActiveEditor);
 
                 Assert.Equal(3, JobData.Count("SELECT Quantity FROM ShoppingItem"));
+            });
+        }
+
+        [Fact]
+        public void PickingAnotherSellerInTheSellerCellStoresNoOldSellerPriceForIt()
+        {
+            // Seller 1 has a price for the item; the picked seller has none.
+            string oldSellerPrice = "INSERT INTO SellerBrandTypeUnit (SellerID, BrandTypeID, UnitID, Price, QuantityDefault, SellerBrandTypeUnitNote, Deleted, Favorite) VALUES (1, 2, 1, 3, N'', N'', 0, 0); ";
+            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Item(1, 1, 1) + oldSellerPrice, mForm =>
+            {
+                // Rows without seller levels ("Columns and levels ..."), and the Seller column shown.
+                LifeMgrDatabase.Answer<TreeList_ColumnNodeSettings>(fm =>
+                {
+                    LifeMgrDatabase.Field<RadioGroup>(fm, "rdgVisibleRowTypes").SelectedIndex = (int)UcTreeListView.TreeNodeColumn_States.LIST;
+                    LifeMgrDatabase.Field<SimpleButton>(fm, "sBtnDone").PerformClick();
+                });
+                LifeMgrDatabase.Click(mForm, "brBtnItmSellerDeptAisle");
+                mForm.CurrentTreeList.tlcSellerColumn.Visible = true;
+                TreeList tree = LifeMgrDatabase.Field<TreeList>(mForm.CurrentTreeList, "TreeListView");
+                tree.FocusedNode = Assert.Single(JobData.ItemNodes(mForm));
+                tree.FocusedColumn = mForm.CurrentTreeList.tlcSellerColumn;
+
+                tree.ShowEditor();
+                User_Controls.SelectSellerPopUpEditor popup = Assert.IsType<User_Controls.SelectSellerPopUpEditor>(tree.ActiveEditor);
+                popup.ShowPopup();
+                UcCustomBaseEditor sellers = popup.Properties.EditorControls;
+                sellers.BindingSource.SelectedObjectID = 2;
+                sellers.sBtnSelect.PerformClick();
+                LifeMgrDatabase.Pump();
+
+                Assert.Equal(2, JobData.Count("SELECT SellerID FROM ShoppingItem"));
+                Assert.Equal(0, JobData.Count("SELECT COUNT(*) FROM SellerBrandTypeUnit WHERE SellerID = 2"));
             });
         }
 
