@@ -308,7 +308,7 @@ namespace ShopMgr
                 if( mDBsync_IgnoreShoppingItemRecords ) return;
                 if( mTlvTripOrListType == TreeListView_Type.NOT_DEFINED ) return;
 				int						tTripOrListID = GetNodeDBID( GetRootNode() );
-				if( ( mTlvTripOrListType == TreeListView_Type.SHOPPING_LIST && e.Row.ShoppingListID == tTripOrListID ) ||
+				if( ( mTlvTripOrListType == TreeListView_Type.SHOPPING_LIST && e.Row.ShoppingListID == tTripOrListID && e.Row.ShoppingTripID == 1 ) ||
 					( mTlvTripOrListType == TreeListView_Type.SHOPPING_TRIP && e.Row.ShoppingTripID == tTripOrListID ) )
 				{
 					if( !e.Row.Deleted )
