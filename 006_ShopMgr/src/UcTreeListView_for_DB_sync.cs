@@ -502,6 +502,7 @@ namespace ShopMgr
                             foreach (DataRow shopItemRow in shoppingItemRows)
                             {
                                 // Pull out the values from the ShopItemTable row
+                                if (Get_AisleID_FromShoppingItem(shopItemRow) != e.Row.AisleID) continue;
                                 int shopItemID = (int)shopItemRow.ItemArray[ShopMgr.DB.GlobalDBaccess.gShoppingItemViewTable.ItemIDColumn.Ordinal];
                                 TreeListNode[] nodeList = Find_TreeNodes(GetRootNode(), shopItemID, (int)TreeListImageIndex.SHOPPING_ITEM);
                                 if (nodeList.Length > 0) Set_TLV_CellTextViaCode(nodeList[0], tlcAisleColumn, e.Row.AisleName);
@@ -512,7 +513,7 @@ namespace ShopMgr
                             Process_DeptNodes_AisleColumn(GetRootNode());
                         }
                         // Stops after the first displayed item in this aisle. The updates above
-                        // already covered the aisle node or every item row, so more matches would
+                        // already covered the aisle node or every item row in it, so more matches would
                         // only repeat them.
                         break;
                     }
