@@ -125,7 +125,7 @@ namespace ShopMgr
         private void mNodeManager_ActionDone(object sender, NodeActionManager.ActionNodeArgs e)
         {
             // Empty node arrays and undefined actions are dropped here.
-            if (e.Nodes.Length > 0 && e.UserAction != UserActions.NOT_DEFINED)
+            if (e.Nodes.Length > 0 && Translate_UserAction_ToNodeAction(e.UserAction) != NodeActions.NOT_DEFINED)
             {
                 NewTreeNodeAction(e.Nodes, e.UserAction);
             }
