@@ -49,7 +49,7 @@ namespace ShopMgr.User_Controls
 
                 SolidBrush myBrush = new SolidBrush(Color.Black);
                 float subStringLength = 0.0f;
-                Point currentPoint = Location;
+                Point currentPoint = Point.Empty;
 
                 string labelItemCount = "Last Action: " + ActionInfoItems.Count.ToString();
 
@@ -79,7 +79,7 @@ namespace ShopMgr.User_Controls
                     totalUnitsPerItemLength = e.Graphics.MeasureString(thisActionInfoItem.ConcatonatedShopItemText, Font).Width;
                     // The beige box is filled before the item text is drawn, so the text sits on
                     // top of it. Its width is the measured width truncated, e.g. 52.7 becomes 52.
-                    e.Graphics.FillRectangle(rectBrush, new Rectangle(currentPoint.X, Location.Y, (int)totalUnitsPerItemLength, Bounds.Height));
+                    e.Graphics.FillRectangle(rectBrush, new Rectangle(currentPoint.X, currentPoint.Y, (int)totalUnitsPerItemLength, Bounds.Height));
                     Draw_SubString(e, myBrush, ref subStringLength, ref currentPoint, thisActionInfoItem.ConcatonatedShopItemText);
 
                     // The brush is still black here, so units and the closing ">" share the
