@@ -23,7 +23,7 @@ namespace ShopMgr.User_Controls
         {
             SolidBrush pForeBrush = new SolidBrush(Color.Black);
             float subStringLength = 0; // length of sub strings
-            Point currentPoint = this.Location;
+            Point currentPoint = Point.Empty;
 
 
             // Draw List
