@@ -74,7 +74,12 @@ namespace ShopMgr.User_Controls
                     break;
 
                 default:
-                    mFirstKeyPressed = (char)e.KeyValue;    // Track First Key logged - we have to use the previous event
+                    if (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9)
+                        mFirstKeyPressed = (char)('0' + (e.KeyCode - Keys.NumPad0));
+                    else if ((e.KeyCode >= Keys.A && e.KeyCode <= Keys.Z) || (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9))
+                        mFirstKeyPressed = (char)e.KeyValue;    // Track First Key logged - we have to use the previous event
+                    else
+                        mFirstKeyPressed = null;    // other keys open the popup without seeding its filter
                     ShowDropDown();    // Allows selecting from drop being based on search by first letter of first word.
                     break;
             }
