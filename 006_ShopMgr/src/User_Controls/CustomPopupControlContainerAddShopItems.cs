@@ -193,6 +193,10 @@ namespace ShopMgr.User_Controls
 
         private void gSellerTable_ColumnModified(object sender, DataColumnModifiedEventArgs e)
         {
+            if (mCurrentlyViewedTabbedList == null)
+            {
+                return;
+            }
             if (e.Column == GlobalDBaccess.gSellerTable.SellerNameColumn)
             {
                 if ((int)e.Row.ItemArray[GlobalDBaccess.gSellerTable.SellerIDColumn.Ordinal] == mCurrentlyViewedTabbedList.DefaultSellerID)
@@ -219,7 +223,7 @@ namespace ShopMgr.User_Controls
 
         private void gSellerTable_SellerRowDeleted(object sender, LifeMgrDataSet.SellerRowChangeEvent e)
         {
-            if (e.Action == DataRowAction.Delete)
+            if (e.Action == DataRowAction.Delete && mCurrentlyViewedTabbedList != null)
             {
                 if (e.Row.SellerID == mCurrentlyViewedTabbedList.DefaultSellerID)
                 {
@@ -351,6 +355,10 @@ namespace ShopMgr.User_Controls
         void mOwnerBarButton_ItemClick(object sender, ItemClickEventArgs e)
         {
             // A plain click always uses the default seller stored for the list in the current tab.
+            if (mCurrentlyViewedTabbedList == null)
+            {
+                return;
+            }
             mMainFormRef.AddNewShoppingItems(false, mCurrentlyViewedTabbedList.DefaultSellerID, null);
         }
 
