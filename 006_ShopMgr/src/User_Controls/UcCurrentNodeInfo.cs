@@ -109,11 +109,11 @@ namespace ShopMgr.User_Controls
 						// remove existing event handlers to avoid duplicate subscriptions
 						mMainFormParent.TabbedLists.ViewedTabbedListChanged -= new System.EventHandler(this.TabbedLists_ViewedTabbedListChanged);
 						mMainFormParent.AfterViewedListChanged -= new MainForm.ViewedListChangeEventHandler(this.mMainFormParent_ViewedListChanged);
-					}
 
-					// add event handler for ViewedListChanged event to new MainFormParent
-					mMainFormParent.TabbedLists.ViewedTabbedListChanged += new System.EventHandler(this.TabbedLists_ViewedTabbedListChanged);
-					mMainFormParent.AfterViewedListChanged += new MainForm.ViewedListChangeEventHandler(this.mMainFormParent_ViewedListChanged);
+						// add event handler for ViewedListChanged event to new MainFormParent
+						mMainFormParent.TabbedLists.ViewedTabbedListChanged += new System.EventHandler(this.TabbedLists_ViewedTabbedListChanged);
+						mMainFormParent.AfterViewedListChanged += new MainForm.ViewedListChangeEventHandler(this.mMainFormParent_ViewedListChanged);
+					}
 				}
 			}
 		}
@@ -290,7 +290,7 @@ namespace ShopMgr.User_Controls
 		{
 			// Only added aisle nodes can change the path of the focused node in a way this control
 			// tracks.
-			if (e.ChangeType == DevExpress.XtraTreeList.NodeChangeTypeEnum.Add && ((TreeList_NodeTag)e.Node.Tag).TableType == Global.TableType.AISLE && mTreeListView != null )
+			if (e.ChangeType == DevExpress.XtraTreeList.NodeChangeTypeEnum.Add && ((TreeList_NodeTag)e.Node.Tag).TableType == Global.TableType.AISLE && mTreeListView != null && mCurrentlyFocusedNode != null )
 			{
 				TreeList_NodeTag tag = (TreeList_NodeTag)this.mCurrentlyFocusedNode.Tag;
 
