@@ -95,6 +95,8 @@ namespace ShopMgr.User_Controls
 			{
 				components.Dispose();
 			}
+			if (disposing)
+				GlobalDBaccess.gDepartmentTable.ColumnChanged -= new DataColumnChangeEventHandler(mDepartmentTable_ColumnChanged);
 			base.Dispose(disposing);
 		}
 
@@ -385,7 +387,8 @@ namespace ShopMgr.User_Controls
 		private void UcDepartmentInfo_Load(object sender, EventArgs e)
 		{
 			lytGrpAlternatesNames.Text = "Alternate Names (used for Find/Search)";
-			// Each Load adds another handler to the shared department table.
+			// Keeps a single handler on the shared department table however often Load runs.
+			GlobalDBaccess.gDepartmentTable.ColumnChanged -= new DataColumnChangeEventHandler(mDepartmentTable_ColumnChanged);
 			GlobalDBaccess.gDepartmentTable.ColumnChanged += new DataColumnChangeEventHandler(mDepartmentTable_ColumnChanged);
 		}
 
