@@ -400,34 +400,39 @@ namespace ShopMgr.User_Controls
             try
             {
                 pTabTreeList.TreeList.BeginUpdate();
-                pTabTreeList.TreeList.Clear();
-
-
-                LifeMgrDataSet.ListRow ListRow = GlobalDBaccess.gShoppingListTable.FindByListID(pTabTreeList.ListID);
-
-                DataRow shoppingListRow = ListRow;
-                if (shoppingListRow == null)
+                try
                 {
-                    Log.LogError("Error! Couldn't load new treelist in new tab with list data because list DB record does not exist!");
-                    return;
+                    pTabTreeList.TreeList.Clear();
+
+
+                    LifeMgrDataSet.ListRow ListRow = GlobalDBaccess.gShoppingListTable.FindByListID(pTabTreeList.ListID);
+
+                    DataRow shoppingListRow = ListRow;
+                    if (shoppingListRow == null)
+                    {
+                        Log.LogError("Error! Couldn't load new treelist in new tab with list data because list DB record does not exist!");
+                        return;
+                    }
+
+                    Global.TableType LoadType;
+                    if (ListRow.ListTypeID == 2)
+                        LoadType = Global.TableType.SHOPPINGTRIP;
+                    else
+                        LoadType = Global.TableType.SHOPPINGLIST;
+
+                    //--- Call function to reload treelist will exactly how it looked last ---
+
+                    pTabTreeList.TreeList.Add_TreeListView_RootNodeReload(shoppingListRow, LoadType, false, false);
+
+
+                    // Only the root and its direct children are left expanded after a reload.
+                    pTabTreeList.TreeList.CollapseAll();
+                    pTabTreeList.TreeList.RootNodes[0].Expanded = true;
                 }
-
-                Global.TableType LoadType;
-                if (ListRow.ListTypeID == 2)
-                    LoadType = Global.TableType.SHOPPINGTRIP;
-                else
-                    LoadType = Global.TableType.SHOPPINGLIST;
-
-                //--- Call function to reload treelist will exactly how it looked last ---
-
-                pTabTreeList.TreeList.Add_TreeListView_RootNodeReload(shoppingListRow, LoadType, false, false);
-
-
-                // Only the root and its direct children are left expanded after a reload.
-                pTabTreeList.TreeList.CollapseAll();
-                pTabTreeList.TreeList.RootNodes[0].Expanded = true;
-
-                pTabTreeList.TreeList.EndUpdate();
+                finally
+                {
+                    pTabTreeList.TreeList.EndUpdate();
+                }
                 // Focus is set after EndUpdate so it applies to the rebuilt nodes.
                 pTabTreeList.TreeList.FocusedNode = pTabTreeList.TreeList.GetRootNode();
             }
