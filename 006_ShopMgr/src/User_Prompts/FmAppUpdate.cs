@@ -63,13 +63,18 @@ namespace ShopMgr.User_Prompts
         }
 
         /// <summary>
-        /// The controller is supplied by the caller and can outlive this form, so the check handler
-        /// is detached on close.
+        /// The controller is supplied by the caller and can outlive this form, so the handlers
+        /// are detached on close.
         /// </summary>
         private void FmUpdating_FormClosing( object sender, FormClosingEventArgs e )
         {
             if ( mUpdateController != null )
+            {
+                mUpdateController.UpdateFound -= new Kjs.AppLife.Update.Controller.UpdateFoundEventHandler( mUpdateController_UpdateFound );
                 mUpdateController.CheckForUpdateCompleted -= new Kjs.AppLife.Update.Controller.CheckForUpdateCompletedEventHandler( mUpdateController_CheckForUpdateCompleted );
+                mUpdateController.DownloadUpdateProgressChanged -= new Kjs.AppLife.Update.Controller.DownloadUpdateProgressChangedEventHandler( mUpdateController_DownloadUpdateProgressChanged );
+                mUpdateController.DownloadUpdateCompleted -= new System.ComponentModel.AsyncCompletedEventHandler( mUpdateController_DownloadUpdateCompleted );
+            }
         }
 
         private void FmUpdating_Load( object sender, EventArgs e )
