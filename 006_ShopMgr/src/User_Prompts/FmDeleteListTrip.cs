@@ -72,7 +72,7 @@ namespace ShopMgr.User_Prompts
                 {
                     // The BrandTypeID and ItemID cells are cast straight to int. A null cell
                     // throws, and the exception is logged, leaving the list box only partly
-                    // filled.
+                    // filled and Done disabled.
                     LifeMgrDataSet.BrandTypeRow BR = (LifeMgrDataSet.BrandTypeRow)GlobalDBaccess.gBrandTypeTable.FindByBrandTypeID((int)row.ItemArray[GlobalDBaccess.gShoppingItemTable.BrandTypeIDColumn.Ordinal]);
                     string DisplayText = Utilities.Concatenate_ShoppingItemBrandTypeProductDisplayText(BR);
                     lstDeleteShopItems.Items.Add(DisplayText);
@@ -81,7 +81,7 @@ namespace ShopMgr.User_Prompts
                     mShopItemsToDelete.Add((int)row.ItemArray[GlobalDBaccess.gShoppingItemTable.ItemIDColumn.Ordinal]);
                 }
             }
-            catch (Exception ex) { Log.LogException(ex); }
+            catch (Exception ex) { Log.LogException(ex); sBtnDone.Enabled = false; }
         }
 
         private void sBtnDone_Click(object sender, EventArgs e)
