@@ -400,8 +400,8 @@ namespace ShopMgr.User_Prompts
                             prt1.BeginEdit();
                             prt1.ProductNotes = ProductNotes;
                             // A unique key error is recognised only by its message text. After
-                            // that message or a logged error, e.Cancel stays false, so the dialog
-                            // still closes with the product change unsaved.
+                            // that message or a logged error, e.Cancel is set, so the dialog
+                            // stays open with the product change still in the editor.
                             try
                             {
                                 if (prt1.EndEdit_UpdateDB() == false)
@@ -423,6 +423,8 @@ namespace ShopMgr.User_Prompts
                                 }
                                 else
                                     Log.LogException(ex);
+                                e.Cancel = true;
+                                return;
                             }
                         }
                     }
