@@ -402,7 +402,7 @@ namespace ShopMgr
 						break;
 					}
 				}
-				return uniqueTextName;
+				return uniqueTextName.Replace("''", "'");
 
 			}
 			catch (Exception excep) { Log.LogException(excep); return string.Empty; }
