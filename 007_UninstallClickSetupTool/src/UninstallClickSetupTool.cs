@@ -42,10 +42,16 @@ namespace UninstallClickSetupTool
                 msiProcess.Start();
                 // Wait up to 60 seconds for the process to exit
                 int waitMilliSeconds = (int)new TimeSpan(0, 1, 0).TotalMilliseconds;
-                // The wait result is not checked; if MsiExec is still running after 60000 ms, the
-                // files are deleted and the code cleared anyway.
-                msiProcess.WaitForExit(waitMilliSeconds);
+                // If MsiExec is still running after 60000 ms or ends with a failure exit code,
+                // nothing is deleted and the code is kept so the next run tries again. 3010 and
+                // 1641 are success with a restart, 1605 a product no longer installed.
+                bool exited = msiProcess.WaitForExit(waitMilliSeconds);
                 Trace.WriteLine("msiUninstall Of ClickSetupTool HasExited = " + msiProcess.HasExited);
+                if (!exited || (msiProcess.ExitCode != 0 && msiProcess.ExitCode != 3010 && msiProcess.ExitCode != 1641 && msiProcess.ExitCode != 1605))
+                {
+                    Trace.WriteLine("msiUninstall Of ClickSetupTool did not complete; product code kept");
+                    return;
+                }
 
                 // Delete extra files that the installer does not know about
                 Trace.WriteLine("Delete files that the installer does not know about");
@@ -59,8 +65,8 @@ namespace UninstallClickSetupTool
                 {
                     File.Delete(fileName);
                 }
-                // Cleared only after the uninstall wait and file deletes finish without throwing,
-                // so a failed run keeps the code and the next run tries again.
+                // Cleared only after MsiExec reports success and the file deletes finish without
+                // throwing, so a failed run keeps the code and the next run tries again.
                 AppSettings.ClickSetupToolProductCode = String.Empty;
             }
             catch (Exception ex)
