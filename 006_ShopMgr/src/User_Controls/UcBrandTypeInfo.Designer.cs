@@ -10,6 +10,8 @@ namespace ShopMgr.User_Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+                DB.GlobalDBaccess.gBrandTypeTable.ColumnChanged -= new System.Data.DataColumnChangeEventHandler(gBrandTypeTable_ColumnChanged);
             base.Dispose(disposing);
         }
 

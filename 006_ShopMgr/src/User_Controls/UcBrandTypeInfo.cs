@@ -83,7 +83,8 @@ namespace ShopMgr.User_Controls
         private void UcBrandTypeInfo_Load(object sender, EventArgs e)
         {
             // The table is shared through DB.GlobalDBaccess, so edits made elsewhere to the shown
-            // row reach this pane.
+            // row reach this pane. One handler is kept however often Load runs.
+            DB.GlobalDBaccess.gBrandTypeTable.ColumnChanged -= new DataColumnChangeEventHandler(gBrandTypeTable_ColumnChanged);
             DB.GlobalDBaccess.gBrandTypeTable.ColumnChanged += new DataColumnChangeEventHandler(gBrandTypeTable_ColumnChanged);
         }
         //---------------------------------------------------------------

@@ -237,6 +237,8 @@ namespace ShopMgr.User_Controls
         {
             if (disposing && (components != null))
                 components.Dispose();
+            if (disposing)
+                ShopMgr.DB.GlobalDBaccess.gProductTable.ColumnChanged -= new System.Data.DataColumnChangeEventHandler(mProductTable_ColumnChanged);
 
             base.Dispose(disposing);
         }
@@ -909,6 +911,7 @@ namespace ShopMgr.User_Controls
 
         private void UcProductInfo_Load(object sender, EventArgs e)
         {
+            ShopMgr.DB.GlobalDBaccess.gProductTable.ColumnChanged -= new System.Data.DataColumnChangeEventHandler(mProductTable_ColumnChanged);
             ShopMgr.DB.GlobalDBaccess.gProductTable.ColumnChanged += new System.Data.DataColumnChangeEventHandler(mProductTable_ColumnChanged);
         }
 
