@@ -7,8 +7,8 @@ using Xunit;
 namespace ShopMgr.Tests
 {
     /// <summary>
-    /// The typed DataSet, its TableAdapters and the stored procedures on the restored LifeMgr database
-    /// (issue 5): loading, the per-row saves, the procedures' outputs and the unique-key errors.
+    /// The typed DataSet, its TableAdapters and the stored procedures on the restored LifeMgr database:
+    /// loading, the per-row saves, the procedures' outputs and the unique-key errors.
     /// </summary>
     public class DataLayerTests
     {

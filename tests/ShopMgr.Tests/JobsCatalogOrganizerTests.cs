@@ -17,7 +17,7 @@ using Xunit;
 
 namespace ShopMgr.Tests
 {
-    /// <summary>Jobs 25-30: new brand/type, product, unit and department, and the Organizer.</summary>
+    /// <summary>New brand/type, product, unit and department, and the Organizer.</summary>
     public class JobsCatalogOrganizerTests
     {
         private static int Count(string pSql, params object[] pValues)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace ShopMgr.Tests
 {
-    /// <summary>Jobs 7, 8 and 15: quick-add in the tree, editing an item's cells in place, "Copy to..." through the list popup.</summary>
+    /// <summary>Quick-add in the tree, editing an item's cells in place, "Copy to..." through the list popup.</summary>
     public class JobsCellEditingTests
     {
         [Fact]

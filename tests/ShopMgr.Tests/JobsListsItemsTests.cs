@@ -14,7 +14,7 @@ using Xunit;
 
 namespace ShopMgr.Tests
 {
-    /// <summary>Jobs 1-15: lists and their tabs, adding, editing, checking, purchasing and returning items.</summary>
+    /// <summary>Lists and their tabs, adding, editing, checking, purchasing and returning items.</summary>
     public class JobsListsItemsTests
     {
         private static int Count(string pSql, params object[] pValues)

@@ -113,7 +113,7 @@ namespace ShopMgr.Tests
         }
     }
 
-    /// <summary>Jobs 16-24: Get-Now/Next/Later, original lists, trips, sellers and aisles.</summary>
+    /// <summary>Get-Now/Next/Later, original lists, trips, sellers and aisles.</summary>
     public class JobsMoveTripsSellersTests
     {
         private static int Count(string pSql, params object[] pValues)

@@ -25,7 +25,7 @@ using Xunit;
 namespace ShopMgr.Tests
 {
     /// <summary>
-    /// Jobs 31-46: tree layout, highlighting, skins, undo and history, item history, find, notes, print, export,
+    /// Tree layout, highlighting, skins, undo and history, item history, find, notes, print, export,
     /// backup, help, feedback, updates and exit, each through its ribbon item or handler on a real main window.
     /// </summary>
     public class JobsViewOutputHelpTests
@@ -85,7 +85,7 @@ namespace ShopMgr.Tests
             return LifeMgrDatabase.Scalar(pSql, pValues);
         }
 
-        // ---- 31 Tree view layout
+        // ---- Tree view layout
 
         [Fact]
         public void NodeSettingsRegroupTheTreeByDepartmentAndCollapseToDepartmentsFoldsThem()
@@ -133,7 +133,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 32 Row highlighting, revision highlighting
+        // ---- Row highlighting, revision highlighting
 
         [Fact]
         public void HighlightGalleryStyleIsSavedAndSetOnTheTree()
@@ -191,7 +191,7 @@ namespace ShopMgr.Tests
             }
         }
 
-        // ---- 33 Skins
+        // ---- Skins
 
         [Fact]
         public void SkinGalleryAppliesTheSkinAndKeepsItForTheNextStart()
@@ -207,7 +207,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 34 Undo last actions / history gallery
+        // ---- Undo last actions / history gallery
 
         [Fact]
         public void UndoOfPurchasedItemsPutsThemBackOnTheListAndOutOfTheHistory()
@@ -265,7 +265,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 35 Shopping-item history
+        // ---- Shopping-item history
 
         [Fact]
         public void ItemHistoryOpensTheListAnEarlierItemOfTheProductWasBoughtFrom()
@@ -293,7 +293,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 36 Search / filter
+        // ---- Search / filter
 
         [Fact]
         public void FindInCurrentListFiltersTheItemsAndFocusesThePickedOne()
@@ -315,7 +315,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 37 Notes
+        // ---- Notes
 
         [Fact]
         public void DoubleClickOnANotesCellEditsTheItemNotesInTheDatabaseAndTheCell()
@@ -368,7 +368,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 38 Print
+        // ---- Print
 
         [Fact]
         public void PrintWithOptionsSavesTheExtraLineChoiceAndPreviewsTheListRows()
@@ -479,7 +479,7 @@ namespace ShopMgr.Tests
             }
         }
 
-        // ---- 39 Export / save list as file
+        // ---- Export / save list as file
 
         [Fact]
         public void ExportWritesAFileOfEachChosenTypeHoldingTheListItems()
@@ -522,7 +522,7 @@ namespace ShopMgr.Tests
             Directory.Delete(folder, true);
         }
 
-        // ---- 40 Auto-export settings
+        // ---- Auto-export settings
 
         [Fact]
         public void AutoExportSettingsOpenForTheViewedList()
@@ -541,7 +541,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 41 Back up the database
+        // ---- Back up the database
 
         private static string BackupFile
         {
@@ -586,7 +586,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 42 Help / About / video tutorials
+        // ---- Help / About / video tutorials
 
         [Fact]
         public void AboutShowsTheProgramVersion()
@@ -627,7 +627,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 44 User feedback, 46 Exit
+        // ---- User feedback, Exit
 
         private static string[] FeedbackLogs()
         {
@@ -677,7 +677,7 @@ namespace ShopMgr.Tests
             });
         }
 
-        // ---- 45 Check for updates
+        // ---- Check for updates
 
         /// <summary>
         /// FmAppUpdate shows the running program's version (Assembly.GetEntryAssembly()), which a test domain

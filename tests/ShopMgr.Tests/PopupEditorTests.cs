@@ -12,7 +12,7 @@ using Xunit;
 namespace ShopMgr.Tests
 {
     /// <summary>
-    /// The pick-list popups (issue 11) inside the forms that hold them: the department popup of the main
+    /// The pick-list popups inside the forms that hold them: the department popup of the main
     /// window's product pane and the brand/type popup of FmSelectBrandType, on the restored LifeMgr database.
     /// </summary>
     public class PopupEditorTests

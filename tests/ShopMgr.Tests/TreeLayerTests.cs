@@ -12,7 +12,7 @@ using Xunit;
 namespace ShopMgr.Tests
 {
     /// <summary>
-    /// The list trees (issue 12) in the main window, and the Organizer's tree, on the restored LifeMgr database.
+    /// The list trees in the main window, and the Organizer's tree, on the restored LifeMgr database.
     /// </summary>
     public class TreeLayerTests
     {
