@@ -1908,10 +1908,10 @@ namespace ShopMgr {
             private global::System.Data.DataColumn columnOnlineSeller;
             private global::System.Data.DataColumn columnDeleted;
             private global::System.Data.DataColumn columnDeletedDate;
-            private SellerRowChangeEventHandler cv;
-            private SellerRowChangeEventHandler cw;
-            private SellerRowChangeEventHandler cx;
-            private SellerRowChangeEventHandler cy;
+            private SellerRowChangeEventHandler sellerRowChangingHandler;
+            private SellerRowChangeEventHandler sellerRowChangedHandler;
+            private SellerRowChangeEventHandler sellerRowDeletingHandler;
+            private SellerRowChangeEventHandler sellerRowDeletedHandler;
 
             public SellerDataTable() {
                 this.TableName = "Seller";
@@ -1927,10 +1927,10 @@ namespace ShopMgr {
             public global::System.Data.DataColumn DeletedColumn { get { return this.columnDeleted; } }
             public global::System.Data.DataColumn DeletedDateColumn { get { return this.columnDeletedDate; } }
 
-            public event SellerRowChangeEventHandler SellerRowChanging { add { this.cv += value; } remove { this.cv -= value; } }
-            public event SellerRowChangeEventHandler SellerRowChanged { add { this.cw += value; } remove { this.cw -= value; } }
-            public event SellerRowChangeEventHandler SellerRowDeleting { add { this.cx += value; } remove { this.cx -= value; } }
-            public event SellerRowChangeEventHandler SellerRowDeleted { add { this.cy += value; } remove { this.cy -= value; } }
+            public event SellerRowChangeEventHandler SellerRowChanging { add { this.sellerRowChangingHandler += value; } remove { this.sellerRowChangingHandler -= value; } }
+            public event SellerRowChangeEventHandler SellerRowChanged { add { this.sellerRowChangedHandler += value; } remove { this.sellerRowChangedHandler -= value; } }
+            public event SellerRowChangeEventHandler SellerRowDeleting { add { this.sellerRowDeletingHandler += value; } remove { this.sellerRowDeletingHandler -= value; } }
+            public event SellerRowChangeEventHandler SellerRowDeleted { add { this.sellerRowDeletedHandler += value; } remove { this.sellerRowDeletedHandler -= value; } }
 
             /// <summary>
             /// Raised by AddSellerRow_UpdateDB once the new row is saved; a plain Rows.Add never raises it.
@@ -2018,8 +2018,8 @@ namespace ShopMgr {
                 pDataRow.Deleted = true;
                 pDataRow.DeletedDate = global::System.DateTime.Now;
                 bool deletedOK = pDataRow.EndEdit_UpdateDB();
-                if (deletedOK && (this.cx != null)) {
-                    this.cx(this, new SellerRowChangeEvent(pDataRow, global::System.Data.DataRowAction.Delete));
+                if (deletedOK && (this.sellerRowDeletingHandler != null)) {
+                    this.sellerRowDeletingHandler(this, new SellerRowChangeEvent(pDataRow, global::System.Data.DataRowAction.Delete));
                 }
                 return deletedOK;
             }

@@ -97,32 +97,32 @@ namespace ShopMgr {
                 // The base handling runs first, then the typed event fires with the same row and
                 // action if anything is attached.
                 base.OnRowChanged(e);
-                if ((this.cw != null)) {
-                    this.cw(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
+                if ((this.sellerRowChangedHandler != null)) {
+                    this.sellerRowChangedHandler(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.cv != null)) {
-                    this.cv(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
+                if ((this.sellerRowChangingHandler != null)) {
+                    this.sellerRowChangingHandler(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.cy != null)) {
-                    this.cy(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
+                if ((this.sellerRowDeletedHandler != null)) {
+                    this.sellerRowDeletedHandler(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCode()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.cx != null)) {
-                    this.cx(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
+                if ((this.sellerRowDeletingHandler != null)) {
+                    this.sellerRowDeletingHandler(this, new SellerRowChangeEvent(((SellerRow)(e.Row)), e.Action));
                 }
             }
             

@@ -17,14 +17,14 @@ namespace ShopMgr
 
         private void RaiseBeforeViewedListChange(int pListID, bool pTabbedListChanged)
         {
-            if (gf != null)
-                gf(this, new ViewedListArgs(pListID, pTabbedListChanged));
+            if (mBeforeViewedListChanged != null)
+                mBeforeViewedListChanged(this, new ViewedListArgs(pListID, pTabbedListChanged));
         }
 
         private void RaiseAfterViewedListChanged(int pListID, bool pTabbedListChanged)
         {
-            if (ge != null)
-                ge(this, new ViewedListArgs(pListID, pTabbedListChanged));
+            if (mAfterViewedListChanged != null)
+                mAfterViewedListChanged(this, new ViewedListArgs(pListID, pTabbedListChanged));
         }
 
         #endregion

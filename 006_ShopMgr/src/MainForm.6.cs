@@ -105,12 +105,12 @@ namespace ShopMgr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				ge += value;
+				mAfterViewedListChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				ge -= value;
+				mAfterViewedListChanged -= value;
 			}
 		}
 
@@ -119,12 +119,12 @@ namespace ShopMgr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				gf += value;
+				mBeforeViewedListChanged += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				gf -= value;
+				mBeforeViewedListChanged -= value;
 			}
 		}
 
@@ -133,12 +133,12 @@ namespace ShopMgr
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				gg += value;
+				mShoppingItemAdded += value;
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				gg -= value;
+				mShoppingItemAdded -= value;
 			}
 		}
 

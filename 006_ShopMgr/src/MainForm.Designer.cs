@@ -239,12 +239,9 @@ namespace ShopMgr
 
         #region Form event handlers.
 
-        private ViewedListChangeEventHandler mViewedListChangeHandler1;
-        private ViewedListChangeEventHandler mViewedListChangeHandler2;
-        private ShoppingItemAddedEventHandler mShoppingItemAddedHandler;
-        private ViewedListChangeEventHandler ge;    // AfterViewedListChanged
-        private ViewedListChangeEventHandler gf;    // BeforeViewedListChanged
-        private ShoppingItemAddedEventHandler gg;   // ShoppingItemAdded
+        private ViewedListChangeEventHandler mAfterViewedListChanged;
+        private ViewedListChangeEventHandler mBeforeViewedListChanged;
+        private ShoppingItemAddedEventHandler mShoppingItemAdded;
 
         #endregion Form event handlers.
 

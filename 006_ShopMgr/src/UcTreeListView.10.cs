@@ -18,14 +18,14 @@ namespace ShopMgr
     {
         #region Event fields
 
-        private EventHandler i;     // TLV_Highlight_ModeChanged
-        private EventHandler j;     // TreeNodeColumnState_Changed
-        private EventHandler k;     // AfterUpdate
-        private EventHandler l;     // BeginingUserAction
-        private UserActionEventHandler n;   // EndingUserAction
-        private UserActionEventHandler q;   // ForceUserActionDone
-        private EventHandler r;     // AfterTreeList_DataLoad
-        private TLVcellTextModifiedEventHandler t;  // TLVcellTextModified
+        private EventHandler mTLV_Highlight_ModeChanged;
+        private EventHandler mTreeNodeColumnState_Changed;
+        private EventHandler mAfterUpdate;
+        private EventHandler mBeginingUserAction;
+        private UserActionEventHandler mEndingUserAction;
+        private UserActionEventHandler mForceUserActionDone;
+        private EventHandler mAfterTreeList_DataLoad;
+        private TLVcellTextModifiedEventHandler mTLVcellTextModified;
 
         #endregion
 

@@ -183,9 +183,9 @@ namespace ShopMgr
         private void RaiseBeginingUserAction()
         {
             // Raised only when a handler is subscribed. With none, nothing happens.
-            if (this.l != null)
+            if (this.mBeginingUserAction != null)
             {
-                this.l(this, System.EventArgs.Empty);
+                this.mBeginingUserAction(this, System.EventArgs.Empty);
             }
             return;
         }
@@ -197,12 +197,12 @@ namespace ShopMgr
         private void RaiseEndingUserAction(TreeListNode[] pActionNodes, UserNodeActionManagement.UserActions pUserAction,
                                             object pPreviousValue)
         {
-            if (this.n != null)
+            if (this.mEndingUserAction != null)
             {
                 UcTreeListView.UserActionArgs actionEvent = new UcTreeListView.UserActionArgs(
                                                                     pActionNodes, pUserAction, pPreviousValue);
 
-                this.n(this, actionEvent);
+                this.mEndingUserAction(this, actionEvent);
             }
             return;
         }
@@ -210,12 +210,12 @@ namespace ShopMgr
         private void RaiseForceUserActionDoneManually(TreeListNode[] pActionNodes, UserNodeActionManagement.UserActions pUserAction,
                                                       object pPreviousValue)
         {
-            if (this.q != null)
+            if (this.mForceUserActionDone != null)
             {
                 UcTreeListView.UserActionArgs actionEvent = new UcTreeListView.UserActionArgs(
                                                                     pActionNodes, pUserAction, pPreviousValue);
 
-                this.q(this, actionEvent);
+                this.mForceUserActionDone(this, actionEvent);
             }
             return;
         }

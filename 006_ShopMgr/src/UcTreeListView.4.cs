@@ -33,12 +33,12 @@ namespace ShopMgr
 			//-- 'Property TLV_Highlight_Mode' Event called immediately after each time the Property is set differently
 			public event EventHandler TLV_Highlight_ModeChanged
 			{
-				add { i += value; }
-				remove { i -= value; }
+				add { mTLV_Highlight_ModeChanged += value; }
+				remove { mTLV_Highlight_ModeChanged -= value; }
 			}
 			private void RaiseTLV_Highlight_ModeChanged()
 			{
-				if (i != null) i.Invoke(this, EventArgs.Empty);
+				if (mTLV_Highlight_ModeChanged != null) mTLV_Highlight_ModeChanged.Invoke(this, EventArgs.Empty);
 			}
 
 			//-- 'Property TLV_Highlight_Mode' sets how the tree nodes are highlighted.
@@ -70,8 +70,8 @@ namespace ShopMgr
 			[Description("Fires after the treelistview's tree node column (first column) has changed state.")]
 			public event EventHandler TreeNodeColumnState_Changed
 			{
-				add { j += value; }
-				remove { j -= value; }
+				add { mTreeNodeColumnState_Changed += value; }
+				remove { mTreeNodeColumnState_Changed -= value; }
 			}
 
 		#endregion
@@ -85,8 +85,8 @@ namespace ShopMgr
 				[Description("Fires after the treelistview has finished the last 'EndUpdate' in a series of nested begin/end update calls.")]
 				public event EventHandler AfterUpdate
 				{
-					add { k += value; }
-					remove { k -= value; }
+					add { mAfterUpdate += value; }
+					remove { mAfterUpdate -= value; }
 				}
 			#endregion
 			//-------------------------
@@ -98,22 +98,22 @@ namespace ShopMgr
 			//-- 'BeginingUserAction' Event occurs before a nested user action is started.
 			public event EventHandler BeginingUserAction
 			{
-				add { l += value; }
-				remove { l -= value; }
+				add { mBeginingUserAction += value; }
+				remove { mBeginingUserAction -= value; }
 			}
 
 			//-- 'EndingUserAction' Event occurs before a nested user action is ended.
 			public event UserActionEventHandler EndingUserAction
 			{
-				add { n += value; }
-				remove { n -= value; }
+				add { mEndingUserAction += value; }
+				remove { mEndingUserAction -= value; }
 			}
 
 			//-- 'ForceUserActionDone' Event occurs when the Item Nulls out the 'CurUserActionDescription'.
 			public event UserActionEventHandler ForceUserActionDone
 			{
-				add { q += value; }
-				remove { q -= value; }
+				add { mForceUserActionDone += value; }
+				remove { mForceUserActionDone -= value; }
 			}
 
 		#endregion
@@ -123,8 +123,8 @@ namespace ShopMgr
 			//-- 'AfterTreeList_DataLoad' Event occurs immediately after the the TreeListView 'FormView' has created nodes from the Dataset.
 			public event EventHandler AfterTreeList_DataLoad
 			{
-				add { r += value; }
-				remove { r -= value; }
+				add { mAfterTreeList_DataLoad += value; }
+				remove { mAfterTreeList_DataLoad -= value; }
 			}
 
 
@@ -135,8 +135,8 @@ namespace ShopMgr
 			//-- 'TLVcellTextModified' Event Handler sets the node edited text on the 'ItemNode'.
 			public event TLVcellTextModifiedEventHandler TLVcellTextModified
 			{
-				add { t += value; }
-				remove { t -= value; }
+				add { mTLVcellTextModified += value; }
+				remove { mTLVcellTextModified -= value; }
 			}
 
 		#endregion
@@ -259,7 +259,7 @@ namespace ShopMgr
 					TreeListView.Selection.Clear();
 
 					//- Fire the event so main form can update totals at bottom and also reset button status.
-					if (k != null) k.Invoke(this, EventArgs.Empty);
+					if (mAfterUpdate != null) mAfterUpdate.Invoke(this, EventArgs.Empty);
 				}
 			}
 
@@ -763,7 +763,7 @@ namespace ShopMgr
 							if (changingState)
 							{
 								//- Fire event
-								if (j != null) j.Invoke(this, EventArgs.Empty);
+								if (mTreeNodeColumnState_Changed != null) mTreeNodeColumnState_Changed.Invoke(this, EventArgs.Empty);
 
 								//- Reconstruct the data
 								Reload_ExistingTreeNodes_KeepNodeFocused();

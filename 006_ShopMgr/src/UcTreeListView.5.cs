@@ -327,8 +327,8 @@ namespace ShopMgr
 			{
 				this.EndUpdate(false);
 				
-				if (this.r != null)
-					this.r(this, EventArgs.Empty);
+				if (this.mAfterTreeList_DataLoad != null)
+					this.mAfterTreeList_DataLoad(this, EventArgs.Empty);
 
 				// The editor is reopened only when updating isn't paused.
 				if (this.mPauseControlUpdating == 0)

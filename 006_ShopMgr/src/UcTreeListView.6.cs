@@ -84,10 +84,10 @@ namespace ShopMgr
         #region Event throwers
         private void RaiseModifying_TLV_CellText(DevExpress.XtraTreeList.Nodes.TreeListNode pNode, DevExpress.XtraTreeList.Columns.TreeListColumn pColumn, object pValue, TLVcellTextModifiedEventArgs.CellAction pAction)
         {
-            if (t != null)
+            if (mTLVcellTextModified != null)
             {
                 TLVcellTextModifiedEventArgs eventArguments = new TLVcellTextModifiedEventArgs(pNode, pColumn, pValue, pAction);
-                t(this, eventArguments);
+                mTLVcellTextModified(this, eventArguments);
             }
         }
         #endregion

@@ -9,7 +9,7 @@ namespace ShopMgr.LifeMgrDataSetTableAdapters
     public class ShopMgrBrandTypeTableAdapter : BrandTypeTableAdapter
     {
         private const int mUNIQUE_TABLEKEY = -908090;
-        private EventHandler hd;
+        private EventHandler mDataTable_Filled;
         protected SqlCommand ShopMgrSqlCommand;
 
         public override int Fill(LifeMgrDataSet.BrandTypeDataTable pDataTable)
@@ -21,9 +21,9 @@ namespace ShopMgr.LifeMgrDataSetTableAdapters
             pDataTable.FillingTable = false;
             DataSetInterface.fetchingTable = false;
             // Raised only after both flags are cleared, so handlers see the fill as finished.
-            if (hd != null)
+            if (mDataTable_Filled != null)
             {
-                hd.Invoke(this, EventArgs.Empty);
+                mDataTable_Filled.Invoke(this, EventArgs.Empty);
             }
             return rowCount;
         }
@@ -35,12 +35,12 @@ namespace ShopMgr.LifeMgrDataSetTableAdapters
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                hd += value;
+                mDataTable_Filled += value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                hd -= value;
+                mDataTable_Filled -= value;
             }
         }
 

@@ -8,7 +8,7 @@ namespace ShopMgr.LifeMgrDataSetTableAdapters {
     ///</summary>
     public class ShopMgrListSellerTableAdapter : ListSellerTableAdapter{
     
-		private System.EventHandler hs;
+		private System.EventHandler mDataTable_Filled;
 		
 		public override int Fill(LifeMgrDataSet.ListSellerDataTable pDataTable) 
 		{
@@ -18,17 +18,17 @@ namespace ShopMgr.LifeMgrDataSetTableAdapters {
 			pDataTable.FillingTable = false;
 			DataSetInterface.fetchingTable = false;
 			// raise the 'DataTable_Filled ' event if other callbacks are connected
-			if (hs != null) 
-				hs(this,System.EventArgs.Empty);
+			if (mDataTable_Filled != null) 
+				mDataTable_Filled(this,System.EventArgs.Empty);
 			return ret;
 		}
 
 		public event System.EventHandler DataTable_Filled
 		{
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			add {hs += value;}
+			add {mDataTable_Filled += value;}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
-			remove {hs -= value;}
+			remove {mDataTable_Filled -= value;}
 		}
     }
     
