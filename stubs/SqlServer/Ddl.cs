@@ -168,7 +168,7 @@ namespace SqlServerStandIn
 					else if (k == "DEFAULT")
 					{
 						int e = j + 1, d = 0;
-						for (; e < it.Count; e++) { if (it[e].IsSym("(")) d++; else if (it[e].IsSym(")")) d--; else if (d == 0 && it[e].Kind == K.Word && sColumnWords.Contains(it[e].Text)) break; }
+						for (; e < it.Count; e++) { if (it[e].IsSym("(")) d++; else if (it[e].IsSym(")")) d--; else if (d == 0 && it[e].Kind == TokenKind.Word && sColumnWords.Contains(it[e].Text)) break; }
 						col.DefaultToks = it.GetRange(j + 1, e - j - 1); col.Default = Text(it, j + 1, e); j = e;
 					}
 					else if (k == "PRIMARY" || k == "UNIQUE")

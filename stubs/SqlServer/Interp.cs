@@ -248,7 +248,7 @@ namespace SqlServerStandIn
 				case "ROLLBACK": S.RollbackTran(W); return false;
 				case "BACKUP": case "RESTORE":
 					// The device and file names may be variables (DISK = @d0, sent as parameters).
-					Server.BackupOrRestore(S, W, t.Select(x => x.Kind == K.Var ? new Tok { Kind = K.Str, Text = Values.ToText(Eval(new List<Tok> { x })) } : x).ToList());
+					Server.BackupOrRestore(S, W, t.Select(x => x.Kind == TokenKind.Var ? new Tok { Kind = TokenKind.Str, Text = Values.ToText(Eval(new List<Tok> { x })) } : x).ToList());
 					return false;
 				case "GRANT": case "DBCC": return false;
 			}
@@ -271,7 +271,7 @@ namespace SqlServerStandIn
 
 		void Set(List<Tok> t)
 		{
-			if (t.Count > 2 && t[1].Kind == K.Var && t[2].IsSym("=")) { Assign(t[1].Text, Eval(t.GetRange(3, t.Count - 3))); return; }
+			if (t.Count > 2 && t[1].Kind == TokenKind.Var && t[2].IsSym("=")) { Assign(t[1].Text, Eval(t.GetRange(3, t.Count - 3))); return; }
 			if (t.Count > 2 && t[1].Is("NOCOUNT")) S.NoCount = t[2].Is("ON");
 			// ANSI_NULLS, QUOTED_IDENTIFIER, IDENTITY_INSERT (explicit identity values are always accepted), etc.
 		}
@@ -280,7 +280,7 @@ namespace SqlServerStandIn
 		{
 			var tr = new Translator(S);
 			int k = 1;
-			if (t.Count > 3 && t[k].Kind == K.Var && t[k + 1].IsSym("="))
+			if (t.Count > 3 && t[k].Kind == TokenKind.Var && t[k + 1].IsSym("="))
 			{
 				int from = t.Count, d = 0;
 				for (int j = 1; j < t.Count; j++)
@@ -304,23 +304,23 @@ namespace SqlServerStandIn
 			// a column that is just a variable has the variable's type
 			int end = t.FindIndex(x => x.Is("FROM"));
 			var list = Translator.SplitCommas(t, 1, end < 0 ? t.Count : end);
-			var hints = list.Select(it => it.Count > 0 && it[0].Kind == K.Var && (it.Count == 1 || it[1].Is("AS") || it.Count == 2) && mVars.TryGetValue(it[0].Text.ToLowerInvariant(), out Var v) ? v.Type : null).ToArray();
+			var hints = list.Select(it => it.Count > 0 && it[0].Kind == TokenKind.Var && (it.Count == 1 || it[1].Is("AS") || it.Count == 2) && mVars.TryGetValue(it[0].Text.ToLowerInvariant(), out Var v) ? v.Type : null).ToArray();
 			Query(tr.Sql(t), tr, hints);
 		}
 
 		void ExecStmt(List<Tok> t)
 		{
 			int i = 1;
-			if (t.Count > 1 && (t[1].IsSym("(") || t[1].Kind == K.Str))
+			if (t.Count > 1 && (t[1].IsSym("(") || t[1].Kind == TokenKind.Str))
 			{
-				object sql = t[1].Kind == K.Str ? t[1].Text : Eval(t.GetRange(2, Translator.Close(t, 1) - 2));
+				object sql = t[1].Kind == TokenKind.Str ? t[1].Text : Eval(t.GetRange(2, Translator.Close(t, 1) - 2));
 				var inner = new Interp(S, W) { mInProc = mInProc };
 				foreach (var kv in mVars) inner.mVars[kv.Key] = kv.Value;
 				inner.Run(Parser.Parse(Values.ToText(sql)));
 				return;
 			}
 			string retVar = null;
-			if (t[i].Kind == K.Var && t[i + 1].IsSym("=")) { retVar = t[i].Text; i += 2; }
+			if (t[i].Kind == TokenKind.Var && t[i + 1].IsSym("=")) { retVar = t[i].Text; i += 2; }
 			string name = Translator.Name(t, ref i);
 			var args = new List<Arg>();
 			if (i < t.Count)
@@ -328,12 +328,12 @@ namespace SqlServerStandIn
 				{
 					var a = new Arg { Ordinal = args.Count };
 					int j = 0;
-					if (item.Count > 2 && item[0].Kind == K.Var && item[1].IsSym("=")) { a.Name = item[0].Text; j = 2; }
+					if (item.Count > 2 && item[0].Kind == TokenKind.Var && item[1].IsSym("=")) { a.Name = item[0].Text; j = 2; }
 					int end = item.Count;
 					if (end > j + 1 && (item[end - 1].Is("OUTPUT") || item[end - 1].Is("OUT"))) { a.Output = true; end--; }
 					if (item[j].Is("DEFAULT")) continue;
-					if (a.Output && item[j].Kind == K.Var) a.OutVar = item[j].Text;
-					a.Value = end - j == 1 && item[j].Kind == K.Word && !item[j].Is("NULL") ? item[j].Text : Eval(item.GetRange(j, end - j));
+					if (a.Output && item[j].Kind == TokenKind.Var) a.OutVar = item[j].Text;
+					a.Value = end - j == 1 && item[j].Kind == TokenKind.Word && !item[j].Is("NULL") ? item[j].Text : Eval(item.GetRange(j, end - j));
 					args.Add(a);
 				}
 			int ret = CallProc(name, args);

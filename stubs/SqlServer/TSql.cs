@@ -8,14 +8,14 @@ using System.Text.RegularExpressions;
 
 namespace SqlServerStandIn
 {
-	enum K { Word, Quoted, Var, Str, Num, Blob, Sym }
+	enum TokenKind { Word, Quoted, Var, Str, Num, Blob, Sym }
 
 	class Tok
 	{
-		public K Kind; public string Text; public int Pos, End;
-		public bool Is(string word) => (Kind == K.Word) && Text.Equals(word, StringComparison.OrdinalIgnoreCase);
-		public bool IsSym(string s) => Kind == K.Sym && Text == s;
-		public bool IsName => Kind == K.Word || Kind == K.Quoted;
+		public TokenKind Kind; public string Text; public int Pos, End;
+		public bool Is(string word) => (Kind == TokenKind.Word) && Text.Equals(word, StringComparison.OrdinalIgnoreCase);
+		public bool IsSym(string s) => Kind == TokenKind.Sym && Text == s;
+		public bool IsName => Kind == TokenKind.Word || Kind == TokenKind.Quoted;
 		public override string ToString() => Text;
 	}
 
@@ -67,30 +67,30 @@ namespace SqlServerStandIn
 						if (s[i] == close) { if (i + 1 < s.Length && s[i + 1] == close) { sb.Append(close); i += 2; continue; } i++; break; }
 						sb.Append(s[i++]);
 					}
-					t.Kind = c == '\'' ? K.Str : K.Quoted; t.Text = sb.ToString();
+					t.Kind = c == '\'' ? TokenKind.Str : TokenKind.Quoted; t.Text = sb.ToString();
 				}
 				else if (c == '0' && i + 1 < s.Length && (s[i + 1] == 'x' || s[i + 1] == 'X'))
 				{
 					i += 2; while (i < s.Length && Uri.IsHexDigit(s[i])) i++;
-					t.Kind = K.Blob; t.Text = s.Substring(start + 2, i - start - 2);
+					t.Kind = TokenKind.Blob; t.Text = s.Substring(start + 2, i - start - 2);
 				}
 				else if (char.IsDigit(c) || (c == '.' && i + 1 < s.Length && char.IsDigit(s[i + 1])))
 				{
 					while (i < s.Length && (char.IsDigit(s[i]) || s[i] == '.')) i++;
 					if (i < s.Length && (s[i] == 'e' || s[i] == 'E') && i + 1 < s.Length && (char.IsDigit(s[i + 1]) || s[i + 1] == '-' || s[i + 1] == '+')) { i += 2; while (i < s.Length && char.IsDigit(s[i])) i++; }
-					t.Kind = K.Num; t.Text = s.Substring(start, i - start);
+					t.Kind = TokenKind.Num; t.Text = s.Substring(start, i - start);
 				}
 				else if (char.IsLetter(c) || c == '_' || c == '#' || c == '@')
 				{
 					i++;
 					while (i < s.Length && (char.IsLetterOrDigit(s[i]) || s[i] == '_' || s[i] == '#' || s[i] == '$' || s[i] == '@')) i++;
-					t.Kind = c == '@' ? K.Var : K.Word; t.Text = s.Substring(start, i - start);
+					t.Kind = c == '@' ? TokenKind.Var : TokenKind.Word; t.Text = s.Substring(start, i - start);
 				}
 				else
 				{
 					string two = i + 1 < s.Length ? s.Substring(i, 2) : "";
 					if (two == "<=" || two == ">=" || two == "<>" || two == "!=" || two == "!<" || two == "!>" || two == "||") i += 2; else i++;
-					t.Kind = K.Sym; t.Text = s.Substring(start, i - start);
+					t.Kind = TokenKind.Sym; t.Text = s.Substring(start, i - start);
 				}
 				t.End = i;
 				list.Add(t);
@@ -162,7 +162,7 @@ namespace SqlServerStandIn
 				else if (x.Is("END") && caseDepth > 0) { caseDepth--; res.Add(x); continue; }
 				if (depth == 0 && x.IsSym(";")) break;
 				if (x.Is("VALUES")) valuesSeen = true;
-				if (depth <= 0 && x.Kind == K.Word && sStarts.Contains(x.Text) && !(caseDepth > 0 && x.Is("ELSE")))
+				if (depth <= 0 && x.Kind == TokenKind.Word && sStarts.Contains(x.Text) && !(caseDepth > 0 && x.Is("ELSE")))
 				{
 					bool part = false;
 					if (prev != null && ((prev.Is("ON") && (x.Is("DELETE") || x.Is("UPDATE"))) || (prev.Is("WITH") && x.Is("ROLLBACK")))) part = true;
@@ -258,10 +258,10 @@ namespace SqlServerStandIn
 				void Emit(string s) { if (sb.Length > 0 && s != ")" && s != "," && s != "." && !(sb.Length > 0 && (sb[sb.Length - 1] == '(' || sb[sb.Length - 1] == '.'))) sb.Append(' '); sb.Append(s); }
 				switch (x.Kind)
 				{
-					case K.Str: Emit("'" + x.Text.Replace("'", "''") + "'"); continue;
-					case K.Num: Emit(x.Text); continue;
-					case K.Blob: Emit("X'" + (x.Text.Length % 2 == 1 ? "0" : "") + x.Text + "'"); continue;
-					case K.Var:
+					case TokenKind.Str: Emit("'" + x.Text.Replace("'", "''") + "'"); continue;
+					case TokenKind.Num: Emit(x.Text); continue;
+					case TokenKind.Blob: Emit("X'" + (x.Text.Length % 2 == 1 ? "0" : "") + x.Text + "'"); continue;
+					case TokenKind.Var:
 						switch (x.Text.ToUpperInvariant())
 						{
 							case "@@IDENTITY": Emit("scope_identity()"); break;
@@ -274,21 +274,21 @@ namespace SqlServerStandIn
 							default: string v = x.Text.ToLowerInvariant(); Vars.Add(v); Emit(v); break;
 						}
 						continue;
-					case K.Sym:
+					case TokenKind.Sym:
 						if (x.Text == "(") { depth++; Emit("("); continue; }
 						if (x.Text == ")")
 						{
 							if (limits.Count > 0 && limits.Peek().depth == depth) sb.Append(" LIMIT " + limits.Pop().limit);
 							depth--; Emit(")"); continue;
 						}
-						if (x.Text == "+" && ((i > from && t[i - 1].Kind == K.Str) || (i + 1 < to && t[i + 1].Kind == K.Str))) { Emit("||"); continue; }
+						if (x.Text == "+" && ((i > from && t[i - 1].Kind == TokenKind.Str) || (i + 1 < to && t[i + 1].Kind == TokenKind.Str))) { Emit("||"); continue; }
 						Emit(x.Text == "!<" ? ">=" : x.Text == "!>" ? "<=" : x.Text);
 						continue;
 				}
 				// names and keywords
 				bool call = i + 1 < to && t[i + 1].IsSym("(");
-				string up = x.Kind == K.Word ? x.Text.ToUpperInvariant() : "";
-				if (x.Kind == K.Word && call)
+				string up = x.Kind == TokenKind.Word ? x.Text.ToUpperInvariant() : "";
+				if (x.Kind == TokenKind.Word && call)
 				{
 					int close = Close(t, i + 1);
 					switch (up)
@@ -322,7 +322,7 @@ namespace SqlServerStandIn
 							depth++; i += 2; continue;
 					}
 				}
-				if (x.Kind == K.Word)
+				if (x.Kind == TokenKind.Word)
 				{
 					if (up == "CURRENT_TIMESTAMP") { Emit(Now); continue; }
 					if (up == "TOP")
@@ -338,7 +338,7 @@ namespace SqlServerStandIn
 				}
 				if (insert && i == from + 1 && up != "INTO") Emit("INTO");
 				if (delete && i == from + 1 && up != "FROM") Emit("FROM");
-				if (i + 1 < to && t[i + 1].IsSym(".") && !(x.Kind == K.Word && call))
+				if (i + 1 < to && t[i + 1].IsSym(".") && !(x.Kind == TokenKind.Word && call))
 				{
 					// multi-part name: drop database and dbo parts; keep alias.column
 					int j = i; var parts = new List<string> { t[j].Text }; j++;
@@ -358,7 +358,7 @@ namespace SqlServerStandIn
 					if (name.StartsWith("\"INFORMATION_SCHEMA_")) UsesSchemaCatalog = true;
 					Emit(name); i--; continue;
 				}
-				if (x.Kind == K.Quoted) { Emit(Quote(x.Text)); continue; }
+				if (x.Kind == TokenKind.Quoted) { Emit(Quote(x.Text)); continue; }
 				if (sSysTables.Contains(x.Text)) UsesServerCatalog = true;
 				Emit(x.Text);
 			}
