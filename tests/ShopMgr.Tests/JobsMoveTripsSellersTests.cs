@@ -73,7 +73,7 @@ namespace ShopMgr.Tests
         /// <summary>Checks the item nodes as a click on their check box does.</summary>
         public static void Check(params TreeListNode[] pNodes)
         {
-            foreach (TreeListNode node in pNodes) node.StateImageIndex = 2;
+            foreach (TreeListNode node in pNodes) node.StateImageIndex = (int)CustomTreeList.CheckState.CHECKED;
         }
 
         /// <summary>Clicks the link of bar item pItemField that menu pMenuField holds.</summary>

@@ -89,7 +89,7 @@ namespace ShopMgr.Custom_Binding_Source
                 BindingSource.BeginUpdate();
                 foreach (LifeMgrDataSet.DepartmentRow row in GlobalDBaccess.gDepartmentTable.Select_NonDeleted(String.Empty))
                 {
-                    if (row.DeptID == 0 && !LifeMgrUtils.DevFlags.ShowTestDBData)
+                    if (row.DeptID == Global.GTESTING_DB_RECORD && !LifeMgrUtils.DevFlags.ShowTestDBData)
                         continue;
 
                     string lineageText = row.DepartmentLineage.Length != 0 ? row.DepartmentLineage : row.DepartmentName;
@@ -99,8 +99,8 @@ namespace ShopMgr.Custom_Binding_Source
                     obj.DisplayText = lineageText;
                     obj.RawDisplayText = lineageText;
                     obj.PrimarySearchText = new string[] { lineageText, row.DepartmentName, row.AlternateName1, row.AlternateName2, row.AlternateName3 };
-                    if (row.DeptID == 1)
-                        obj.SortPriority = 1;
+                    if (row.DeptID == Global.GNO_DB_RECORD)
+                        obj.SortPriority = (int)Global.SortPriorty.SPECIAL;
                     obj.TableType = Global.TableType.DEPARTMENT;
                     BindingSource.Add(obj);
                 }
@@ -140,9 +140,9 @@ namespace ShopMgr.Custom_Binding_Source
                 BindingSource.BeginUpdate();
                 foreach (LifeMgrDataSet.BrandTypeRow row in GlobalDBaccess.gBrandTypeTable.Select_NonDeleted(String.Empty))
                 {
-                    if (row.BrandTypeID == 0 && !LifeMgrUtils.DevFlags.ShowTestDBData)
+                    if (row.BrandTypeID == Global.GTESTING_DB_RECORD && !LifeMgrUtils.DevFlags.ShowTestDBData)
                         continue;
-                    if (row.BrandTypeID == 1 && !pIncludePlaceholder)
+                    if (row.BrandTypeID == Global.GNO_DB_RECORD && !pIncludePlaceholder)
                         continue;
 
                     LifeMgrDataSet.ProductRow productRow = GlobalDBaccess.gProductTable.FindByProductID(row.ProductID);
@@ -157,8 +157,8 @@ namespace ShopMgr.Custom_Binding_Source
                     obj.PrimarySearchText = new string[] { row.BrandTypeName };
                     if (pSearchProductName)
                         obj.SecondarySearchText = new string[] { productName };
-                    if (row.BrandTypeID == 1)
-                        obj.SortPriority = 1;
+                    if (row.BrandTypeID == Global.GNO_DB_RECORD)
+                        obj.SortPriority = (int)Global.SortPriorty.SPECIAL;
                     obj.TableType = Global.TableType.BRANDTYPE;
                     BindingSource.Add(obj);
                 }
