@@ -1,5 +1,6 @@
 // The typed DataSet's own members, its helper types and the DataTable classes that the other
-// LifeMgrDataSet files lack (the existing parts: LifeMgrDataSet.cs, .Designer.cs, .2-.4).
+// LifeMgrDataSet files lack (the existing parts: LifeMgrDataSet.cs, .Designer.cs, .ShoppingItem.Designer.cs,
+// .ShoppingItemViewTable.cs, .LookupRows.Designer.cs, .ViewRows.Designer.cs).
 #pragma warning disable 1591
 
 namespace ShopMgr {
