@@ -1,4 +1,4 @@
-// Stand-in for the support server's FTP service that FtpUtil (003) uploads the logs to. It takes
+// Stand-in for the support server's FTP service that FtpUtil (LifeMgrUtils) uploads the logs to. It takes
 // what Mono's FtpWebRequest sends for an upload (USER, PASS, OPTS, PWD, TYPE, PASV, STOR, QUIT) on
 // 127.0.0.1 and stores each uploaded file's bytes in the folder it is given.
 using System;

@@ -40,7 +40,7 @@ namespace LifeMgrDBUtils.Tests
         {
             if (mDbUtils.Database(LifeMgrDB.LifeMgrDBName) != null) { mDbUtils.DeleteDatabase(LifeMgrDB.LifeMgrDBName); }
             Directory.CreateDirectory(mTemp + "Database");
-            File.Copy(RepoFile("006_ShopMgr", "Database", "LifeMgrDBBackup.bak"), mTemp + Path.Combine("Database", "LifeMgrDBBackup.bak"));
+            File.Copy(RepoFile("ShopMgr", "Database", "LifeMgrDBBackup.bak"), mTemp + Path.Combine("Database", "LifeMgrDBBackup.bak"));
 
             Assert.True(SetupFinishMain.RunMain(new[] { mTemp }));
             Assert.NotNull(mDbUtils.Database(LifeMgrDB.LifeMgrDBName));
@@ -146,7 +146,7 @@ namespace LifeMgrDBUtils.Tests
         private static string RepoFile(params string[] parts)
         {
             DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!Directory.Exists(Path.Combine(dir.FullName, "002_LifeMgrDBUtils"))) { dir = dir.Parent; }
+            while (!Directory.Exists(Path.Combine(dir.FullName, "LifeMgrDBUtils"))) { dir = dir.Parent; }
             return Path.Combine(dir.FullName, Path.Combine(parts));
         }
     }

@@ -186,7 +186,7 @@ namespace DevExpress.XtraEditors.Drawing
     }
 }
 
-// Namespaces that ShopMgr and 001 only name in `using` lines; each needs one type to exist.
+// Namespaces that ShopMgr and DevExpressXtraEditors only name in `using` lines; each needs one type to exist.
 namespace DevExpress.XtraEditors.Drawing.Filters { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.DXErrorProvider { internal static class NamespaceMarker { } }
 namespace DevExpress.XtraEditors.Container { internal static class NamespaceMarker { } }
