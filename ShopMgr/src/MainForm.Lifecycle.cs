@@ -230,38 +230,20 @@ namespace ShopMgr
                 SetViewLabelLocations();
 
                 Videos.InitWMPVideo_Thread();
-
-                //Init the Periodic Backup timer interval
-                Calculate_DBbackupTimerInterval();
-                // The interval is computed before the handler is attached and the timer started.
-                mPeriodicDBbackupTimer.Tick += new EventHandler(mPeriodicDBbackupTimer_Tick);
-                mPeriodicDBbackupTimer.Start();
-                
-                // Closed only after all initialization has finished, so the splash screen stays up
-                // for the whole load.
-                if (Global.SplashScreen != null)
-                    Global.SplashScreen.Close();
-
-                // Shown only after the splash screen is closed, so both are not up together.
-                this.Show();
-                Cursor.Current = Cursors.Default;
            }
              catch (Exception ex)
              {
-                 // The exception is logged and the remaining load steps are skipped, but the
-                 // splash screen is still closed, the form shown and the backup timer started.
+                 // The exception is logged and the remaining load steps are skipped; the backup
+                 // timer, the splash screen and the form are still seen to below.
                  Log.LogException(ex);
-
-                 if (Global.SplashScreen != null)
-                     Global.SplashScreen.Close();
-
-                 this.Show();
-                 Cursor.Current = Cursors.Default;
-
+             }
+             finally
+             {
                  try
                  {
+                     //Init the Periodic Backup timer interval
                      Calculate_DBbackupTimerInterval();
-                     mPeriodicDBbackupTimer.Tick -= new EventHandler(mPeriodicDBbackupTimer_Tick);
+                     // The interval is computed before the handler is attached and the timer started.
                      mPeriodicDBbackupTimer.Tick += new EventHandler(mPeriodicDBbackupTimer_Tick);
                      mPeriodicDBbackupTimer.Start();
                  }
@@ -269,6 +251,15 @@ namespace ShopMgr
                  {
                      Log.LogException(timerEx);
                  }
+
+                 // Closed only after all initialization has finished, so the splash screen stays up
+                 // for the whole load.
+                 if (Global.SplashScreen != null)
+                     Global.SplashScreen.Close();
+
+                 // Shown only after the splash screen is closed, so both are not up together.
+                 this.Show();
+                 Cursor.Current = Cursors.Default;
              }
          }
 

@@ -73,21 +73,17 @@ namespace ShopMgr.Managers {
             get { return mCheckedNodes; }
             set
             {
+                // A drop to zero or below lands on 0, e.g. 3 set to -2 stores 0, and 0 set to
+                // -1 stays 0.
+                if (value < 0)
+                    value = 0;
+
                 // Assigning the current value leaves the changed flag alone, so a no-op never
                 // leads to an event.
                 if (mCheckedNodes == value)
                     return;
 
-                // A drop to zero or below lands on 0, e.g. 3 set to -2 stores 0, and 0 set to
-                // -1 stays 0.
-                if (value < 0)
-                    value = 0;
-                if (mCheckedNodes == value)
-                    return;
-                if (mCheckedNodes > 0 && value <= 0)
-                    mCheckedNodes = 0;
-                else
-                    mCheckedNodes = value;
+                mCheckedNodes = value;
                 // The next Check_CheckedNodesStateChanged_FireEvent sees this flag, raises the
                 // event once and clears it.
                 mCheckedNodesChanged = true;
