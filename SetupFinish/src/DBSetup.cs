@@ -95,7 +95,9 @@ namespace SetupFinish
                     {
                         while (reader.Read())
                         {
-                            double val = reader.GetDouble(0);
+                            // ScriptVersion is float in the shipped database and decimal(5,2) where
+                            // update 1.03 created DBChangeLog.
+                            double val = Convert.ToDouble(reader.GetValue(0));
                             // The highest ScriptVersion in DBChangeLog wins, so row order does not
                             // matter.
                             if (val > dbVersion)
@@ -105,10 +107,11 @@ namespace SetupFinish
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception exc)
                 {
-                    // If reading DBChangeLog fails, dbVersion stays 0.0, so every script with a
-                    // parsable version will run.
+                    // If reading DBChangeLog fails (before update 1.03 there is none), dbVersion
+                    // stays 0.0, so every script with a parsable version will run.
+                    SetupLog.LogError("DBSetup reading DBChangeLog: " + exc.Message);
                     if (null != sqlConnection)
                     {
                         sqlConnection.Close();
@@ -123,7 +126,12 @@ namespace SetupFinish
                 System.Globalization.CultureInfo culInfo =
                    System.Globalization.CultureInfo.InvariantCulture;
                 ResourceSet set = manager.GetResourceSet(culInfo, true, true);
-                System.Collections.IDictionaryEnumerator dictEnum = set.GetEnumerator();
+                // Ordered by key, "LifeMgrDBUpdate_1_02" before "LifeMgrDBUpdate_1_03", so each
+                // update runs after the ones it builds on.
+                System.Collections.SortedList sortedSet = new System.Collections.SortedList(System.Collections.Generic.Comparer<string>.Create(StringLogicalComparer.Compare));
+                foreach (System.Collections.DictionaryEntry entry in set)
+                    sortedSet.Add(entry.Key, entry.Value);
+                System.Collections.IDictionaryEnumerator dictEnum = sortedSet.GetEnumerator();
                 while (dictEnum.MoveNext())
                 {
                     string key = (string)dictEnum.Key;
@@ -146,7 +154,7 @@ namespace SetupFinish
                     }
 
                     // dbVersion is not raised after a script runs, so each newer script gets its
-                    // own backup first. Scripts run in resource-set enumeration order.
+                    // own backup first. Scripts run in ascending key order.
                     if (updateVersion > dbVersion)
                     {
                         SetupLog.Log("Updating existing database from " + dbVersion + " to " + updateVersion);
@@ -210,9 +218,10 @@ namespace SetupFinish
 				string dbBackupPath = AppSettings.InstalledPath + Path.Combine("Database", @"LifeMgrDBBackup.bak");
                 SetupLog.Log("SetupFinish dbBackupPath to use for restore = " + dbBackupPath);
                 // Relies on myDbUtils set by InstallOrUpdateDB. If it is null, the exception is
-                // caught and reported as a failed restore.
+                // caught and reported as a failed restore. No LifeMgr database exists here, so
+                // replacing only overwrites database files left behind by an earlier install.
                 bool restoreOK = myDbUtils.RestoreDatabase(LifeMgrDB.LifeMgrLogicalName, LifeMgrDB.LifeMgrDBName, dbBackupPath, 
-                    LifeMgrPaths.ProgramDataAllUserLifeMgr, LifeMgrPaths.ProgramDataAllUserLifeMgr, false);
+                    LifeMgrPaths.ProgramDataAllUserLifeMgr, LifeMgrPaths.ProgramDataAllUserLifeMgr, true);
 				if (!restoreOK)
 				{
 					ShowDbRestoreFailedMsg();

@@ -47,8 +47,21 @@ namespace LifeMgrDBUtils.Tests
             Assert.Equal(1, Scalar("master", "SELECT COUNT(*) FROM sys.server_principals WHERE name = 'LifeMgrDBApp'"));
 
             int backups = Directory.GetFiles(LifeMgrPaths.MyDocumentsCurrentUserProductNameBackupDirectory).Length;
-            Assert.True(SetupFinishMain.RunMain(new[] { mTemp }));
+            StringWriter trace = new StringWriter();
+            System.Diagnostics.TextWriterTraceListener listener = new System.Diagnostics.TextWriterTraceListener(trace);
+            System.Diagnostics.Trace.Listeners.Add(listener);
+            try { Assert.True(SetupFinishMain.RunMain(new[] { mTemp })); }
+            finally { System.Diagnostics.Trace.Listeners.Remove(listener); }
             Assert.True(Directory.GetFiles(LifeMgrPaths.MyDocumentsCurrentUserProductNameBackupDirectory).Length > backups);
+            Assert.Equal(1, Scalar(LifeMgrDB.LifeMgrDBName, "SELECT COUNT(*) FROM DBChangeLog WHERE ScriptVersion = 1.03"));
+            // The updates run in version order.
+            Assert.True(trace.ToString().IndexOf("from 1.01 to 1.02") < trace.ToString().IndexOf("from 1.01 to 1.03"));
+
+            // A change log whose ScriptVersion is decimal, as update 1.03 creates it, is read too: nothing runs again.
+            mDbUtils.ExecuteNonQuery("use " + LifeMgrDB.LifeMgrDBName + " drop table DBChangeLog " +
+                                     "create table DBChangeLog (ScriptVersion decimal(5,2) not null, DateStart datetime not null, DateEnd datetime null) " +
+                                     "insert DBChangeLog (ScriptVersion, DateStart) values (1.03, current_timestamp)");
+            Assert.True(SetupFinishMain.RunMain(new[] { mTemp }));
             Assert.Equal(1, Scalar(LifeMgrDB.LifeMgrDBName, "SELECT COUNT(*) FROM DBChangeLog WHERE ScriptVersion = 1.03"));
         }
 
@@ -60,6 +73,10 @@ namespace LifeMgrDBUtils.Tests
             Assert.True(mDbUtils.BackupToFile(TestDb, backup));
             Assert.True(File.Exists(backup));
             mDbUtils.ExecuteNonQuery("use " + TestDb + " insert Item (Name) values (N'after backup')");
+            Assert.Equal(3, Scalar(TestDb, "SELECT COUNT(*) FROM Item"));
+
+            // Without replace, the existing database keeps its rows (the failure's message box throws without a display).
+            Record.Exception(() => mDbUtils.RestoreDatabase(TestDb, TestDb, backup, mTemp, mTemp, false));
             Assert.Equal(3, Scalar(TestDb, "SELECT COUNT(*) FROM Item"));
 
             Assert.True(mDbUtils.RestoreDatabase(TestDb, TestDb, backup, mTemp, mTemp, true));

@@ -388,7 +388,6 @@ namespace LifeMgrDBUtils
                 r.PercentCompleteNotification = 10;
 
                 r.Action = RestoreActionType.Database;   // Creates a new database
-                r.ReplaceDatabase = true;
 
                 // Clears this process's pooled ADO.NET connections so idle ones do not block
                 // exclusive access to the database.
