@@ -123,13 +123,13 @@ namespace ShopMgr
                 if (mCstmPupeProduct.Properties.ReadOnly && !value) //Go from readonly to not readonly
                 {
                     mCstmPupeProduct.Properties.ReadOnly = false;
-                    mCstmPupeProduct.Properties.AllowFocused = false;
+                    mCstmPupeProduct.Properties.AllowFocused = true;
                 }
                 else if (!mCstmPupeProduct.Properties.ReadOnly) //Go from readwrite to readonly
                     if (value)
                     {
                        mCstmPupeProduct.Properties.ReadOnly = true;
-                       mCstmPupeProduct.Properties.AllowFocused = true;
+                       mCstmPupeProduct.Properties.AllowFocused = false;
                     }
             }
         }

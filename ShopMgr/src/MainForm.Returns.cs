@@ -637,7 +637,7 @@ namespace ShopMgr
                     CurrentTreeList.RootNodes[0].Expanded = true;
                     // Everything is collapsed first, so expanding only the parents of the aisle
                     // nodes leaves the aisles visible but still folded.
-                    TreeListNode[] lAisleNodes = CurrentTreeList.Find_TreeNodes(CurrentTreeList.GetRootNode(), -1, MAX_USERACTION_UNDO_BUFFER);
+                    TreeListNode[] lAisleNodes = CurrentTreeList.Find_TreeNodes(CurrentTreeList.GetRootNode(), -1, (int)Global.TableType.AISLE);
                     //Expand parent nodes of aisle nodes to show aisles
                     foreach (TreeListNode ltLn in lAisleNodes)
                     {

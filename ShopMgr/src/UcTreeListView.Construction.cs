@@ -592,20 +592,18 @@ namespace ShopMgr
 			//-- This is used to set the image list in the main form and build the image codes from this class that must match the image strip.
 			public System.Windows.Forms.ImageList TreeNodeTypeImageList
 			{
-				// This property reads and writes treeNodeStateImageList, while
-				// TreeNodeStateImageList below uses treeNodeTypeImageList.
-				get { return treeNodeStateImageList; }
-				set { treeNodeStateImageList = value; }
+				get { return treeNodeTypeImageList; }
+				set { treeNodeTypeImageList = value; }
 			}
 
 			//-- This TreeList_ImageList image includes images defined in the 'LifeImages.Designer.cs' file so we can create the 
 			//-    TreeList_ImageList directly in the Data Designer.
 			public System.Windows.Forms.ImageList TreeNodeStateImageList
 			{
-				get { return treeNodeTypeImageList; }
+				get { return treeNodeStateImageList; }
 				set
 				{
-					treeNodeTypeImageList = value;
+					treeNodeStateImageList = value;
 					// FireChanged is called so the tree picks up the newly assigned image list.
 					TreeListView.FireChanged();
 				}

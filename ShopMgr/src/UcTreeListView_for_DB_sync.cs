@@ -796,23 +796,25 @@ namespace ShopMgr
         #region MULTIPLE-ITEM CHANGE PROCEDURES FOR THE BRANDTYPE
         /// <summary>
         /// Saves the new brand type on the row, then refreshes the view table so view-based lookups
-        /// see it.
+        /// see it. Returns false when the save fails.
         /// </summary>
-        private void Update_ShoppingItemTable_BrandTypeID(int pNewBrandTypeDBID, LifeMgrDataSet.ShoppingItemRow pShopItemRow)
+        private bool Update_ShoppingItemTable_BrandTypeID(int pNewBrandTypeDBID, LifeMgrDataSet.ShoppingItemRow pShopItemRow)
         {
             Log.HistoryBufferForErrorLog("GUI Thread beginning method 'Update_ShoppingItemTable_BrandTypeID'");
             try
             {
                 pShopItemRow.BeginEdit();
                 pShopItemRow.BrandTypeID = pNewBrandTypeDBID;
-                pShopItemRow.EndEdit_UpdateDB();
+                if (!pShopItemRow.EndEdit_UpdateDB()) return false;
                 // Refills the whole view table on every call, so callers looping over several
                 // items pay one full fill per item.
                 ShopMgr.DB.GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(ShopMgr.DB.GlobalDBaccess.gShoppingItemViewTable);
+                return true;
             }
             catch (Exception exc)
             {
                 Log.LogException(exc);
+                return false;
             }
         }
         #endregion MULTIPLE-ITEM CHANGE PROCEDURES FOR THE BRANDTYPE

@@ -370,9 +370,9 @@ namespace ShopMgr.Custom_Binding_Source
                 {
                     mIntelliFilter.UserTypedText = Get_InputControl_Text();
                     mIntelliFilter.Process_UserTypedText();
-                    // Keys.None is never Keys.Back, so autocomplete runs on every text change
-                    // whenever it is enabled.
-                    PostProcess_InputControl_Text(new KeyEventArgs(Keys.None));
+                    // The last key buffered by InputControl_KeyDown, so a Backspace that removed
+                    // the completion does not bring it back.
+                    PostProcess_InputControl_Text(new KeyEventArgs(mKeyPressBuffer.Length == 0 ? Keys.None : (Keys)int.Parse(mKeyPressBuffer.Substring(mKeyPressBuffer.LastIndexOf(',') + 1))));
                 }
             }
             catch (Exception ex)

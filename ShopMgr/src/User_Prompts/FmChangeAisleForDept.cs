@@ -62,10 +62,10 @@ namespace ShopMgr.User_Prompts
 			switch (rdGrpChangeAisle.SelectedIndex)
 			{
 				case 0: // Current List
-					ChangeAisleOption = ChangeAisleOptionEnum.CHANGE_ALL_DEPARTMENTS_AISLES;
+					ChangeAisleOption = ChangeAisleOptionEnum.CHANGE_VIEWED_DEPARTMENTS_AISLES;
 					break;
 				case 1: // All
-					ChangeAisleOption = ChangeAisleOptionEnum.CHANGE_VIEWED_DEPARTMENTS_AISLES;
+					ChangeAisleOption = ChangeAisleOptionEnum.CHANGE_ALL_DEPARTMENTS_AISLES;
 					break;
 			} // switch
 
