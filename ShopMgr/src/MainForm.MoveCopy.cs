@@ -116,17 +116,19 @@ namespace ShopMgr
                         {
                             if (nodesToChange.Length > 0)
                             {
-                                // Add all the IDs of nodes to edit
+                                // Add all the IDs of nodes to edit, and each item's seller before the change
                                 List<int> itemDBIDsToChange = new List<int>();
+                                int[] previousSellerIDs = new int[nodesToChange.Length];
                                 for (int i = 0; i < nodesToChange.Length; i++)
                                 {
                                     itemDBIDsToChange.Add(((TreeList_NodeTag)nodesToChange[i].Tag).ID);
+                                    previousSellerIDs[i] = GlobalDBaccess.gShoppingItemTable.FindByItemID(itemDBIDsToChange[i]).SellerID;
                                 }
                                 UpdateItemsToNewSeller(itemDBIDsToChange, newSellerID, nodesToChange);
 
-                                // The previous seller ID is passed so the action records the
-                                // seller that was replaced.
-                                TLV_NodeActionManager.EndAction(nodesToChange, UserNodeActionManagement.UserActions.ITEM_CHANGED_SELLER, selectedSellerID);
+                                // Each item's previous seller is passed so the action records the
+                                // seller that was replaced on that item.
+                                TLV_NodeActionManager.EndAction(nodesToChange, UserNodeActionManagement.UserActions.ITEM_CHANGED_SELLER, previousSellerIDs);
                             }
                         }
                     }
@@ -702,6 +704,7 @@ namespace ShopMgr
                 }
 
                 List<TreeListNode> totalVisitedListNodes = new List<TreeListNode>(nodesToCopy.Length);
+                List<int> newShoppingItemDBIDs = new List<int>(nodesToCopy.Length);
                 TLV_NodeActionManager.BeginAction();
                 // Begin to add tree nodes
                 CurrentTreeList.BeginUpdate();
@@ -722,6 +725,7 @@ namespace ShopMgr
                     {
                         // Save visited nodes by id so we can go back to original list node automatically after user has completed moving items to the trip
                         totalVisitedListNodes.Add(nodesToCopy[i]);
+                        newShoppingItemDBIDs.Add(newShoppingItemRow.ItemID);
 
                         if (pClickedNode == null) { Clear_CheckedNodes_State(); }
                     }
@@ -731,9 +735,9 @@ namespace ShopMgr
                 GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(GlobalDBaccess.gShoppingItemViewTable);
 
                 CurrentTreeList.EndUpdate();
-                // The visited nodes are the source nodes of successful copies only, and the action
-                // is keyed to the list being viewed.
-                TLV_NodeActionManager.EndAction(totalVisitedListNodes.ToArray(), UserNodeActionManagement.UserActions.ITEM_COPIEDTO_TRIP, mCurrentlyViewedListID);
+                // The visited nodes are the source nodes of successful copies only, and the
+                // copies' IDs let undoing the action delete them.
+                TLV_NodeActionManager.EndAction(totalVisitedListNodes.ToArray(), UserNodeActionManagement.UserActions.ITEM_COPIEDTO_TRIP, newShoppingItemDBIDs);
 
                 FindOr_MakeVisible_List(pListID);
                 return true;

@@ -71,6 +71,7 @@ namespace ShopMgr
                 }
                 TabbedLists.ShowList(lNewTrip.ListID, false);
                 List<TreeListNode> lCopiedNodes = new List<TreeListNode>(lNodesToCopy.Length);
+                List<int> lNewItemIDs = new List<int>(lNodesToCopy.Length);
                 TLV_NodeActionManager.BeginAction();
                 CurrentTreeList.BeginUpdate();
                 //now go through the database and update the shopping items so the belong to this new trip
@@ -100,6 +101,7 @@ namespace ShopMgr
                         // Only items saved without error are recorded. A failed save leaves
                         // nothing for EndAction to track.
                         lCopiedNodes.Add(lNodesToCopy[i]);
+                        lNewItemIDs.Add(lNewRow.ItemID);
                         //only clear the check mark states if the operation was done on the checked nodes (not via context menu)!
                         if (pClickedNode == null)
                         {
@@ -111,9 +113,9 @@ namespace ShopMgr
                 // The view table is reloaded after the item table changes, so later lookups by
                 // item ID in the view table find the new or changed rows.
                 DB.GlobalDBaccess.gShoppingItemViewTableAdapter.Fill(DB.GlobalDBaccess.gShoppingItemViewTable);
-                // The source list ID is passed with the copied nodes, so the recorded action
-                // refers back to the list the items came from.
-                TLV_NodeActionManager.EndAction(lCopiedNodes.ToArray(), UserNodeActionManagement.UserActions.ITEM_COPIEDTO_TRIP, mCurrentlyViewedListID);
+                // The copies' IDs are passed with the copied nodes, so undoing the action
+                // deletes the copies.
+                TLV_NodeActionManager.EndAction(lCopiedNodes.ToArray(), UserNodeActionManagement.UserActions.ITEM_COPIEDTO_TRIP, lNewItemIDs);
                 //Set the tree view's visibility.
                 TabbedLists.Set_VisibleTabTreeList(lNewTrip.ListID);
             }

@@ -188,10 +188,13 @@ namespace ShopMgr
                         int shopItemID = (int)shoppingItemRow.ItemArray[ShopMgr.DB.GlobalDBaccess.gShoppingItemViewTable.ItemIDColumn.Ordinal];
                         TreeListNode[] nodeList = Find_TreeNodes(GetRootNode(), shopItemID, (int)TreeListImageIndex.SHOPPING_ITEM);
                         // Only the first node found for the item is removed before the item is
-                        // added back.
-                        if (nodeList.Length > 0) Remove_ShoppingItem_TreeNode(nodeList[0]);
-
-                        Add_TreeListView_ShoppingItem_MakeVisible(shoppingItemRow, false, false);
+                        // added back. An item with no node here (a list's item that is on a trip)
+                        // is not shown in this view, so it is not added.
+                        if (nodeList.Length > 0)
+                        {
+                            Remove_ShoppingItem_TreeNode(nodeList[0]);
+                            Add_TreeListView_ShoppingItem_MakeVisible(shoppingItemRow, false, false);
+                        }
                     }
                 }
                 else mTreeListAndDBoutOfSync = true; // Figure it out later, during 'Active'

@@ -277,7 +277,19 @@ namespace ShopMgr.Tests
 
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingTripID = 1"));
                 Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem WHERE ShoppingTripID = (SELECT ListID FROM List WHERE ListTypeID = 2)"));
+                // Undo deletes the copy.
+                UndoLatest(mForm);
+                Assert.Equal(1, Count("SELECT COUNT(*) FROM ShoppingItem"));
             });
+        }
+
+        /// <summary>Clicks the latest entry of the Undo menu.</summary>
+        private static void UndoLatest(MainForm pForm)
+        {
+            BarItem undo = LifeMgrDatabase.Field<PopupMenu>(pForm, "ppMnUndo").ItemLinks[0].Item;
+            undo.GetType().GetMethod("PerformClick", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(BarItemLink) }, null)
+                .Invoke(undo, new object[] { null });
+            LifeMgrDatabase.Pump();
         }
 
         [Fact]
@@ -308,6 +320,9 @@ namespace ShopMgr.Tests
                 LifeMgrDatabase.Click(mForm, "brBtnItmChangeSellerChecked");
 
                 Assert.Equal(1, Count("SELECT COUNT(DISTINCT SellerID) FROM ShoppingItem"));
+                // Undo gives each item back its own seller.
+                UndoLatest(mForm);
+                Assert.Equal(2, Count("SELECT COUNT(DISTINCT SellerID) FROM ShoppingItem"));
             });
         }
 
@@ -432,6 +447,23 @@ namespace ShopMgr.Tests
                 Assert.Equal(6, Count("SELECT AisleID FROM SellerDeptAisle WHERE SellerID = 2 AND DeptID = 2"));
                 TreeListNode aisle = Assert.Single(mForm.CurrentTreeList.Find_TreeNodes(mForm.CurrentTreeList.GetRootNode(), 6, (int)Global.TableType.AISLE));
                 Assert.Single(mForm.CurrentTreeList.Find_TreeNodes(aisle, -1, (int)Global.TableType.SHOPPINGITEM));
+            });
+        }
+
+        [Fact]
+        public void AssignAisleOnASellerInATripKeepsTheTripsItemsOutOfTheOpenListTab()
+        {
+            JobData.WithMainForm(JobData.Apples + JobData.Seller("Corner Shop") + JobData.Trip("Saturday", false) + JobData.Item(1, 5, 2), mForm =>
+            {
+                mForm.TabbedLists.ShowList(5, true);
+                mForm.CurrentTreeList.FocusedNode = mForm.CurrentTreeList.GetParentSellerNode(Assert.Single(JobData.ItemNodes(mForm)));
+                LifeMgrDatabase.Pump();
+                using (LifeMgrDatabase.CloseMessageBoxes(new List<string>(), DialogResult.OK))
+                    LifeMgrDatabase.Click(mForm, "brBtnItmAssignAisleCtx");
+
+                mForm.TabbedLists.Set_VisibleTabTreeList(1);
+                LifeMgrDatabase.Pump();
+                Assert.Empty(JobData.ItemNodes(mForm));
             });
         }
 
